@@ -1,0 +1,9 @@
+#if PLAT_SERIALIZER_SUPPORT
+namespace ProtoBuf.Serializers
+{
+    internal interface ISerializerProxy
+    {
+        IProtoSerializer Serializer { get; }
+    }
+}
+#endif

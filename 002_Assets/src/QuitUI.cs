@@ -1,0 +1,40 @@
+using UnityEngine;
+using Assets.Script.Serclient;
+using UnityEngine.EventSystems;
+using System;
+using Assets.Script.Common;
+using Assets.Scripts.Net.socket.worker;
+using Assets.Script;
+using Assets.Script.SystemQ.Socket.Session;
+using Assets.Script.SystemQ.Socket.worker;
+using Assets.Scripts.CustomEvent;
+using Object = UnityEngine.Object;
+using Assets.scripts.core.eventw;
+/// <summary>
+/// Screen with a single button that asks the server to leave the hall.
+/// </summary>
+class QuitUI : TBUI
+{
+    public override UIKeys UIKey
+    {
+        get { return UIKeys.QuitUI; }
+    }
+
+    public override void InitUI()
+    {
+        EventListener.Get(VM["quitbtn"]).onClick=DoQuit;
+    }
+
+    public override void RefreshUI()
+    { 
+
+    }
+
+    void DoQuit(PointerEventData data)
+    {
+        // Only sends the request; this screen does not close itself here.
+        LoginMsgMgr.Ins.RequestLeaveHall() ; 
+    }
+
+ 
+}
