@@ -1,0 +1,157 @@
+// Stand-in for the Unity engine's Animation (clips named by the view, each with a length),
+// AudioSource (plays nothing, logs "[sound] <clip>"), renderers, Canvas and the Android bridge
+// classes, which exist for the compiler only: off Android the game never reaches them.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+
+namespace UnityEngine
+{
+    public class AnimationClip : Object
+    {
+        public float length { get; set; }
+    }
+
+    public class AnimationState
+    {
+        public AnimationClip clip { get; internal set; }
+        public string name { get { return clip.name; } }
+        public float length { get { return clip.length; } }
+        internal float EndsAt = -1f;
+    }
+
+    public class Animation : Behaviour, IEnumerable
+    {
+        private readonly List<AnimationState> _states = new List<AnimationState>();
+        private readonly List<AnimationState> _queue = new List<AnimationState>();
+
+        /// <summary>The clips a view gives: "name:length;name:length" (seconds).</summary>
+        public string clips
+        {
+            get
+            {
+                var parts = new List<string>();
+                foreach (AnimationState s in _states) parts.Add(s.name + ":" + s.length.ToString(CultureInfo.InvariantCulture));
+                return string.Join(";", parts);
+            }
+            set
+            {
+                _states.Clear();
+                foreach (string part in value.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] nl = part.Split(':');
+                    float len = nl.Length > 1 ? float.Parse(nl[1], CultureInfo.InvariantCulture) : 1f;
+                    _states.Add(new AnimationState { clip = new AnimationClip { name = nl[0].Trim(), length = len } });
+                }
+            }
+        }
+
+        public AnimationClip clip { get { return _states.Count > 0 ? _states[0].clip : null; } }
+        public AnimationState this[string name] { get { return _states.Find(s => s.name == name); } }
+        public IEnumerator GetEnumerator() { return _states.GetEnumerator(); }
+
+        private void Tick()
+        {
+            foreach (AnimationState s in _states)
+            {
+                if (s.EndsAt >= 0 && Time.time >= s.EndsAt) s.EndsAt = -1f;
+            }
+            if (_queue.Count > 0 && !isPlaying)
+            {
+                AnimationState next = _queue[0];
+                _queue.RemoveAt(0);
+                next.EndsAt = Time.time + next.length;
+            }
+        }
+
+        public bool isPlaying { get { foreach (AnimationState s in _states) if (s.EndsAt >= 0 && Time.time < s.EndsAt) return true; return false; } }
+        public bool IsPlaying(string name)
+        {
+            Tick();
+            AnimationState s = this[name];
+            return s != null && s.EndsAt >= 0 && Time.time < s.EndsAt;
+        }
+        public bool Play() { return clip != null && Play(clip.name); }
+        public bool Play(string name)
+        {
+            AnimationState s = this[name];
+            if (s == null) return false;
+            foreach (AnimationState o in _states) o.EndsAt = -1f;
+            _queue.Clear();
+            s.EndsAt = Time.time + s.length;
+            return true;
+        }
+        public AnimationState PlayQueued(string name)
+        {
+            Tick();
+            AnimationState s = this[name];
+            if (s == null) return null;
+            if (isPlaying) _queue.Add(s);
+            else s.EndsAt = Time.time + s.length;
+            return s;
+        }
+        public void Stop()
+        {
+            foreach (AnimationState s in _states) s.EndsAt = -1f;
+            _queue.Clear();
+        }
+        public void Stop(string name) { AnimationState s = this[name]; if (s != null) s.EndsAt = -1f; }
+        public void Sample() { }
+        public int GetClipCount() { return _states.Count; }
+    }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public float volume = 1f;
+        public bool loop;
+        public bool playOnAwake;
+        public bool mute;
+        public bool isPlaying { get; private set; }
+        public void Play()
+        {
+            isPlaying = true;
+            Debug.Log("[sound] " + (clip == null ? "(no clip)" : clip.name));
+        }
+        public void PlayOneShot(AudioClip c) { Debug.Log("[sound] " + (c == null ? "(no clip)" : c.name)); }
+        public void Stop() { isPlaying = false; }
+        public void Pause() { isPlaying = false; }
+    }
+
+    public class Renderer : Component
+    {
+        private Material[] _materials = { new Material { name = "Default-Material" } };
+        public bool enabled = true;
+        public int sortingOrder;
+        public Material material { get { return _materials[0]; } set { _materials[0] = value; } }
+        public Material sharedMaterial { get { return _materials[0]; } set { _materials[0] = value; } }
+        public Material[] materials { get { return _materials; } set { _materials = value; } }
+    }
+
+    public class MeshRenderer : Renderer { }
+
+    public class Canvas : Behaviour
+    {
+        public bool overrideSorting;
+        public int sortingOrder;
+    }
+
+    public class AndroidJavaObject : IDisposable
+    {
+        public AndroidJavaObject(string className, params object[] args)
+        {
+            throw new PlatformNotSupportedException("AndroidJavaObject exists on Android only");
+        }
+        public void Call(string method, params object[] args) { }
+        public T Call<T>(string method, params object[] args) { return default(T); }
+        public T GetStatic<T>(string field) { return default(T); }
+        public void CallStatic(string method, params object[] args) { }
+        public void Dispose() { }
+    }
+
+    public class AndroidJavaClass : AndroidJavaObject
+    {
+        public AndroidJavaClass(string className) : base(className) { }
+    }
+}

@@ -1,0 +1,111 @@
+// Stand-in for the Unity engine's MonoBehaviour and coroutines: lifecycle messages are found by
+// name and called by Engine; coroutines resume on null, WaitForSeconds, WWW, other coroutines
+// and nested enumerators.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    public class MonoBehaviour : Behaviour
+    {
+        internal bool _awoken, _started, _enabledCalled;
+        internal readonly List<Coroutine> _coroutines = new List<Coroutine>();
+
+        public Coroutine StartCoroutine(IEnumerator routine)
+        {
+            Coroutine c = new Coroutine(routine);
+            _coroutines.Add(c);
+            c.Step();
+            return c;
+        }
+        public Coroutine StartCoroutine(string method)
+        {
+            var m = Engine.FindMessage(GetType(), method);
+            return m == null ? null : StartCoroutine((IEnumerator)m.Invoke(this, null));
+        }
+        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Done = true; }
+        public void StopCoroutine(IEnumerator routine)
+        {
+            foreach (Coroutine c in _coroutines) if (c.Root == routine) c.Done = true;
+        }
+        public void StopAllCoroutines() { foreach (Coroutine c in _coroutines) c.Done = true; }
+
+        public void Invoke(string method, float time)
+        {
+            StartCoroutine(InvokeLater(method, time));
+        }
+        private IEnumerator InvokeLater(string method, float time)
+        {
+            yield return new WaitForSeconds(time);
+            Engine.Call(this, method);
+        }
+
+        public static void print(object message) { Debug.Log(message); }
+    }
+
+    public class YieldInstruction { }
+
+    public sealed class WaitForSeconds : YieldInstruction
+    {
+        internal float Seconds;
+        public WaitForSeconds(float seconds) { Seconds = seconds; }
+    }
+
+    public sealed class WaitForEndOfFrame : YieldInstruction { }
+
+    public sealed class Coroutine : YieldInstruction
+    {
+        internal readonly IEnumerator Root;
+        private readonly Stack<IEnumerator> _stack = new Stack<IEnumerator>();
+        private object _waitOn;
+        private float _resumeAt;
+        internal bool Done;
+
+        internal Coroutine(IEnumerator routine)
+        {
+            Root = routine;
+            _stack.Push(routine);
+        }
+
+        /// <summary>Whether what the coroutine yielded lets it go on now.</summary>
+        internal bool Ready()
+        {
+            if (_waitOn == null) return true;
+            if (_waitOn is WaitForSeconds) return Time.time >= _resumeAt;
+            if (_waitOn is Coroutine) return ((Coroutine)_waitOn).Done;
+            if (_waitOn is WWW) return ((WWW)_waitOn).isDone;
+            if (_waitOn is AsyncOperation) return ((AsyncOperation)_waitOn).isDone;
+            return true;
+        }
+
+        internal void Step()
+        {
+            while (!Done && _stack.Count > 0)
+            {
+                IEnumerator top = _stack.Peek();
+                if (!top.MoveNext())
+                {
+                    _stack.Pop();
+                    continue;
+                }
+                object y = top.Current;
+                if (y is IEnumerator)
+                {
+                    _stack.Push((IEnumerator)y);
+                    continue;
+                }
+                _waitOn = y;
+                if (y is WaitForSeconds) _resumeAt = Time.time + ((WaitForSeconds)y).Seconds;
+                return;
+            }
+            Done = true;
+        }
+    }
+
+    public class AsyncOperation : YieldInstruction
+    {
+        public bool isDone { get; internal set; }
+        public float progress { get { return isDone ? 1f : 0f; } }
+    }
+}
