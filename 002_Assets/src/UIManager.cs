@@ -5,15 +5,6 @@ using Assets.Scripts.Tools;
 using UnityEngine;
 using DelayDo = Assets.Scripts.Tools.DelayDo;
 /// <summary>
-/// Keys for screens registered with UIManager.
-/// </summary>
-public enum UIKeys
-{
-    TipsUI,
-    ComfirmUI,
-}
-
-/// <summary>
 /// Singleton that loads, layers, animates and closes screens by key.
 /// </summary>
 public class UIManager
