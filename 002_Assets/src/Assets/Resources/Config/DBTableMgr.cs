@@ -84,7 +84,7 @@ public class DBItemVO : VoBase
 	/// Maps a column name to its field. Reading an unknown name returns null, but writing one
 	/// throws, so every element in a row must appear in the setter.
 	/// </summary>
-	public  object this[ string s ] {
+	public override object this[ string s ] {
 		get {			
 			
 			switch( s ) {
@@ -162,7 +162,7 @@ public class DBNotifyVO : VoBase
 	public DBNotifyVO(){}
 	
 	
-	public  object this[ string s ] {
+	public override object this[ string s ] {
 		get {			
 			
 			switch( s ) {
@@ -214,7 +214,7 @@ public class DBSoundVO : VoBase
 	public DBSoundVO(){}
 	
 	
-	public  object this[ string s ] {
+	public override object this[ string s ] {
 		get {			
 			
 			switch( s ) {

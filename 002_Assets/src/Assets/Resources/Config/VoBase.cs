@@ -1,11 +1,11 @@
 namespace Assets.Resources.Config
 {
-    public  interface VoBase
+    public abstract class VoBase
     {
 
         /// <summary>
         /// Reads or writes a value by string key, per implementer.
         /// </summary>
-        object this[string s] {get; set;}
+        public abstract object this[string s] {get; set;}
     }
 }
