@@ -84,7 +84,7 @@ namespace Assets.Script.SystemQ.Socket.worker
         public void GetCMsgBackHallOKRequest()
         {
             CMsgBackHallOKRequest msg = new CMsgBackHallOKRequest();
-            _socket.SendMsg(msg, (uint)MSGID.MSGID_CMSG_BACK_HALL_OK);
+            _socket.SendMsg(msg, (uint)wing.msgid.MSGID.MSGID_CMSG_BACK_HALL_OK);
         }
 
 
@@ -174,13 +174,13 @@ namespace Assets.Script.SystemQ.Socket.worker
                     }
                 }
             }
-            _socket.SendMsg(msg, (uint)MSGID.MSGID_CMSG_LUCKY28SHOT);
+            _socket.SendMsg(msg, (uint)roommessage.MSGID.MSGID_CMSG_LUCKY28SHOT);
         }
 
         public void GetCMsgLucky28SettlementEndRequest()
         {
             CMsgLucky28SettlementEndRequest msg = new CMsgLucky28SettlementEndRequest();
-            _socket.SendMsg(msg, (uint)MSGID.MSGID_CMSG_LUCKY28SETTLEMENTEND);
+            _socket.SendMsg(msg, (uint)roommessage.MSGID.MSGID_CMSG_LUCKY28SETTLEMENTEND);
         }
 
         //离开 
@@ -188,7 +188,7 @@ namespace Assets.Script.SystemQ.Socket.worker
         {
             CMsgLeaveRoomRequest msg = new CMsgLeaveRoomRequest();
             msg.leavetype = resourcemessage.ELeaveRoomType.ELeaveRoomType_NotMatch;
-            _socket.SendMsg(msg, (uint)MSGID.MSGID_CMSG_LEAVEROOM);
+            _socket.SendMsg(msg, (uint)roommessage.MSGID.MSGID_CMSG_LEAVEROOM);
         }
 
         //击打结果回应
@@ -433,13 +433,13 @@ namespace Assets.Script.SystemQ.Socket.worker
             CMsgItemUseRequest msg = new CMsgItemUseRequest();
             msg.ItemID = itemId;
             msg.ArrayIndex = index;
-            _socket.SendMsg(msg, (uint)MSGID.MSGID_CMSG_ITEM_USE);
+            _socket.SendMsg(msg, (uint)CMsgItemUseRequest.Msg.MsgID);
         }
 
         public void GetCMsgItemDataRequest()
         {
             CMsgItemDataRequest msg = new CMsgItemDataRequest();
-            _socket.SendMsg(msg, (uint)itemmessage.MSGID.MSGID_CMSG_ITEM_DATA);
+            _socket.SendMsg(msg, (uint)CMsgItemDataRequest.Msg.MsgID);
         }
 
         public void GetCMsgShopBuyRequest(int itemid, int sellType, int num)
@@ -449,7 +449,7 @@ namespace Assets.Script.SystemQ.Socket.worker
             // Always asks for one unit; the num argument is not used.
             msg.Num = 1;
             msg.ContinueTime = sellType;
-            _socket.SendMsg(msg, (uint)itemmessage.MSGID.MSGID_CMSG_SHOP_BUY);
+            _socket.SendMsg(msg, (uint)CMsgShopBuyRequest.Msg.MsgID);
         }
 
         /// Recharge
