@@ -347,7 +347,7 @@ public class EightMainUI : TBUI
 
 		// Rank and AI matches announce the game start to the server and drop the rule panel. Only
 		// practice matches show it.
-		if (PlayerData.Ins.Type == PlayerData.FightType.Rank || PlayerData.Ins.Type ==PlayerData.FightType.AI)
+		if (PlayerData.Ins.Type == PlayerData.FightType.Player || PlayerData.Ins.Type ==PlayerData.FightType.AI)
 		{
 			EightBallMsgMgr.Ins.OnCMsg8BallStartGameRequest();
 			Destroy(RuleUI);
@@ -466,7 +466,7 @@ public class EightMainUI : TBUI
 			// the player is leaving the room.
 			Main.OnDestory();
 
-			if (PlayerData.Ins.Type == PlayerData.FightType.Rank)
+			if (PlayerData.Ins.Type == PlayerData.FightType.Player)
 			{
 				LoginMsgMgr.Ins.GetCMsgLeaveRoomRequest();
 			}

@@ -40,7 +40,7 @@ public class HitBalls : MonoBehaviour
     {
         // In OneTwo mode, nothing is updated until IsFenQiu leaves -1, so the panels keep their
         // previous state.
-        if (Assets.Scripts.DB.PlayerData.Ins.Type == Define.GameType.OneTwo && Assets.Scripts.DB.PlayerData.Ins.IsFenQiu == -1)
+        if (Assets.Scripts.DB.PlayerData.Ins.Type == Assets.Scripts.DB.PlayerData.FightType.Player && Assets.Scripts.DB.PlayerData.Ins.IsFenQiu == -1)
         {
             Debug.LogError("1v1未分球不更新显隐");
             return;

@@ -96,7 +96,7 @@ public class MainUpdate : MonoBehaviour
         EventManager.Ins.addEventListener("CMsgPlayerBallInfo", RefreshGameInfo);
         EventManager.Ins.addEventListener("Forced_QuitGame", OpenQuitUI);
         EventManager.Ins.addEventListener("DoClearEvent", DoClearEvent);
-        if (Assets.Scripts.DB.PlayerData.Ins.Type == PlayerData.FightType.OnLine)
+        if (Assets.Scripts.DB.PlayerData.Ins.Type == PlayerData.FightType.Player)
         {
             // Online games remove the rule panel. Update's input handling requires RuleUI to be
             // gone.
@@ -2018,7 +2018,7 @@ public class MainUpdate : MonoBehaviour
         // Round result codes: 0 = potted own ball, 1 = turn passes normally, 2 = foul, 3 = shooter
         // loses, 4 = shooter wins. Code 4 is sent as 3 with the shooter's own id, and 3 is sent
         // with the opponent's id.
-        if (Assets.Scripts.DB.PlayerData.Ins.Type == PlayerData.FightType.OnLine)
+        if (Assets.Scripts.DB.PlayerData.Ins.Type == PlayerData.FightType.Player)
         {
             //当前回合结果
             _CurRoundResult = -1;

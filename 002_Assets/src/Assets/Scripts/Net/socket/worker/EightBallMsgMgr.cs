@@ -299,7 +299,7 @@ namespace Assets.Scripts.Net.socket.worker
         {
             // Only the shooting player in a networked match sends shot parameters; offline or
             // waiting clients send nothing.
-            if(PlayerData.Ins.IsShot && PlayerData.Ins.Type == eMatchType.Net)
+            if(PlayerData.Ins.IsShot && PlayerData.Ins.Type == PlayerData.FightType.Player)
             {
                 roommessage.CMsg8BallKickInfoRequest msg = new roommessage.CMsg8BallKickInfoRequest();
                 msg.kickinfo = new resourcemessage.PBKickBallInfo();
@@ -394,7 +394,7 @@ namespace Assets.Scripts.Net.socket.worker
             }
             // The winner id is only sent when the round ends the match; otherwise it keeps the
             // message default.
-            if (result == (int)Define.BallResult.eBallResult_End)
+            if (result == (int)resourcemessage.eBallResult.eBallResult_End)
             {
                 msg.sucroleid = sucroleid;
             }
@@ -428,7 +428,7 @@ namespace Assets.Scripts.Net.socket.worker
             // WinGold, win or lose, and the other player's into LoseGold.
             for (int i = 0; i < evt.MsgBody.result.Count; i++)
             {
-                if (evt.MsgBody.result[i].result == (int)Define.GameResult.Victory)
+                if (evt.MsgBody.result[i].result == (int)Define.GameResult.Win)
                 {
 
                     if (evt.MsgBody.result[i].roleid == PlayerData.Ins.RoleID)
@@ -468,7 +468,7 @@ namespace Assets.Scripts.Net.socket.worker
             // complete figures.
             for (int i = 0; i < evt.MsgBody.result.Count; i++)
             {
-                if (evt.MsgBody.result[i].result == (int)Define.GameResult.Victory)
+                if (evt.MsgBody.result[i].result == (int)Define.GameResult.Win)
                 {
 
                     if (evt.MsgBody.result[i].roleid == PlayerData.Ins.RoleID)
