@@ -1174,7 +1174,7 @@ public class XingyunsaichangUI : TBUI
     //飞金币的方法集
     private void GlodObj(int type)
     {
-        var obj = Utils.GetPreByUrl("Prefabs/MainUI/Goldfei");
+        var obj = Utils.GetPreByUrl("Prefabs/MainUI/Goldfei", Vector3.zero, Quaternion.identity);
         System.Random rom = new System.Random();
         // The upper bound of System.Random.Next is exclusive, so coins land within x -103..113 and
         // y -22..156.

@@ -305,10 +305,10 @@ namespace Assets.Scripts.Net.socket.worker
                 msg.kickinfo = new resourcemessage.PBKickBallInfo();
                 // Floats are converted with Define.GetFloat2int before sending, and the receiver
                 // must apply the matching conversion.
-                msg.kickinfo.angle = Define.GetFloat2int(angle);
-                msg.kickinfo.power = Define.GetFloat2int(power);
-                msg.kickinfo.kickpointX = Define.GetFloat2int(angleX);
-                msg.kickinfo.kickpointY = Define.GetFloat2int(angleY);
+                msg.kickinfo.angle = Define.GetFloat2int(angle, 5);
+                msg.kickinfo.power = Define.GetFloat2int(power, 5);
+                msg.kickinfo.kickpointX = Define.GetFloat2int(angleX, 5);
+                msg.kickinfo.kickpointY = Define.GetFloat2int(angleY, 5);
 
                 _socket.SendMsg(msg, 16908314u); ;
 
@@ -346,8 +346,8 @@ namespace Assets.Scripts.Net.socket.worker
             for (int i = 0; i < balls.Count; i++)
             {
                 resourcemessage.PBSingleBall bal = new resourcemessage.PBSingleBall();
-                bal.PositionX = Define.GetFloat2int(balls[i].position.x);
-                bal.PositionY = Define.GetFloat2int(balls[i].position.y);
+                bal.PositionX = Define.GetFloat2int(balls[i].position.x, 5);
+                bal.PositionY = Define.GetFloat2int(balls[i].position.y, 5);
                 bal.IsPocket = 0;
                 // Balls that left the table or dropped into a pocket both count as pocketed.
                 if (balls[i].State == Define.BallState.DownTable || balls[i].State == Define.BallState.In_Pocket)
@@ -387,8 +387,8 @@ namespace Assets.Scripts.Net.socket.worker
             for (int i = 0; i < balls.Count; i++)
             {
                 resourcemessage.PBSingleBall bal = new resourcemessage.PBSingleBall();
-                bal.PositionX = Define.GetFloat2int(balls[i].position.x);
-                bal.PositionY = Define.GetFloat2int(balls[i].position.y);
+                bal.PositionX = Define.GetFloat2int(balls[i].position.x, 5);
+                bal.PositionY = Define.GetFloat2int(balls[i].position.y, 5);
                 bal.BallType = balls[i].BallNum;
                 msg.balllist.BallList.Add(bal);
             }
