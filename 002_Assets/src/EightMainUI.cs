@@ -9,7 +9,6 @@ using Assets.Script.SystemQ.Socket.worker;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using SystemQ.UI;
 
 public class EightMainUI : TBUI
 {

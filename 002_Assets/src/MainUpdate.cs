@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Assets.IM.protobuf2csharp;
-using Assets.Scripts.Service;
 using UnityEngine;
 using System.Collections;
 using Assets.Scripts.DB;
-using Assets.Script.SystemQ.Socket.manage;
-using Assets.Script.SystemQ.Socket.request;
 using Assets.Scripts.Net.socket.worker;
 using resourcemessage;
 using Assets.scripts.core.eventw;

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using UnityEngine.UI;
-using Assets.Script.Serclient;
 
 
 //预览球桌更换UI

@@ -1,13 +1,9 @@
 using UnityEngine;
-using Assets.Script.Serclient;
 using UnityEngine.EventSystems;
 using System;
-using Assets.Script.Common;
 using Assets.Scripts.Net.socket.worker;
 using Assets.Script;
-using Assets.Script.SystemQ.Socket.Session;
 using Assets.Script.SystemQ.Socket.worker;
-using Assets.Scripts.CustomEvent;
 using Object = UnityEngine.Object;
 using Assets.scripts.core.eventw;
 /// <summary>

@@ -1,12 +1,9 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Collections;
-using DG.Tweening;
 using UnityEngine.EventSystems;
 using System;
 using System.Collections.Generic;
-using Assets.Script.Event;
-using Assets.Script.Serclient;
 using Assets.Script.Net;
 using Assets.Scripts.DB;
 using Assets.Resources.Config;

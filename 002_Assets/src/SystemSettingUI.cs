@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using Assets.Resources.Config;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -4,7 +4,6 @@ using Assets.Resources.Config;
 using Assets.Script.SystemQ.Socket.worker;
 using Assets.Scripts.DB;
 using Assets.Scripts.Tools;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 using wing.net.msg;

@@ -1,5 +1,5 @@
 using Assets.Scripts.DB;
-using Message;
+using message;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

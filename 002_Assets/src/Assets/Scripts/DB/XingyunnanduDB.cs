@@ -1,9 +1,7 @@
 using Assets.Scripts.Manager;
 using UnityEngine;
 using Assets.Resources.Config;
-using Assets.Scripts.Views;
 using Assets.Scripts.Net;
-using Assets.Scripts.Net.PokerMessage;
 using roommessage;
 using resourcemessage;
 

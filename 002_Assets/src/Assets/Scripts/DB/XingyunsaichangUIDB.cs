@@ -3,8 +3,6 @@ using UnityEngine;
 using Assets.Scripts.Manager;
 using Assets.Resources.Config;
 using roommessage;
-using pokermessage;
-using Assets.Scripts.Net.PokerMessage;
 
 namespace Assets.Scripts.DB
 {

@@ -10,11 +10,8 @@ using message;
 using UnityEngine;
 using wing.eventw;
 using wing.net.msg;
-using Entity = wing.entity.Entity;
 using itemmessage;
-using bubblemessage;
 using resourcemessage;
-using regmessage;
 using roommessage;
 
 
