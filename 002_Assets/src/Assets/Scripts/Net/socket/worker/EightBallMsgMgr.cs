@@ -299,16 +299,16 @@ namespace Assets.Scripts.Net.socket.worker
         {
             // Only the shooting player in a networked match sends shot parameters; offline or
             // waiting clients send nothing.
-            if(PlayerData.Ins.IsShot && PlayerData.Ins.Type == eMatchType.Net)
+            if(PlayerData.Ins.IsShot && PlayerData.Ins.Type == PlayerData.FightType.Player)
             {
                 roommessage.CMsg8BallKickInfoRequest msg = new roommessage.CMsg8BallKickInfoRequest();
                 msg.kickinfo = new resourcemessage.PBKickBallInfo();
                 // Floats are converted with Define.GetFloat2int before sending, and the receiver
                 // must apply the matching conversion.
-                msg.kickinfo.angle = Define.GetFloat2int(angle);
-                msg.kickinfo.power = Define.GetFloat2int(power);
-                msg.kickinfo.kickpointX = Define.GetFloat2int(angleX);
-                msg.kickinfo.kickpointY = Define.GetFloat2int(angleY);
+                msg.kickinfo.angle = Define.GetFloat2int(angle, 5);
+                msg.kickinfo.power = Define.GetFloat2int(power, 5);
+                msg.kickinfo.kickpointX = Define.GetFloat2int(angleX, 5);
+                msg.kickinfo.kickpointY = Define.GetFloat2int(angleY, 5);
 
                 _socket.SendMsg(msg, 16908314u); ;
 
@@ -346,8 +346,8 @@ namespace Assets.Scripts.Net.socket.worker
             for (int i = 0; i < balls.Count; i++)
             {
                 resourcemessage.PBSingleBall bal = new resourcemessage.PBSingleBall();
-                bal.PositionX = Define.GetFloat2int(balls[i].position.x);
-                bal.PositionY = Define.GetFloat2int(balls[i].position.y);
+                bal.PositionX = Define.GetFloat2int(balls[i].position.x, 5);
+                bal.PositionY = Define.GetFloat2int(balls[i].position.y, 5);
                 bal.IsPocket = 0;
                 // Balls that left the table or dropped into a pocket both count as pocketed.
                 if (balls[i].State == Define.BallState.DownTable || balls[i].State == Define.BallState.In_Pocket)
@@ -387,14 +387,14 @@ namespace Assets.Scripts.Net.socket.worker
             for (int i = 0; i < balls.Count; i++)
             {
                 resourcemessage.PBSingleBall bal = new resourcemessage.PBSingleBall();
-                bal.PositionX = Define.GetFloat2int(balls[i].position.x);
-                bal.PositionY = Define.GetFloat2int(balls[i].position.y);
+                bal.PositionX = Define.GetFloat2int(balls[i].position.x, 5);
+                bal.PositionY = Define.GetFloat2int(balls[i].position.y, 5);
                 bal.BallType = balls[i].BallNum;
                 msg.balllist.BallList.Add(bal);
             }
             // The winner id is only sent when the round ends the match; otherwise it keeps the
             // message default.
-            if (result == (int)Define.BallResult.eBallResult_End)
+            if (result == (int)resourcemessage.eBallResult.eBallResult_End)
             {
                 msg.sucroleid = sucroleid;
             }
@@ -428,7 +428,7 @@ namespace Assets.Scripts.Net.socket.worker
             // WinGold, win or lose, and the other player's into LoseGold.
             for (int i = 0; i < evt.MsgBody.result.Count; i++)
             {
-                if (evt.MsgBody.result[i].result == (int)Define.GameResult.Victory)
+                if (evt.MsgBody.result[i].result == (int)Define.GameResult.Win)
                 {
 
                     if (evt.MsgBody.result[i].roleid == PlayerData.Ins.RoleID)
@@ -468,7 +468,7 @@ namespace Assets.Scripts.Net.socket.worker
             // complete figures.
             for (int i = 0; i < evt.MsgBody.result.Count; i++)
             {
-                if (evt.MsgBody.result[i].result == (int)Define.GameResult.Victory)
+                if (evt.MsgBody.result[i].result == (int)Define.GameResult.Win)
                 {
 
                     if (evt.MsgBody.result[i].roleid == PlayerData.Ins.RoleID)
