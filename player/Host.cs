@@ -50,13 +50,13 @@ public class Host
             case "MainUI":
                 GameObject root = new GameObject("UIRoot");
                 root.AddComponent<MainUIStart>();
-                root.AddComponent<SceneToggle>();
+                root.AddTBComponent("SceneToggle");
                 View("Prefabs/MainUI/MainUI", "MainUI", root.transform).AddComponent<MainUI>();
                 View("Prefabs/MainUI/AudioManager", "AudioManager", null);
                 break;
             case "8Ball":
                 GameObject table = View("Prefabs/8Ball/Table", "Table", null);
-                table.AddComponent<SceneToggle>();
+                table.AddTBComponent("SceneToggle");
                 break;
         }
     }

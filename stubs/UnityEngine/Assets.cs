@@ -51,6 +51,7 @@ namespace UnityEngine
     {
         public Texture mainTexture { get; set; }
         public Color color { get; set; }
+        public void SetColor(string property, Color value) { if (property == "_Color") color = value; }
     }
 
     public static class Resources

@@ -108,6 +108,7 @@ namespace UnityEngine
         public bool loop;
         public bool playOnAwake;
         public bool mute;
+        public float time;
         public bool isPlaying { get; private set; }
         public void Play()
         {

@@ -160,6 +160,11 @@ namespace UnityEngine
         public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
     }
 
+    public class RectOffset
+    {
+        public int left, right, top, bottom;
+    }
+
     public static class Mathf
     {
         public const float PI = (float)Math.PI;

@@ -40,6 +40,7 @@ namespace UnityEngine
         /// <summary>Every line logged, with its level; the host and tests read it.</summary>
         public static readonly List<string> Lines = new List<string>();
         public static event Action<string, LogType> LogWritten;
+        public static readonly Logger logger = new Logger();
 
         private static void Write(LogType level, object message)
         {
@@ -57,6 +58,11 @@ namespace UnityEngine
         public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
         public static void LogException(Exception e) { Write(LogType.Exception, e); }
         public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
+    }
+
+    public class Logger
+    {
+        public bool logEnabled = true;
     }
 
     public static class Screen

@@ -11,6 +11,8 @@ namespace UnityEngine.UI
     {
         public Color color = Color.white;
         public bool raycastTarget = true;
+        public RectTransform rectTransform { get { return (RectTransform)transform; } }
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color.a = alpha; }
     }
 
     public class Text : Graphic
@@ -155,6 +157,8 @@ namespace UnityEngine.UI
     {
         public Vector2 cellSize = new Vector2(100, 100);
         public Vector2 spacing;
+        public int constraintCount = 1;
+        public RectOffset padding = new RectOffset();
     }
 
     public class GraphicRaycaster : MonoBehaviour { }

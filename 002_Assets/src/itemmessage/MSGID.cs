@@ -1,13 +1,13 @@
 namespace itemmessage
 {
   /// <summary>
-  /// Item message ids that LoginMsgMgr registers its reply handlers under. Each value is the nested
-  /// Msg.MsgID of the reply class; the requests go out with their own class's Msg.MsgID.
+  /// Item request ids that LoginMsgMgr sends with. Each value is the nested Msg.MsgID of the
+  /// request class.
   /// </summary>
   public enum MSGID
   {
-    MSGID_CMSG_ITEM_DATA = (int)CMsgItemDataResponse.Msg.MsgID,
-    MSGID_CMSG_ITEM_USE = (int)CMsgItemUseResponse.Msg.MsgID,
-    MSGID_CMSG_SHOP_BUY = (int)CMsgShopBuyResponse.Msg.MsgID
+    MSGID_CMSG_ITEM_DATA = (int)CMsgItemDataRequest.Msg.MsgID,
+    MSGID_CMSG_ITEM_USE = (int)CMsgItemUseRequest.Msg.MsgID,
+    MSGID_CMSG_SHOP_BUY = (int)CMsgShopBuyRequest.Msg.MsgID
   }
 }

@@ -55,9 +55,9 @@ namespace Assets.Script.SystemQ.Socket.worker
             _socket.AddMsgHandle(wing.msgid.MSGID.MSGID_CMSG_LEAVE_HALL_RESPONSE, onleaveHallResponse);
             _socket.AddMsgHandle(wing.msgid.MSGID.MSGID_CMSG_EXCHANGERESOURCE_RESPONSE, onRechargeResponse); //充值请求
 
-            _socket.AddMsgHandle(itemmessage.MSGID.MSGID_CMSG_ITEM_DATA.GetHashCode(), onCMsgItemDataResponse); // 道具数据
-            _socket.AddMsgHandle(itemmessage.MSGID.MSGID_CMSG_ITEM_USE.GetHashCode(), onCMsgItemUseResponse); // 道具使用
-            _socket.AddMsgHandle(itemmessage.MSGID.MSGID_CMSG_SHOP_BUY.GetHashCode(), onCMsgShopBuyResponse); // 购买
+            _socket.AddMsgHandle((int)CMsgItemDataResponse.Msg.MsgID, onCMsgItemDataResponse); // 道具数据
+            _socket.AddMsgHandle((int)CMsgItemUseResponse.Msg.MsgID, onCMsgItemUseResponse); // 道具使用
+            _socket.AddMsgHandle((int)CMsgShopBuyResponse.Msg.MsgID, onCMsgShopBuyResponse); // 购买
 
             _socket.AddMsgHandle(roommessage.MSGID.MSGID_CMSG_LUCKY28PREPARE.GetHashCode(), onCMsgLucky28PrepareResponse); // 预约开始
             _socket.AddMsgHandle(roommessage.MSGID.MSGID_CMSG_LUCKY28START.GetHashCode(), onCMsgLucky28StartResponse); // 开始
@@ -430,13 +430,13 @@ namespace Assets.Script.SystemQ.Socket.worker
             CMsgItemUseRequest msg = new CMsgItemUseRequest();
             msg.ItemID = itemId;
             msg.ArrayIndex = index;
-            _socket.SendMsg(msg, (uint)CMsgItemUseRequest.Msg.MsgID);
+            _socket.SendMsg(msg, (uint)itemmessage.MSGID.MSGID_CMSG_ITEM_USE);
         }
 
         public void GetCMsgItemDataRequest()
         {
             CMsgItemDataRequest msg = new CMsgItemDataRequest();
-            _socket.SendMsg(msg, (uint)CMsgItemDataRequest.Msg.MsgID);
+            _socket.SendMsg(msg, (uint)itemmessage.MSGID.MSGID_CMSG_ITEM_DATA);
         }
 
         public void GetCMsgShopBuyRequest(int itemid, int sellType, int num)
@@ -446,7 +446,7 @@ namespace Assets.Script.SystemQ.Socket.worker
             // Always asks for one unit; the num argument is not used.
             msg.Num = 1;
             msg.ContinueTime = sellType;
-            _socket.SendMsg(msg, (uint)CMsgShopBuyRequest.Msg.MsgID);
+            _socket.SendMsg(msg, (uint)itemmessage.MSGID.MSGID_CMSG_SHOP_BUY);
         }
 
         /// Recharge
