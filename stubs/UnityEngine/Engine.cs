@@ -85,7 +85,8 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour b in _behaviours.ToArray())
             {
-                if (!Live(b)) continue;
+                // Coroutines stop with their object, not with the script's enabled flag.
+                if (b._destroyed || !b._awoken || !b.gameObject.activeInHierarchy) continue;
                 foreach (Coroutine c in b._coroutines.ToArray())
                 {
                     if (!c.Done && c.Ready())
