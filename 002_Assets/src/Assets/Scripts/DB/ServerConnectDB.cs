@@ -26,10 +26,10 @@ namespace Assets.Scripts.DB
                 // Device players get the public server and everything else gets the LAN one.
                 if(Application.platform == RuntimePlatform.Android||Application.platform == RuntimePlatform.IPhonePlayer|| Application.platform == RuntimePlatform.WindowsPlayer)
                 {
-                    return "203.0.113.10:10000"; //线上
+                    return Environment.GetEnvironmentVariable("GAME_LOGIN_HOST") ?? "203.0.113.10:10000"; //线上
                 }
                 else{
-                    return "192.168.0.200:88";//内网测试
+                    return Environment.GetEnvironmentVariable("GAME_LOGIN_HOST") ?? "192.168.0.200:88";//内网测试
                 }
             } 
         }

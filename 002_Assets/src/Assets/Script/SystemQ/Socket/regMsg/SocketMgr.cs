@@ -63,8 +63,8 @@ namespace Assets.Script.SystemQ.Socket.regMsg
 
         private static SocketMgr _instance;
 
-        public string IpAddress = "192.168.0.72";
-        public int IpPort = 10001;
+        public string IpAddress = Environment.GetEnvironmentVariable("GAME_SOCKET_HOST")?.Split(':')[0] ?? "192.168.0.72";
+        public int IpPort = Convert.ToInt32(Environment.GetEnvironmentVariable("GAME_SOCKET_HOST")?.Split(':')[1] ?? "10001");
 
         private readonly EventDispatch _serverMsgEventDic;
         private readonly byte[] _buffer;

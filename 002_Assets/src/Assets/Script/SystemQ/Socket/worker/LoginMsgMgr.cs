@@ -566,7 +566,7 @@ namespace Assets.Script.SystemQ.Socket.worker
 
             
             int EnityId = msg.MsgBody.EntityID;
-            long roleid = msg.MsgBody.RoleID;
+            PlayerData.Ins.RoleID = msg.MsgBody.RoleID;
             PlayerData.Ins.EntityID = EnityId;
             PlayerData.Ins.BagItems = msg.MsgBody.Items;
 
