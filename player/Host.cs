@@ -15,18 +15,24 @@ public class Host
     /// <summary>Build the Login scene with the phone login view, as a phone build's first scene does.</summary>
     public bool Phone;
     private readonly StringBuilder _out;
+    private static Host _current;
+
+    static Host()
+    {
+        SceneManager.sceneLoaded += (scene, mode) => _current.BuildScene(scene.name);
+    }
 
     public Host(bool phone, StringBuilder output = null)
     {
         Phone = phone;
         _out = output;
-        SceneManager.sceneLoaded += (scene, mode) => BuildScene(scene.name);
+        _current = this;
     }
 
     public void Start()
     {
         SceneManager.LoadScene("Login");
-        Engine.Frame(0f);
+        Run(0.1f);
     }
 
     private static GameObject View(string path, string name, Transform parent)

@@ -1,0 +1,202 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using Assets.Script.SystemQ.Socket.regMsg;
+using Assets.Scripts.DB;
+using Assets.Scripts.Manager;
+using message;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using wing.eventw;
+using wing.net.msg;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>The stand-in server on free ports, with the settings pointing the client at it.</summary>
+    public static class Server
+    {
+        public static readonly int Http = FreePort(), Tcp = FreePort();
+
+        [ModuleInitializer]
+        internal static void Init()
+        {
+            Environment.SetEnvironmentVariable("GAME_LOGIN_HOST", "127.0.0.1:" + Http);
+            Environment.SetEnvironmentVariable("GAME_SOCKET_HOST", "127.0.0.1:" + Tcp);
+            new Thread(() => GameServer.Program.Main(new[] { "--http", Http.ToString(), "--tcp", Tcp.ToString() })) { IsBackground = true }.Start();
+        }
+
+        public static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>Runs the host's frames until the condition holds, at most 10 s.</summary>
+        public static void Until(Host host, Func<bool> done)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(10);
+            while (!done() && DateTime.UtcNow < end) host.Run(0.05f);
+        }
+
+        public static Host LoggedIn(string account)
+        {
+            Host host = new Host(false);
+            host.Start();
+            host.Command("type account " + account);
+            host.Command("click loginbtn");
+            Until(host, () => SceneManager.GetActiveScene().name == "MainUI" && PlayerData.Ins.PlayerName == account);
+            return host;
+        }
+    }
+
+    public class LoginTests
+    {
+        [Fact]
+        public void AccountLoginReachesTheLobbyWithTheServersRole()
+        {
+            Host host = Server.LoggedIn("alice");
+            Assert.Equal("MainUI", SceneManager.GetActiveScene().name);
+            Assert.Equal(10000, PlayerData.Ins.Gold);
+            Assert.Equal(100, PlayerData.Ins.Diamond);
+            Assert.True(PlayerData.Ins.RoleID > 0);
+            Assert.NotNull(host.Find("UIRoot/MainUI"));
+        }
+
+        [Fact]
+        public void EmptyAccountIsRefusedAndTheLoginViewStays()
+        {
+            Host host = new Host(false);
+            host.Start();
+            int before = Debug.Lines.Count;
+            host.Command("click loginbtn");
+            Server.Until(host, () => Debug.Lines.FindIndex(before, l => l.Contains("HttpError:")) >= 0);
+            Assert.Contains(Debug.Lines.GetRange(before, Debug.Lines.Count - before), l => l.Contains("HttpError:400"));
+            host.Run(1f);
+            Assert.Equal("Login", SceneManager.GetActiveScene().name);
+        }
+
+        [Fact]
+        public void PhoneLoginUsesTheSocketSettingAndKeepsTheServersRoleId()
+        {
+            PlayerData.Ins.RoleID = 0;
+            ServerConnectDb.Uid = "";
+            Host host = new Host(true);
+            host.Start();
+            host.Command("click loginBtn");
+            Server.Until(host, () => SceneManager.GetActiveScene().name == "MainUI" && PlayerData.Ins.RoleID != 0);
+            Assert.Equal("MainUI", SceneManager.GetActiveScene().name);
+            Assert.Equal(PlayerData.Ins.EntityID, (int)PlayerData.Ins.RoleID);
+        }
+    }
+
+    public class FramingTests
+    {
+        private static byte[] Frame(string name)
+        {
+            MemoryStream ms = new MemoryStream();
+            GameServer.Hall.Send(new GameServer.Conn { Stream = ms }, (int)CMsgRenameResponse.Msg.MsgID, new CMsgRenameResponse { rolename = name });
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void FramesSplitOrJoinedInReadsAreParsedAndABodyFillsTheBuffer()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            SocketMgr socket = SocketMgr.GetInstance();
+            PlayerData.Ins.IsOffLine = false;
+            Assert.True(socket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
+            Stream server = listener.AcceptTcpClient().GetStream();
+            var names = new List<string>();
+            ListenerW got = e => names.Add(((MsgS2CEventW<CMsgRenameResponse>)e).MsgBody.rolename);
+            socket.AddMsgHandle((int)CMsgRenameResponse.Msg.MsgID, got);
+            try
+            {
+                byte[] two = new byte[0], a = Frame("a"), b = Frame("b"), c = Frame("c");
+                two = wing.core.ixvator.helper.ByteHelper.connectByte(a, b);
+                server.Write(two, 0, two.Length);
+                server.Write(c, 0, 5);
+                Thread.Sleep(200);
+                socket.Updata();
+                Assert.Equal(new[] { "a", "b" }, names);
+                server.Write(c, 5, c.Length - 5);
+                Thread.Sleep(200);
+                socket.Updata();
+                Assert.Equal(new[] { "a", "b", "c" }, names);
+
+                // A body of exactly 1024 bytes goes out whole; one byte more does not fit.
+                Assert.True(socket.SendMsg(new CMsgRenameRequest { RoleName = new string('x', 1021) }, (uint)CMsgRenameRequest.Msg.MsgID));
+                byte[] head = new byte[6];
+                server.Read(head, 0, 6);
+                int total = BitConverter.ToUInt16(head, 0), headLen = BitConverter.ToUInt16(head, 4);
+                byte[] rest = new byte[total - 6];
+                for (int n = 0; n < rest.Length;) n += server.Read(rest, n, rest.Length - n);
+                Assert.Equal(0, total % 8);
+                Assert.Equal(1024, BitConverter.ToUInt16(rest, headLen));
+                Assert.ThrowsAny<ArgumentException>(() => socket.SendMsg(new CMsgRenameRequest { RoleName = new string('x', 1022) }, (uint)CMsgRenameRequest.Msg.MsgID));
+            }
+            finally
+            {
+                socket.RemoveMsgHandle((int)CMsgRenameResponse.Msg.MsgID, got);
+                socket.Disconnect();
+                listener.Stop();
+            }
+        }
+    }
+
+    public class HttpReplyTests
+    {
+        [Fact]
+        public void AReplyOtherThan200ChangesNoSetting()
+        {
+            // A local server that answers every login with error code 500.
+            int port = Server.FreePort();
+            HttpListener http = new HttpListener();
+            http.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            http.Start();
+            http.BeginGetContext(r =>
+            {
+                var ctx = http.EndGetContext(r);
+                byte[] body = System.Text.Encoding.UTF8.GetBytes("<response><errorcode>500</errorcode><roleid>7</roleid></response>");
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }, null);
+            string url = ServerConnectDb.HttpUrl;
+            ServerConnectDb.HttpUrl = "http://127.0.0.1:" + port + "/loginserver/ball/login.php";
+            try
+            {
+                PlayerData.Ins.RoleID = 3;
+                bool succeeded = false;
+                ListenerW heard = e => succeeded = true;
+                EventManager.Ins.addEventListener(EventManager.HttpSucceed, heard);
+                GameObject go = new GameObject("http");
+                go.AddComponent<HttpManager>();
+                int before = Debug.Lines.Count;
+                DateTime end = DateTime.UtcNow.AddSeconds(5);
+                while (Debug.Lines.FindIndex(before, l => l.Contains("HttpError")) < 0 && DateTime.UtcNow < end)
+                {
+                    Thread.Sleep(20);
+                    Engine.Frame(0.02f);
+                }
+                EventManager.Ins.removeEventListener(EventManager.HttpSucceed, heard);
+                UnityEngine.Object.DestroyImmediate(go);
+                Assert.Contains(Debug.Lines.GetRange(before, Debug.Lines.Count - before), l => l.Contains("HttpError:500"));
+                Assert.False(succeeded);
+                Assert.Equal(3, PlayerData.Ins.RoleID);
+            }
+            finally
+            {
+                ServerConnectDb.HttpUrl = url;
+                http.Close();
+            }
+        }
+    }
+}
