@@ -99,10 +99,10 @@ namespace Game.Tests
 
     public class FramingTests
     {
-        private static byte[] Frame(string name)
+        private static byte[] Frame(int leaveType)
         {
             MemoryStream ms = new MemoryStream();
-            GameServer.Hall.Send(new GameServer.Conn { Stream = ms }, (int)CMsgRenameResponse.Msg.MsgID, new CMsgRenameResponse { rolename = name });
+            GameServer.Hall.Send(new GameServer.Conn { Stream = ms }, (int)CMsgLeaveHallResponse.Msg.MsgID, new CMsgLeaveHallResponse { LeaveType = leaveType });
             return ms.ToArray();
         }
 
@@ -115,22 +115,21 @@ namespace Game.Tests
             PlayerData.Ins.IsOffLine = false;
             Assert.True(socket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
             Stream server = listener.AcceptTcpClient().GetStream();
-            var names = new List<string>();
-            ListenerW got = e => names.Add(((MsgS2CEventW<CMsgRenameResponse>)e).MsgBody.rolename);
-            socket.AddMsgHandle((int)CMsgRenameResponse.Msg.MsgID, got);
+            var got = new List<int>();
+            ListenerW heard = e => got.Add(((MsgS2CEventW<CMsgLeaveHallResponse>)e).MsgBody.LeaveType);
+            socket.AddMsgHandle((int)CMsgLeaveHallResponse.Msg.MsgID, heard);
             try
             {
-                byte[] two = new byte[0], a = Frame("a"), b = Frame("b"), c = Frame("c");
-                two = wing.core.ixvator.helper.ByteHelper.connectByte(a, b);
+                byte[] two = wing.core.ixvator.helper.ByteHelper.connectByte(Frame(1), Frame(2)), c = Frame(3);
                 server.Write(two, 0, two.Length);
                 server.Write(c, 0, 5);
                 Thread.Sleep(200);
                 socket.Updata();
-                Assert.Equal(new[] { "a", "b" }, names);
+                Assert.Equal(new[] { 1, 2 }, got);
                 server.Write(c, 5, c.Length - 5);
                 Thread.Sleep(200);
                 socket.Updata();
-                Assert.Equal(new[] { "a", "b", "c" }, names);
+                Assert.Equal(new[] { 1, 2, 3 }, got);
 
                 // A body of exactly 1024 bytes goes out whole; one byte more does not fit.
                 Assert.True(socket.SendMsg(new CMsgRenameRequest { RoleName = new string('x', 1021) }, (uint)CMsgRenameRequest.Msg.MsgID));
@@ -145,7 +144,7 @@ namespace Game.Tests
             }
             finally
             {
-                socket.RemoveMsgHandle((int)CMsgRenameResponse.Msg.MsgID, got);
+                socket.RemoveMsgHandle((int)CMsgLeaveHallResponse.Msg.MsgID, heard);
                 socket.Disconnect();
                 listener.Stop();
             }
