@@ -130,6 +130,7 @@ public class HeadSettingUI : TBUI
                     PlayerData.Ins.MyCurrentHeadUrl = item.transform.FindChild("headicon").GetComponent<Image>()
                             .sprite;
                     UIManager.Ins.Open(UIKeys.TipsUI, "头像更换成功！");
+                    MainUI.SetNeedRefreshData();
                     Close();
                 });
             }

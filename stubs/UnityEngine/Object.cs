@@ -34,7 +34,9 @@ namespace UnityEngine
         public static void DontDestroyOnLoad(Object obj)
         {
             GameObject go = obj as GameObject ?? (obj is Component ? ((Component)obj).gameObject : null);
-            if (go != null) go.transform.root.gameObject._keepOnLoad = true;
+            // As in Unity, only a root object (or a component on one) is kept; others get a warning.
+            if (go != null && go.transform.parent != null) Debug.LogWarning("DontDestroyOnLoad only works for root GameObjects or components on root GameObjects.");
+            else if (go != null) go._keepOnLoad = true;
         }
 
         public static T FindObjectOfType<T>() where T : Object

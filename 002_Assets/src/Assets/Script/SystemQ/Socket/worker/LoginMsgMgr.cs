@@ -72,6 +72,7 @@ namespace Assets.Script.SystemQ.Socket.worker
 
             _socket.AddMsgHandle(wing.msgid.MSGID.MSGID_CMSG_UPDATE_RESOURCE_RESPONSE, onCMsgUpdateResourceResponse); //更新资源
             _socket.AddMsgHandle(wing.msgid.MSGID.MSGID_CMSG_ALMS_RESPONSE, onCMsgAlmsResponse); //领取慈善
+            _socket.AddMsgHandle((int)CMsgSystemErrorResponse.Msg.MsgID, onCMsgSystemErrorResponse); //系统错误
         }
 
 
