@@ -21,7 +21,7 @@ namespace GameServer
         public int Head = 1;
         public long Gold = Hall.StartGold;
         public long Diamond = Hall.StartDiamond;
-        public List<PBItem> Bag = new List<PBItem>();
+        public List<PBItem> Bag = Shop.StarterBag();
         public bool Renamed;
         public Conn Conn;
     }
@@ -205,7 +205,10 @@ namespace GameServer
                     }
                     break;
                 default:
-                    Console.WriteLine("unhandled message id " + id);
+                    if (!Shop.Handle(conn, id, body))
+                    {
+                        Console.WriteLine("unhandled message id " + id);
+                    }
                     break;
             }
         }

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using Assets.Scripts.DB;
+using Assets.Scripts.Manager;
+using resourcemessage;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+namespace Game.Tests
+{
+    public class ShopTests
+    {
+        private const string Grid = "UIRoot/ShopUI(Clone)/GameObject/grid/";
+        private Host _host;
+
+        private void Login(string account, string button)
+        {
+            UIManager.Ins.Clear();
+            _host = Server.LoggedIn(account);
+            // The lobby is up once MainUIStart has made this scene's UIRoot the screens' parent.
+            Server.Until(_host, () => UIManager.Ins.UIRoot != null && UIManager.Ins.UIRoot.gameObject == _host.Find("UIRoot"));
+            _host.Run(0.2f);
+            _host.Command("click " + button);
+        }
+
+        private GameObject Cell(int i, string path) { return _host.Find(Grid + i + "/danyuange/" + path); }
+        private string Txt(GameObject go) { return go.GetComponent<Text>().text; }
+        private bool Shown(string path) { GameObject go = _host.Find(path); return go != null && go.activeInHierarchy; }
+        private void Click(string path) { _host.Command("click " + path); }
+
+        [Fact]
+        public void ShopFillsEachTabWithItsOffers()
+        {
+            Login("shop9", "shopbtn");
+            Server.Until(_host, () => Cell(1, "ui_changtiaodiban") != null);
+            Assert.Equal("Maple cue", Txt(Cell(1, "ui_changtiaodiban/qiugandemingzi")));
+            Assert.Equal("20", Txt(Cell(1, "ui_changtiaodiban/ui_goumai/danjia")));
+            Assert.Equal("8", Txt(Cell(1, "ui_changtiaodiban/ui_dazhediban/shuzhi")));
+            Click("tab_qiuzhuo");
+            Assert.Equal("Blue cloth", Txt(Cell(1, "ui_fangxingdiban/qiuzhuodemingzi")));
+            Click("tab_daoju");
+            Assert.Equal("Rename card", Txt(Cell(0, "ui_fangxingdiban/daojumingzi")));
+            Assert.Null(Cell(1, "ui_fangxingdiban"));
+        }
+
+        [Fact]
+        public void BuyingTakesTheMoneyAndShortMoneyIsRefused()
+        {
+            Login("shop10", "shopbtn");
+            Server.Until(_host, () => Cell(1, "ui_changtiaodiban") != null);
+            Click(Grid + "1/danyuange/ui_changtiaodiban/ui_goumai");
+            Click("UIRoot/BuyUI(Clone)/con/tab_30tian");
+            Assert.Equal("60", Txt(_host.Find("UIRoot/BuyUI(Clone)/con/goumaiBtn/shuzi")));
+            Click("UIRoot/BuyUI(Clone)/con/goumaiBtn");
+            Server.Until(_host, () => PlayerData.Ins.Diamond == 40 && !Shown("UIRoot/BuyUI(Clone)"));
+            Assert.Equal("40", Txt(_host.Find("diamond")));
+            Assert.Equal("40", Txt(_host.Find("UIRoot/ShopUI(Clone)/GameObject/huobi/diamond")));
+            Assert.InRange(PlayerData.Ins.GetItemById(1002).EndTime - DateTimeOffset.UtcNow.ToUnixTimeSeconds(), 30 * 86400 - 60, 30 * 86400);
+
+            Click(Grid + "1/danyuange/ui_changtiaodiban/ui_goumai");
+            Click("UIRoot/BuyUI(Clone)/con/tab_yongjiu");
+            Click("UIRoot/BuyUI(Clone)/con/goumaiBtn");
+            Server.Until(_host, () => Txt(_host.Find("tipsTxt")).StartsWith("购买失败"));
+            Assert.Equal("购买失败-3", Txt(_host.Find("tipsTxt")));
+            Assert.Equal(40, PlayerData.Ins.Diamond);
+        }
+
+        [Fact]
+        public void BagShowsTimeLeftAndUsingACueMarksIt()
+        {
+            Login("shop11", "bagbtn");
+            Server.Until(_host, () => Cell(1, "ui_changtiaodiban") != null);
+            Assert.Equal("<color=red>已过期</color>", Txt(Cell(1, "ui_changtiaodiban/shijian")));
+            Assert.True(Cell(0, "ui_changtiaodiban/ui_shiyongzhong").activeSelf);
+            Click(Grid + "1/danyuange/ui_changtiaodiban/ui_lvseanniu");
+            Server.Until(_host, () => SkinManager.Ins().CurQiuganTempId == 1002);
+            Assert.True(Cell(1, "ui_changtiaodiban/ui_shiyongzhong").activeSelf);
+            Assert.True(Cell(0, "ui_changtiaodiban/ui_lvseanniu").activeSelf);
+            Click(Grid + "1/danyuange/ui_changtiaodiban/ui_zaicigoumai");
+            Assert.Equal("Maple cue", Txt(_host.Find("UIRoot/BuyUI(Clone)/con/daojuname")));
+        }
+
+        [Fact]
+        public void ClothPictureOpensThePreviewAndAClickClosesIt()
+        {
+            Login("shop12", "shopbtn");
+            Server.Until(_host, () => Cell(0, "ui_changtiaodiban") != null);
+            Click("tab_qiuzhuo");
+            Click(Grid + "0/danyuange/ui_fangxingdiban/qiuzhuo");
+            Assert.Equal("table1", _host.Find("UIRoot/PreviewQiuzhuoUI(Clone)/qiuzhuo").GetComponent<Image>().sprite.name);
+            Click("UIRoot/PreviewQiuzhuoUI(Clone)/qiuzhuo");
+            _host.Run(0.3f);
+            Assert.False(Shown("UIRoot/PreviewQiuzhuoUI(Clone)"));
+        }
+
+        [Fact]
+        public void GoldExchangeAsksThenTradesDiamondsAndPacksCreditNothing()
+        {
+            Login("shop13", "addgoldbtn");
+            Assert.True(Shown("UIRoot/RechargeUI(Clone)/ScrollRectForGold/GoldList/item12"));
+            Click("item11");
+            Assert.Equal("Spend 10 diamonds for 10000 gold?", Txt(_host.Find("UIRoot/ComfirmUI(Clone)/Info")));
+            Click("UIRoot/ComfirmUI(Clone)/YesBtn");
+            Server.Until(_host, () => PlayerData.Ins.Gold == 20000);
+            Assert.Equal(90, PlayerData.Ins.Diamond);
+            Click("tab1Btn");
+            Click("item1");
+            _host.Run(0.5f);
+            Assert.Equal(90, PlayerData.Ins.Diamond);
+        }
+    }
+
+    public class ShopRuleTests
+    {
+        [Fact]
+        public void BagItemsSetTheCueAndClothInUse()
+        {
+            PlayerData.Ins.BagItems = new List<PBItem>
+            {
+                new PBItem { TempID = 1001, Status = 0 }, new PBItem { TempID = 1002, Status = 1 }, new PBItem { TempID = 2002, Status = 1 }
+            };
+            Assert.Equal(1002, SkinManager.Ins().CurQiuganTempId);
+            Assert.Equal(2002, SkinManager.Ins().CurTableClothTempId);
+        }
+
+        [Fact]
+        public void TimeLeftIsForEverExpiredOrDaysAndHours()
+        {
+            int now = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+            Assert.Equal("<color=#8595C5FF>永久</color>", ShopAndBagUtils.GetShengyushijian(-1));
+            Assert.Equal("<color=red>已过期</color>", ShopAndBagUtils.GetShengyushijian(now - 10));
+            Assert.Equal("<color=#ffffff>剩余2天5小时</color>", ShopAndBagUtils.GetShengyushijian(now + 2 * 86400 + 5 * 3600 + 1800));
+            Assert.Equal("<color=#ffffff>剩余3小时</color>", ShopAndBagUtils.GetShengyushijian(now + 3 * 3600 + 1800));
+        }
+
+        [Fact]
+        public void ShortMoneyIsRefusedAndChangesNothing()
+        {
+            GameServer.Role role = new GameServer.Role { Gold = 499, Diamond = 9 };
+            Assert.Equal(-3, GameServer.Shop.Buy(role, 1, 7));
+            Assert.Equal(-2, GameServer.Shop.Exchange(role, 11));
+            Assert.Equal(499, role.Gold);
+            Assert.Equal(9, role.Diamond);
+            Assert.Equal(3, role.Bag.Count);
+            Assert.Equal(0, GameServer.Shop.Buy(role, 5, -1));
+            Assert.Equal(199, role.Gold);
+            Assert.Equal(-1, role.Bag.Find(i => i.TempID == 3001).EndTime);
+        }
+    }
+}
