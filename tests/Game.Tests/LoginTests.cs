@@ -25,6 +25,8 @@ namespace Game.Tests
         [ModuleInitializer]
         internal static void Init()
         {
+            // SocketMgr waits 500 ms for a connect that completes on the thread pool: keep threads ready.
+            ThreadPool.SetMinThreads(32, 32);
             Environment.SetEnvironmentVariable("GAME_LOGIN_HOST", "127.0.0.1:" + Http);
             Environment.SetEnvironmentVariable("GAME_SOCKET_HOST", "127.0.0.1:" + Tcp);
             new Thread(() => GameServer.Program.Main(new[] { "--http", Http.ToString(), "--tcp", Tcp.ToString() })) { IsBackground = true }.Start();
@@ -46,8 +48,18 @@ namespace Game.Tests
             while (!done() && DateTime.UtcNow < end) host.Run(0.05f);
         }
 
+        /// <summary>A client with no connection and not marked offline. An ended connection's
+        /// receive callback closes whatever socket SocketMgr holds then, so it is let end first.</summary>
+        public static void Fresh()
+        {
+            SocketMgr.GetInstance().Disconnect();
+            Thread.Sleep(300);
+            PlayerData.Ins.IsOffLine = false;
+        }
+
         public static Host LoggedIn(string account)
         {
+            Fresh();
             Host host = new Host(false);
             host.Start();
             host.Command("type account " + account);
@@ -86,6 +98,7 @@ namespace Game.Tests
         [Fact]
         public void PhoneLoginUsesTheSocketSettingAndKeepsTheServersRoleId()
         {
+            Server.Fresh();
             PlayerData.Ins.RoleID = 0;
             ServerConnectDb.Uid = "";
             Host host = new Host(true);
@@ -112,7 +125,7 @@ namespace Game.Tests
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             SocketMgr socket = SocketMgr.GetInstance();
-            PlayerData.Ins.IsOffLine = false;
+            Server.Fresh();
             Assert.True(socket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
             Stream server = listener.AcceptTcpClient().GetStream();
             var got = new List<int>();
