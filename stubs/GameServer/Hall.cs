@@ -195,7 +195,7 @@ namespace GameServer
                     CMsgRenameRequest rename = Serializer.Deserialize<CMsgRenameRequest>(body);
                     if (role != null && !string.IsNullOrEmpty(rename.RoleName))
                     {
-                        role.Name = rename.RoleName;
+                        role.Name = rename.RoleName.TrimEnd((char)0);
                         role.Renamed = true;
                         Send(conn, (int)CMsgRenameResponse.Msg.MsgID, new CMsgRenameResponse { Result = 0, rolename = role.Name });
                     }
