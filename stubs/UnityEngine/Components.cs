@@ -98,7 +98,6 @@ namespace UnityEngine
         }
         public void Stop(string name) { AnimationState s = this[name]; if (s != null) s.EndsAt = -1f; }
         public void Sample() { }
-        public int GetClipCount() { return _states.Count; }
     }
 
     public class AudioSource : Behaviour
@@ -115,9 +114,7 @@ namespace UnityEngine
             isPlaying = true;
             Debug.Log("[sound] " + (clip == null ? "(no clip)" : clip.name));
         }
-        public void PlayOneShot(AudioClip c) { Debug.Log("[sound] " + (c == null ? "(no clip)" : c.name)); }
         public void Stop() { isPlaying = false; }
-        public void Pause() { isPlaying = false; }
     }
 
     public class Renderer : Component

@@ -19,29 +19,12 @@ namespace UnityEngine
             c.Step();
             return c;
         }
-        public Coroutine StartCoroutine(string method)
-        {
-            var m = Engine.FindMessage(GetType(), method);
-            return m == null ? null : StartCoroutine((IEnumerator)m.Invoke(this, null));
-        }
         public void StopCoroutine(Coroutine routine) { if (routine != null) routine.Done = true; }
+        public static void print(object message) { Debug.Log(message); }
         public void StopCoroutine(IEnumerator routine)
         {
             foreach (Coroutine c in _coroutines) if (c.Root == routine) c.Done = true;
         }
-        public void StopAllCoroutines() { foreach (Coroutine c in _coroutines) c.Done = true; }
-
-        public void Invoke(string method, float time)
-        {
-            StartCoroutine(InvokeLater(method, time));
-        }
-        private IEnumerator InvokeLater(string method, float time)
-        {
-            yield return new WaitForSeconds(time);
-            Engine.Call(this, method);
-        }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }

@@ -16,9 +16,7 @@ namespace UnityEngine
         public static float fixedDeltaTime = 0.02f;
         public static float maximumDeltaTime = 0.3333333f;
         public static float time { get; private set; }
-        public static float unscaledTime { get; private set; }
         public static float fixedTime { get; internal set; }
-        public static int frameCount { get; private set; }
         public static float deltaTime { get { return _inFixed ? fixedDeltaTime : _deltaTime; } }
         public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get { return (float)_clock.Elapsed.TotalSeconds; } }
@@ -28,8 +26,6 @@ namespace UnityEngine
             unscaledDeltaTime = dt;
             _deltaTime = Math.Min(dt, maximumDeltaTime) * timeScale;
             time += _deltaTime;
-            unscaledTime += dt;
-            frameCount++;
         }
     }
 
@@ -54,10 +50,7 @@ namespace UnityEngine
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogError(object message, Object context) { Write(LogType.Error, message); }
-        public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
         public static void LogException(Exception e) { Write(LogType.Exception, e); }
-        public static void DrawLine(Vector3 a, Vector3 b, Color c) { }
     }
 
     public class Logger
@@ -128,7 +121,6 @@ namespace UnityEngine
             return new Touch { position = _position, deltaPosition = _position - _lastPosition, phase = _phase };
         }
         public static bool GetKeyDown(KeyCode key) { return _keysDown.Contains(key); }
-        public static bool GetKeyDown(string key) { KeyCode k; return Enum.TryParse(key, true, out k) && _keysDown.Contains(k); }
 
         public static void SetPointer(Vector2 screen, bool down)
         {
@@ -171,12 +163,6 @@ namespace UnityEngine
             float unit = orthographicSize * 2f / Screen.height;
             Vector3 c = transform.position;
             return new Vector3(c.x + (p.x - Screen.width / 2f) * unit, c.y + (p.y - Screen.height / 2f) * unit, c.z + p.z);
-        }
-        public Vector3 WorldToScreenPoint(Vector3 p)
-        {
-            float unit = orthographicSize * 2f / Screen.height;
-            Vector3 c = transform.position;
-            return new Vector3((p.x - c.x) / unit + Screen.width / 2f, (p.y - c.y) / unit + Screen.height / 2f, p.z - c.z);
         }
     }
 

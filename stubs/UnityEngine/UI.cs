@@ -30,11 +30,6 @@ namespace UnityEngine.UI
         public void SetNativeSize() { }
     }
 
-    public class RawImage : Graphic
-    {
-        public Texture texture;
-    }
-
     public class Selectable : MonoBehaviour
     {
         public bool interactable = true;
@@ -82,18 +77,12 @@ namespace UnityEngine.UI
     public class ToggleGroup : MonoBehaviour
     {
         public bool allowSwitchOff;
-        private readonly List<Toggle> _toggles = new List<Toggle>();
         internal void NotifyToggleOn(Toggle on)
         {
             foreach (Toggle t in transform.root.GetComponentsInChildren<Toggle>(true))
             {
                 if (t != on && t.group == this) t.isOn = false;
             }
-        }
-        public bool AnyTogglesOn()
-        {
-            foreach (Toggle t in transform.root.GetComponentsInChildren<Toggle>(true)) if (t.group == this && t.isOn) return true;
-            return false;
         }
     }
 
@@ -136,11 +125,6 @@ namespace UnityEngine.UI
                 _value = v;
                 onValueChanged.Invoke(v);
             }
-        }
-        public float normalizedValue
-        {
-            get { return maxValue == minValue ? 0f : (value - minValue) / (maxValue - minValue); }
-            set { this.value = minValue + (maxValue - minValue) * value; }
         }
     }
 
