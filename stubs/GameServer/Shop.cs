@@ -3,8 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
-using System.Xml.Linq;
 using Assets.Resources.Config;
 using itemmessage;
 using ProtoBuf;
@@ -18,26 +16,10 @@ namespace GameServer
         /// <summary>The stand-in's own exchange rate: one diamond buys 1000 gold.</summary>
         public const int GoldPerDiamond = 1000;
 
-        private static readonly Dictionary<int, DBItemVO> Items = Table<DBItemVO>("Item");
-        private static readonly Dictionary<int, DBShangchengVO> Offers = Table<DBShangchengVO>("Shangcheng");
-        private static readonly Dictionary<int, DBChongzhiVO> Packs = Table<DBChongzhiVO>("Chongzhi");
-
-        /// <summary>A Config table read as DBTableMgr.ParseTable reads it (DBTableMgr is internal to the game).</summary>
-        private static Dictionary<int, T> Table<T>(string name) where T : VoBase, new()
-        {
-            Dictionary<int, T> rows = new Dictionary<int, T>();
-            string path = Path.Combine(AppContext.BaseDirectory, "Assets", "Resources", "Config", name + ".xml");
-            foreach (XElement row in XDocument.Load(path).Root.Elements("DB" + name + "VO"))
-            {
-                T vo = new T();
-                foreach (XElement cell in row.Elements())
-                {
-                    vo[cell.Name.LocalName] = cell.Value;
-                }
-                rows.Add(int.Parse(row.Elements().First().Value), vo);
-            }
-            return rows;
-        }
+        // The same Config tables the client reads, through the game's own DBTableMgr.
+        private static Dictionary<int, DBItemVO> Items { get { return DBTableMgr.Ins.DBItemVODic; } }
+        private static Dictionary<int, DBShangchengVO> Offers { get { return DBTableMgr.Ins.DBShangchengVODic; } }
+        private static Dictionary<int, DBChongzhiVO> Packs { get { return DBTableMgr.Ins.DBChongzhiVODic; } }
 
         /// <summary>
         /// A new role's bag: the oak cue and the green cloth for ever and in use, and a maple cue
