@@ -225,7 +225,7 @@ public class Host
         if (slider != null) line += " value=" + slider.value.ToString(CultureInfo.InvariantCulture);
         Image image = t.GetComponent<Image>();
         if (image != null && image.sprite != null) line += " <" + image.sprite.name + ">";
-        if (t.GetComponent<BallController>() != null) line += " at " + t.position;
+        if (t.GetComponent<BallController>() != null) line += string.Format(CultureInfo.InvariantCulture, " at ({0:F3}, {1:F3}, {2:F3})", t.position.x, t.position.y, t.position.z);
         Print(line);
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);
     }

@@ -57,7 +57,8 @@ namespace UnityEngine
             {
                 if (s.EndsAt >= 0 && Time.time >= s.EndsAt) s.EndsAt = -1f;
             }
-            if (_queue.Count > 0 && !isPlaying)
+            _states.RemoveAll(s => s.EndsAt < 0 && !_queue.Contains(s) && s.name.EndsWith(" - Queued Clone"));
+            if (_queue.Count > 0 && !Playing())
             {
                 AnimationState next = _queue[0];
                 _queue.RemoveAt(0);
@@ -65,7 +66,8 @@ namespace UnityEngine
             }
         }
 
-        public bool isPlaying { get { foreach (AnimationState s in _states) if (s.EndsAt >= 0 && Time.time < s.EndsAt) return true; return false; } }
+        private bool Playing() { foreach (AnimationState s in _states) if (s.EndsAt >= 0 && Time.time < s.EndsAt) return true; return false; }
+        public bool isPlaying { get { Tick(); return Playing(); } }
         public bool IsPlaying(string name)
         {
             Tick();
@@ -82,14 +84,18 @@ namespace UnityEngine
             s.EndsAt = Time.time + s.length;
             return true;
         }
+        /// <summary>Plays a copy of the clip named "name - Queued Clone" once the others end, so
+        /// IsPlaying(name) does not see it.</summary>
         public AnimationState PlayQueued(string name)
         {
             Tick();
             AnimationState s = this[name];
             if (s == null) return null;
-            if (isPlaying) _queue.Add(s);
-            else s.EndsAt = Time.time + s.length;
-            return s;
+            var q = new AnimationState { clip = new AnimationClip { name = name + " - Queued Clone", length = s.length } };
+            _states.Add(q);
+            if (Playing()) _queue.Add(q);
+            else q.EndsAt = Time.time + q.length;
+            return q;
         }
         public void Stop()
         {

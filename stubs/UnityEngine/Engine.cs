@@ -44,7 +44,6 @@ namespace UnityEngine
         }
 
         public static IEnumerable<GameObject> Roots() { return _roots.ToArray(); }
-        internal static IEnumerable<MonoBehaviour> Behaviours() { return _behaviours.ToArray(); }
 
         internal static void AddRoot(GameObject go) { if (!_roots.Contains(go)) _roots.Add(go); }
         internal static void RemoveRoot(GameObject go) { _roots.Remove(go); }

@@ -41,9 +41,12 @@ namespace UnityEngine
 
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (MonoBehaviour b in Engine.Behaviours())
+            foreach (GameObject root in Engine.Roots())
             {
-                if (b is T && b.gameObject.activeInHierarchy) return (T)(Object)b;
+                foreach (Component c in root.GetComponentsInChildren<Component>())
+                {
+                    if (c is T) return (T)(Object)c;
+                }
             }
             return null;
         }

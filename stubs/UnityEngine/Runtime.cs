@@ -143,7 +143,8 @@ namespace UnityEngine
         }
     }
 
-    /// <summary>An orthographic camera looking down the z axis, centred on its position.</summary>
+    /// <summary>An orthographic camera looking down on the table (the y axis), centred on its position:
+    /// screen x is world x, screen y is world z.</summary>
     public class Camera : Behaviour
     {
         private static Camera _main;
@@ -162,7 +163,7 @@ namespace UnityEngine
         {
             float unit = orthographicSize * 2f / Screen.height;
             Vector3 c = transform.position;
-            return new Vector3(c.x + (p.x - Screen.width / 2f) * unit, c.y + (p.y - Screen.height / 2f) * unit, c.z + p.z);
+            return new Vector3(c.x + (p.x - Screen.width / 2f) * unit, c.y - p.z, c.z + (p.y - Screen.height / 2f) * unit);
         }
     }
 
