@@ -32,9 +32,6 @@ using UnityEngine.EventSystems;
 
             Result.SetActive(false);
             EventListener.Get(CloseResult).onClick = DoCloseResult;
-            // Draws the result once on creation, because opening the screen may not also trigger a
-            // refresh.
-            RefreshResult();
         }
 
         public override void RefreshUI()
@@ -51,6 +48,7 @@ using UnityEngine.EventSystems;
             // Only draws when a result is waiting; closing it clears the flag.
             if (PlayerData.Ins.ShowResult)
             {
+                Result.SetActive(true);
                 if (PlayerData.Ins.Win)
                 {
                     (Win.transform as RectTransform).anchoredPosition = new Vector2(-237, 70);

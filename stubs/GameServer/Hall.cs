@@ -205,7 +205,7 @@ namespace GameServer
                     }
                     break;
                 default:
-                    if (!Shop.Handle(conn, id, body))
+                    if (!Shop.Handle(conn, id, body) && !EightBallRoom.Handle(conn, id, body))
                     {
                         Console.WriteLine("unhandled message id " + id);
                     }

@@ -435,6 +435,7 @@ namespace Assets.Scripts.Net.socket.worker
                     {
                        
                         PlayerData.Ins.WinGold = evt.MsgBody.result[i].betgold;
+                        PlayerData.Ins.Win = true;
 
                         Debug.LogError("胜利获得金币" + PlayerData.Ins.WinGold);
                         GameLog.AddLog("胜利获得金币" + PlayerData.Ins.WinGold);
@@ -451,6 +452,7 @@ namespace Assets.Scripts.Net.socket.worker
                     {
                         
                         PlayerData.Ins.WinGold = evt.MsgBody.result[i].betgold;
+                        PlayerData.Ins.Win = false;
 
                         Debug.LogError("失败");
                         GameLog.AddLog("失败");

@@ -1,0 +1,210 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Sockets;
+using Assets.Scripts.DB;
+using Assets.Scripts.Net.socket.worker;
+using message;
+using ProtoBuf;
+using resourcemessage;
+using roommessage;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
+using wing.net.msg;
+using Xunit;
+
+namespace Game.Tests
+{
+    /// <summary>A second player straight on the stand-in server's socket, in SocketMgr's framing.</summary>
+    public class Rival
+    {
+        private readonly GameServer.Conn _conn;
+        public readonly long Id;
+
+        public Rival(string account)
+        {
+            TcpClient tcp = new TcpClient("127.0.0.1", Server.Tcp) { ReceiveTimeout = 10000 };
+            _conn = new GameServer.Conn { Stream = tcp.GetStream() };
+            Send(new CMsgLoginHallRequest { Account = account, Password = "", Session = "" });
+            Id = Next<CMsgLoginHallResponse>().RoleID;
+        }
+
+        private static int IdOf(Type t) { return (int)Enum.Parse(t.GetNestedType("Msg"), "MsgID"); }
+
+        public void Send<T>(T msg) { GameServer.Hall.Send(_conn, IdOf(typeof(T)), msg); }
+
+        /// <summary>The next message from the server, which must be a T.</summary>
+        public T Next<T>()
+        {
+            BinaryReader r = new BinaryReader(_conn.Stream);
+            byte[] frame = r.ReadBytes(r.ReadUInt16() - 2);
+            int headLen = BitConverter.ToUInt16(frame, 2);
+            Assert.Equal(IdOf(typeof(T)), Serializer.Deserialize<CMessageHead>(new MemoryStream(frame, 4, headLen)).MessageID);
+            return Serializer.Deserialize<T>(new MemoryStream(frame, 6 + headLen, BitConverter.ToUInt16(frame, 4 + headLen)));
+        }
+    }
+
+    public class MatchTests
+    {
+        private Host _host;
+
+        private void Login(string account)
+        {
+            UIManager.Ins.Clear();
+            _host = Server.LoggedIn(account);
+            Server.Until(_host, () => UIManager.Ins.UIRoot != null && UIManager.Ins.UIRoot.gameObject == _host.Find("UIRoot"));
+            _host.Run(0.2f);
+        }
+
+        private string Txt(string key) { return _host.Find(key).GetComponent<Text>().text; }
+        private bool Shown(UIKeys key) { return UIManager.Ins.PanelList.ContainsKey(key) && UIManager.Ins.PanelList[key].activeSelf; }
+
+        private void ToLevels()
+        {
+            _host.Command("click 8ballbtn");
+            _host.Command("click submenu1v1");
+        }
+
+        /// <summary>The queued rival's side of a match with the host's player: sent to the room, joined.</summary>
+        private void Seated(Rival rival, string name)
+        {
+            rival.Next<CMsgGoRoomResponse>();
+            rival.Send(new CMsgJoinGameRequest());
+            Assert.Equal(2, rival.Next<CMsgJoinGameResponse>().RoleInfos.Count);
+            Server.Until(_host, () => PlayerData.Ins.EnemyName == name);
+        }
+
+        [Fact]
+        public void ModeMenuLeadsToLevelsWithTheirGoldAndTipsWhereGoldIsShort()
+        {
+            Login("mode17");
+            ToLevels();
+            Assert.False(Shown(UIKeys.ModelSelectMenuUI));
+            Assert.Equal("携带金币达到1000", Txt("commonText"));
+            Assert.Equal("携带金币达到20000", Txt("allInText"));
+            _host.Command("click masterMode");
+            Assert.Equal("金币不足:100000", Txt("tipsTxt"));
+            _host.Command("click modeSelectBack");
+            Assert.True(Shown(UIKeys.ModelSelectMenuUI));
+            Assert.False(Shown(UIKeys.LevelSelectMenuUI));
+            _host.Command("click submenu3ren");
+            Assert.Equal("玩命开发中，敬请期待！", Txt("tipsTxt"));
+        }
+
+        [Fact]
+        public void LevelCountsDownCancelsAndIsMatchedWithASecondPlayer()
+        {
+            Login("find18");
+            ToLevels();
+            _host.Command("click commonMode");
+            Assert.Equal("40", Txt("countdown"));
+            Assert.NotNull(_host.Find("rolleffect"));
+            _host.Command("click closematch");
+            Server.Until(_host, () => Txt("tipsTxt") == "离开匹配队列成功");
+            Assert.True(Shown(UIKeys.LevelSelectMenuUI));
+            Assert.Null(_host.Find("PickUI"));
+
+            _host.Command("click commonMode");
+            int before = UnityEngine.Debug.Lines.Count;
+            Rival rival = new Rival("rival18");
+            rival.Send(new CMsgLoginRoomRequest { RoomType = 1 });
+            rival.Next<CMsgLoginRoomResponse>();
+            Seated(rival, "rival18");
+            Assert.Equal(1, PlayerData.Ins.EnemyHead);
+            // In a tree without the table view yet, building the 8Ball scene fails: the load is the end here.
+            try { Server.Until(_host, () => SceneManager.GetActiveScene().name == "8Ball"); }
+            catch (NullReferenceException) when (Resources.Load("Prefabs/8Ball/Table") == null) { }
+            Assert.Equal("8Ball", SceneManager.GetActiveScene().name);
+            Assert.Contains(UnityEngine.Debug.Lines.GetRange(before, UnityEngine.Debug.Lines.Count - before), l => l.EndsWith("[sound] MatchSuccess"));
+        }
+
+        [Fact]
+        public void ResultScreenShowsTheLastGameAndCloses()
+        {
+            Login("win22");
+            PlayerData.Ins.WinGold = 0;
+            Rival rival = new Rival("lose22");
+            rival.Send(new CMsgLoginRoomRequest { RoomType = 1 });
+            rival.Next<CMsgLoginRoomResponse>();
+            // What the level button and then the table send, through the game's own requests.
+            EightBallMsgMgr.Ins.OnCMsgLoginRoomRequest(1);
+            Seated(rival, "lose22");
+            EightBallMsgMgr.Ins.OnCMsg8BallStartGameRequest();
+            rival.Send(new CMsg8BallStartGameRequest());
+            Assert.Equal(0, rival.Next<CMsg8BallRoundStartResponse>().selfstatus);
+            // The rival breaks and pots the 8: it sends the end with the host's id, the host its 4.
+            rival.Send(new CMsg8BallRoundEndRequest { result = 3, balllist = new PBBalls(), sucroleid = PlayerData.Ins.RoleID });
+            EightBallMsgMgr.Ins.OnCMsg8BallRoundEndRequest(new List<BallController>());
+            Server.Until(_host, () => PlayerData.Ins.WinGold != 0);
+            PlayerData.Ins.ShowResult = true; // as the table's Quit does on the way back to the lobby
+
+            _host.Command("open FightResultUI");
+            Assert.Equal("+1000", Txt("goldnum"));
+            Assert.Equal(new Vector2(-237, 70), ((RectTransform)_host.Find("win").transform).anchoredPosition);
+            Assert.Equal("win22", Txt("myresultname"));
+            Assert.Equal("lose22", Txt("otherresultname"));
+            Assert.Equal("touxiangnan_1", _host.Find("enemyresulthead").GetComponent<Image>().sprite.name);
+            _host.Command("click closeresult");
+            Assert.False(_host.Find("UIRoot/FightResultUI(Clone)/FightResultUI").activeSelf);
+            Assert.False(PlayerData.Ins.ShowResult);
+        }
+    }
+
+    public class EightBallRoomTests
+    {
+        [Fact]
+        public void RoundsFollowTheShootersResultAndTheEndMovesTheStake()
+        {
+            Rival a = new Rival("room1"), b = new Rival("room2");
+            a.Send(new CMsgLoginRoomRequest { RoomType = 4 });
+            Assert.True(a.Next<CMsgLoginRoomResponse>().Result < 0);
+            a.Send(new CMsgLoginRoomRequest { RoomType = 2 });
+            a.Next<CMsgLoginRoomResponse>();
+            b.Send(new CMsgLoginRoomRequest { RoomType = 2 });
+            b.Next<CMsgLoginRoomResponse>();
+            Assert.Equal(enRoomType.RT_8BALL_1V1_LV2, a.Next<CMsgGoRoomResponse>().RoomType);
+            b.Next<CMsgGoRoomResponse>();
+            a.Send(new CMsg8BallStartGameRequest());
+            b.Send(new CMsg8BallStartGameRequest());
+            Assert.Equal(0, a.Next<CMsg8BallRoundStartResponse>().selfstatus);
+            Assert.Equal(1, b.Next<CMsg8BallRoundStartResponse>().selfstatus);
+
+            a.Send(new CMsg8BallKickInfoRequest { kickinfo = new PBKickBallInfo { angle = 123 } });
+            Assert.Equal(123, b.Next<CMsg8BallKickInfoResponse>().kickinfo.angle);
+            a.Send(new CMsg8BallPositionRequest { balllist = new PBBalls() });
+            b.Next<CMsg8BallPositionResponse>();
+
+            // a pots and keeps the turn; then a fouls and b gets the ball in hand; then b misses.
+            Round(a, b, 0, a);
+            Round(a, b, 2, b);
+            Round(b, a, 1, a);
+            // a sends the end with b's id: b wins and takes level 2's 5000 from a.
+            a.Send(new CMsg8BallRoundEndRequest { result = 3, balllist = new PBBalls(), sucroleid = b.Id });
+            b.Send(new CMsg8BallRoundEndRequest { result = 4, balllist = new PBBalls() });
+            foreach (Rival r in new[] { a, b })
+            {
+                List<PB8BallEndResult> end = r.Next<CMsg8BallEndGameResponse>().result;
+                Assert.Equal(new[] { a.Id, b.Id }, end.ConvertAll(e => e.roleid));
+                Assert.Equal(new[] { (int)Define.GameResult.Lose, (int)Define.GameResult.Win }, end.ConvertAll(e => e.result));
+                Assert.Equal(new long[] { -5000, 5000 }, end.ConvertAll(e => e.betgold));
+                r.Send(new CMsgBackHallOKRequest());
+            }
+            Assert.Equal(5000, a.Next<CMsgUpdateResourceResponse>().resources.Find(x => x.type == EResourceType.EResourceType_Gold).num);
+            Assert.Equal(15000, b.Next<CMsgUpdateResourceResponse>().resources.Find(x => x.type == EResourceType.EResourceType_Gold).num);
+        }
+
+        /// <summary>The shooter ends its round with the result, the other with 4; the next round's shooter hears 0, the other 1.</summary>
+        private static void Round(Rival shooter, Rival other, int result, Rival next)
+        {
+            other.Send(new CMsg8BallRoundEndRequest { result = 4, balllist = new PBBalls() });
+            shooter.Send(new CMsg8BallRoundEndRequest { result = result, balllist = new PBBalls() });
+            foreach (Rival r in new[] { shooter, other })
+            {
+                CMsg8BallRoundStartResponse start = r.Next<CMsg8BallRoundStartResponse>();
+                Assert.Equal(r == next ? 0 : 1, start.selfstatus);
+                Assert.Equal(result, start.LastResult);
+            }
+        }
+    }
+}
