@@ -160,7 +160,11 @@ public class Host
                 float value = float.Parse(dv[1], CultureInfo.InvariantCulture);
                 Slider slider = go.GetComponent<Slider>();
                 if (slider != null) slider.value = value;
-                else ExecuteEvents.ExecuteHierarchy<IDragHandler>(go, Pointer(go, new Vector2(value, 0)), (h, d) => h.OnDrag((PointerEventData)d));
+                else
+                {
+                    Vector2 delta = new Vector2(value, dv.Length > 2 ? float.Parse(dv[2], CultureInfo.InvariantCulture) : 0);
+                    ExecuteEvents.ExecuteHierarchy<IDragHandler>(go, Pointer(go, delta), (h, d) => h.OnDrag((PointerEventData)d));
+                }
                 break;
             case "type":
                 string[] tv = rest.Split(new[] { ' ' }, 2);
