@@ -1437,10 +1437,10 @@ public class MainUpdate : MonoBehaviour
 
             int intKickPointY = (int)(Assets.Scripts.DB.PlayerData.Ins.englishY * 10000);
             Assets.Scripts.DB.PlayerData.Ins.englishY = intKickPointY / (float)(10000);
-            // The local simulation starts before the request is sent. Both use the same quantized
-            // values.
-            calculateShot(WhiteBall, power, Angle, Assets.Scripts.DB.PlayerData.Ins.englishX, Assets.Scripts.DB.PlayerData.Ins.englishY);
+            // The request is sent before the local simulation, which clears the spin, so both use
+            // the same quantized values.
             Assets.Scripts.Net.socket.worker.EightBallMsgMgr.Ins.OnCMsg8BallKickInfoRequest(Angle, power, Assets.Scripts.DB.PlayerData.Ins.englishX, Assets.Scripts.DB.PlayerData.Ins.englishY);
+            calculateShot(WhiteBall, power, Angle, Assets.Scripts.DB.PlayerData.Ins.englishX, Assets.Scripts.DB.PlayerData.Ins.englishY);
             ShowVirtual(false);
             StartCoroutine(Hide());
             MainUI.HideMoveBall();
@@ -1950,6 +1950,7 @@ public class MainUpdate : MonoBehaviour
                         }
                         else
                         {
+                            pbc.State = Define.BallState.DownTable;
                             HBalls.Remove(balls.BallList[l].BallType);
                             Assets.Scripts.GameLog.AddLog("其他球进袋,直接隐藏");
                             Debug.LogError("其他球进袋,直接隐藏");
