@@ -41,7 +41,9 @@ namespace GameServer
         public const long StartGold = 10000;
         public const long StartDiamond = 100;
 
-        private readonly object _lock = new object();
+        /// <summary>Held while a message is handled; the lucky-28 room's timers take it too.</summary>
+        public static readonly object Lock = new object();
+        private readonly object _lock = Lock;
         private readonly Dictionary<string, Role> _roles = new Dictionary<string, Role>();
         private long _nextId = 10001;
 
@@ -205,7 +207,7 @@ namespace GameServer
                     }
                     break;
                 default:
-                    if (!Shop.Handle(conn, id, body))
+                    if (!Shop.Handle(conn, id, body) && !Lucky28.Handle(conn, id, body))
                     {
                         Console.WriteLine("unhandled message id " + id);
                     }

@@ -310,6 +310,7 @@ namespace Assets.Script.SystemQ.Socket.worker
                         XingyunsaichangUIDB.Ins.XingyunPlayer[j].AddGold = msg.MsgBody.results[i].addgold;
                         XingyunsaichangUIDB.Ins.XingyunPlayer[j].PlayerGold = msg.MsgBody.results[i].totalgold;
                         XingyunsaichangUIDB.Ins.XingyunPlayer[j].PlayerBallList = msg.MsgBody.results[i].balllist;
+                        XingyunsaichangUIDB.Ins.XingyunPlayer[j].Victoryfailure = false;
                         // A result value of 0 marks a win. Gamevictory is only ever set to true
                         // here, so a value left from an earlier game stays until something else
                         // clears it.
