@@ -19,7 +19,9 @@ namespace GameServer
     public static class Lucky28
     {
         /// <summary>The Notify codes: gold below the tier's qmingold at login-room, and before a next game.</summary>
-        public const int GoldBelowRoom = -2801, CannotContinue = -2802;
+        private const int GoldBelowRoom = -2801, CannotContinue = -2802;
+        // The waits: for other clients to take the seats, from prepare to start, a stand-in's turn,
+        // and a client's turn (the client's own 14 s timer and a second).
         private const int SeatWaitMs = 3000, PrepareMs = 3000, StandInMs = 2000, TurnMs = 15000;
 
         private class Seat
@@ -38,6 +40,7 @@ namespace GameServer
             public bool Matched, Playing;
             public List<Seat> Seats = new List<Seat>();
             public List<int> Left = new List<int>();
+            // The timer of the step to come, held so that it is not collected.
             public Timer Timer;
             public IEnumerable<Seat> Clients { get { return Seats.Where(s => !s.StandIn); } }
         }
@@ -78,7 +81,8 @@ namespace GameServer
                     {
                         break;
                     }
-                    // Only a seat still waiting leaves; the matched client's own leave-match (PickUI sends one as it closes) is let be.
+                    // Only a seat still waiting leaves; the leave-match that PickUI sends as it closes on a
+                    // match is let be.
                     if (room != null && !room.Matched)
                     {
                         Leave(room, seat);
@@ -275,7 +279,7 @@ namespace GameServer
         }
 
         /// <summary>The stake of a bet tier: its qbetgold column, 0 for none.</summary>
-        public static long Stake(DBLucky28VO row, eLucky28BetType bet)
+        private static long Stake(DBLucky28VO row, eLucky28BetType bet)
         {
             return bet == eLucky28BetType.eLucky28BetType_None ? 0 : Convert.ToInt64(row["qbetgold" + (int)bet]);
         }
