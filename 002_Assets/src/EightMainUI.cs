@@ -1035,7 +1035,9 @@ public class EightMainUI : TBUI
 	//关闭
 	void CloseButtonHandler (PointerEventData go)
 	{
-		// Closing the result panel follows the same path as the exit confirmation.
+		// Closing the result panel follows the same path as the exit confirmation; the panel is
+		// no longer showing, so the next match's redirect is joined.
+		isFightResult = false;
 		DoEnter (null);
 	}
 

@@ -56,6 +56,7 @@ public class XingyunsaichangUI : TBUI
     private GameObject TuichuUI, Queding, Quxiao, Heidi;
     public GameObject Yaoqiudezi;
     private bool _close = false;
+    private string _settlementDelayName = string.Empty;
 
     private bool shangxingmei;
     private bool one, two, three;
@@ -441,7 +442,7 @@ public class XingyunsaichangUI : TBUI
     {
         // The pending settlement call is cancelled, so a recovered screen does not send the
         // previous round's request.
-        DelayDo.DeleteDelayDo("xingyunchangUiDestroyGlodLucky28End");
+        DelayDo.DeleteDelayDo(_settlementDelayName);
         XingyunsaichangUIDB.Ins.Allinguomei = false;
         var DBLucky28V0 = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
         XiabianObj.SetActive(false); MoneyYushe.SetActive(false); NotBallEnd.SetActive(false); LeftGenqiu.SetActive(false); RightGenqiu.SetActive(false); MyGenqiu.SetActive(false);
@@ -510,8 +511,8 @@ public class XingyunsaichangUI : TBUI
             Jiesushuaqiu(XingyunsaichangUIDB.Ins.XingyunPlayer[2].PlayerBallList, Rightzongnumber);
         }
         // Settlement is sent 7 seconds after the round ends so the coin and win animations can
-        // play. InterfaceRecover cancels this by the same key.
-        DelayDo.DelayDoWithTime("xingyunchangUiDestroyGlodLucky28End", Shangxing28SettlementEnd, 7);
+        // play. InterfaceRecover cancels this by the name DelayDoWithTime returns.
+        _settlementDelayName = DelayDo.DelayDoWithTime("xingyunchangUiDestroyGlodLucky28End", Shangxing28SettlementEnd, 7);
     }
     //结束时的刷球
     private void Jiesushuaqiu(List<int> zongBall, Text points)

@@ -18,10 +18,16 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class Lucky28Tests
+    public class Lucky28Tests : IDisposable
     {
         private const string Table = "UIRoot/XingyunsaichangUI(Clone)/";
         private Host _host;
+
+        /// <summary>The table's reset is due 5 s after it was left: it runs here, not in the next test's scene.</summary>
+        public void Dispose()
+        {
+            _host.Run(5.5f);
+        }
 
         private void Lobby(string account)
         {

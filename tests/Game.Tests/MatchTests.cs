@@ -45,9 +45,16 @@ namespace Game.Tests
         }
     }
 
-    public class MatchTests
+    public class MatchTests : IDisposable
     {
         private Host _host;
+
+        /// <summary>A table left open takes its listeners off, as leaving it by its buttons does.</summary>
+        public void Dispose()
+        {
+            MainUpdate table = UnityEngine.Object.FindObjectOfType<MainUpdate>();
+            if (table) table.OnDestory();
+        }
 
         private void Login(string account)
         {
@@ -112,11 +119,63 @@ namespace Game.Tests
             rival.Next<CMsgLoginRoomResponse>();
             Seated(rival, "rival18");
             Assert.Equal(1, PlayerData.Ins.EnemyHead);
-            // In a tree without the table view yet, building the 8Ball scene fails: the load is the end here.
-            try { Server.Until(_host, () => SceneManager.GetActiveScene().name == "8Ball"); }
-            catch (NullReferenceException) when (Resources.Load("Prefabs/8Ball/Table") == null) { }
+            Server.Until(_host, () => SceneManager.GetActiveScene().name == "8Ball");
             Assert.Equal("8Ball", SceneManager.GetActiveScene().name);
             Assert.Contains(UnityEngine.Debug.Lines.GetRange(before, UnityEngine.Debug.Lines.Count - before), l => l.EndsWith("[sound] MatchSuccess"));
+        }
+
+        [Fact]
+        public void OnlineGameReplaysTheRivalsShotSendsTheHostsWithItsSpinAndEndsWithTheStake()
+        {
+            Login("host20");
+            Rival rival = new Rival("rival20");
+            rival.Send(new CMsgLoginRoomRequest { RoomType = 1 });
+            rival.Next<CMsgLoginRoomResponse>();
+            ToLevels();
+            _host.Command("click commonMode");
+            Seated(rival, "rival20");
+            Server.Until(_host, () => _host.Find("update") != null);
+            _host.Run(0.3f);
+            MainUpdate main = _host.Find("update").GetComponent<MainUpdate>();
+            rival.Send(new CMsg8BallStartGameRequest());
+            Assert.Equal(0, rival.Next<CMsg8BallRoundStartResponse>().selfstatus);
+            Server.Until(_host, () => _host.Find("slider") == null);
+            Assert.False(PlayerData.Ins.IsShot);
+
+            // The rival breaks: the host replays the shot, takes the rival's positions (ball 3 potted there) and ends its round.
+            rival.Send(new CMsg8BallKickInfoRequest { kickinfo = new PBKickBallInfo { angle = 0, power = 100000 } });
+            Server.Until(_host, () => MainUpdate.IsMoving);
+            Server.Until(_host, () => !MainUpdate.IsMoving);
+            PBBalls positions = new PBBalls();
+            foreach (BallController b in main.Balls)
+            {
+                positions.BallList.Add(new PBSingleBall { BallType = b.BallNum, PositionX = b.BallNum * 10000 - 80000, PositionY = 0, IsPocket = b.BallNum == 3 ? 1 : 0 });
+            }
+            rival.Send(new CMsg8BallPositionRequest { balllist = positions });
+            rival.Send(new CMsg8BallRoundEndRequest { result = 1, balllist = positions });
+            Server.Until(_host, () => PlayerData.Ins.IsShot);
+            Assert.Equal(1, rival.Next<CMsg8BallRoundStartResponse>().selfstatus);
+            Assert.Equal(Define.BallState.DownTable, main.GetBallByNum(3).State);
+            Assert.Equal(-0.6f, main.GetBallByNum(2).position.x, 5);
+
+            // The host's shot reaches the rival with the spin it was played with.
+            PlayerData.Ins.englishX = 30;
+            _host.Command("drag slider 1");
+            _host.Command("release slider");
+            PBKickBallInfo kick = rival.Next<CMsg8BallKickInfoResponse>().kickinfo;
+            Assert.Equal(Define.GetFloat2int(30, 5), kick.kickpointX);
+            Assert.Equal(Define.GetFloat2int(1, 5), kick.power);
+            Server.Until(_host, () => !MainUpdate.IsMoving);
+            rival.Next<CMsg8BallPositionResponse>();
+
+            // The rival leaves the room: the host wins the level's stake and goes back to a lobby with it.
+            rival.Send(new CMsgLeaveRoomRequest());
+            Server.Until(_host, () => _host.Find("goldnum") != null);
+            Assert.Equal("+1000", Txt("goldnum"));
+            Assert.True(PlayerData.Ins.Win);
+            _host.Command("click closeresult");
+            Server.Until(_host, () => _host.Find("gold") != null && Txt("gold") == "11000");
+            Assert.Equal("11000", Txt("gold"));
         }
 
         [Fact]

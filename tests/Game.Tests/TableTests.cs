@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using Assets.Scripts.DB;
 using UnityEngine;
@@ -7,9 +8,16 @@ using Xunit;
 
 namespace Game.Tests
 {
-    public class TableTests
+    public class TableTests : IDisposable
     {
         private Host _host;
+        private MainUpdate _main;
+
+        /// <summary>Takes the table's listeners off, as leaving it by its buttons does.</summary>
+        public void Dispose()
+        {
+            if (_main) _main.OnDestory();
+        }
 
         /// <summary>The practice table the lobby's practice button opens, its rules panel closed.</summary>
         private MainUpdate Practice(string account)
@@ -21,7 +29,7 @@ namespace Game.Tests
             _host.Run(0.2f);
             _host.Command("click ruleEnterBtn");
             _host.Run(0.5f);
-            return _host.Find("update").GetComponent<MainUpdate>();
+            return _main = _host.Find("update").GetComponent<MainUpdate>();
         }
 
         /// <summary>Fixed 0.02 s frames, without waiting in real time, until every ball has stopped and
