@@ -1939,6 +1939,8 @@ public class MainUpdate : MonoBehaviour
                     var pbc = Balls[i].GetComponent<BallController>();
                     pbc.position.x = Define.GetInt2Float(balls.BallList[l].PositionX, 5);
                     pbc.position.y = Define.GetInt2Float(balls.BallList[l].PositionY, 5);
+                    // The shooter's table has stopped: a ball still rolling here stops where it lies there.
+                    pbc.ClearFlag();
 
                     if (balls.BallList[l].IsPocket == 1)
                     {
