@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using Assets.Script.SystemQ.Socket.regMsg;
@@ -122,10 +120,7 @@ namespace Game.Tests
         [Fact]
         public void TheEndGameReplySetsEachSidesGoldAndTellsWinOrLose()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
             SocketMgr socket = SocketMgr.GetInstance();
-            Server.Fresh();
             var heard = new List<string>();
             ListenerW win = e => heard.Add("win"), lose = e => heard.Add("lose");
             EventManager.Ins.addEventListener(EventManager.EightBallWin, win);
@@ -133,8 +128,7 @@ namespace Game.Tests
             try
             {
                 EightBallMsgMgr mgr = EightBallMsgMgr.Ins;
-                Assert.True(socket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
-                GameServer.Conn server = new GameServer.Conn { Stream = listener.AcceptTcpClient().GetStream() };
+                GameServer.Conn server = new GameServer.Conn { Stream = Server.Direct() };
                 PlayerData.Ins.RoleID = 7;
                 foreach (long mine in new long[] { -1000, 1000 })
                 {
@@ -155,7 +149,6 @@ namespace Game.Tests
                 EventManager.Ins.removeEventListener(EventManager.EightBallWin, win);
                 EventManager.Ins.removeEventListener(EventManager.EightBallLose, lose);
                 socket.Disconnect();
-                listener.Stop();
             }
         }
     }

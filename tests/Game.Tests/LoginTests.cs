@@ -57,6 +57,18 @@ namespace Game.Tests
             PlayerData.Ins.IsOffLine = false;
         }
 
+        /// <summary>A fresh SocketMgr connected to a bare listener: the listener's end of it.</summary>
+        public static Stream Direct()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Fresh();
+            Assert.True(SocketMgr.GetInstance().Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
+            Stream server = listener.AcceptTcpClient().GetStream();
+            listener.Stop();
+            return server;
+        }
+
         public static Host LoggedIn(string account)
         {
             Fresh();
@@ -122,12 +134,8 @@ namespace Game.Tests
         [Fact]
         public void FramesSplitOrJoinedInReadsAreParsedAndABodyFillsTheBuffer()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
+            Stream server = Server.Direct();
             SocketMgr socket = SocketMgr.GetInstance();
-            Server.Fresh();
-            Assert.True(socket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
-            Stream server = listener.AcceptTcpClient().GetStream();
             var got = new List<int>();
             ListenerW heard = e => got.Add(((MsgS2CEventW<CMsgLeaveHallResponse>)e).MsgBody.LeaveType);
             socket.AddMsgHandle((int)CMsgLeaveHallResponse.Msg.MsgID, heard);
@@ -159,7 +167,6 @@ namespace Game.Tests
             {
                 socket.RemoveMsgHandle((int)CMsgLeaveHallResponse.Msg.MsgID, heard);
                 socket.Disconnect();
-                listener.Stop();
             }
         }
     }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using Assets.Script.SystemQ.Socket.regMsg;
 using Assets.Script.SystemQ.Socket.worker;
@@ -187,14 +185,10 @@ namespace Game.Tests
         [Fact]
         public void ShotRequestsTheStakeTierWhoseQbetgoldMatchesAndNoneForOtherStakes()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
             SocketMgr socket = SocketMgr.GetInstance();
-            Server.Fresh();
             try
             {
-                Assert.True(socket.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port));
-                Stream server = listener.AcceptTcpClient().GetStream();
+                Stream server = Server.Direct();
                 int id = (int)CMsgLucky28ShotRequest.Msg.MsgID;
                 XingyunsaichangUIDB.Ins.LuckType = 1;
                 LoginMsgMgr.Ins.GetCMsgLucky28ShotRequest(2, 900);
@@ -214,7 +208,6 @@ namespace Game.Tests
             finally
             {
                 socket.Disconnect();
-                listener.Stop();
             }
         }
 
