@@ -2113,15 +2113,15 @@ public class MainUpdate : MonoBehaviour
             {
                 Debug.LogError("未区分球状态");
                 //bug10696 自己进球，黑八也落袋
-                if (Assets.Scripts.DB.PlayerData.Ins.CurrentBalls.Count > 0)
+                if (Assets.Scripts.DB.PlayerData.Ins.CurrentBalls.Exists(n => n != 16))
                 {
                     bool ishei8 = Assets.Scripts.DB.PlayerData.Ins.CheckCurrentBalls(8);
                     if (!ishei8)
                     {
-                        // The first ball potted this shot decides the groups. Above 8 means
-                        // stripes, so ShotBall is 7 for the shooter. The non-shooting client
-                        // applies the opposite group.
-                        Assets.Scripts.DB.PlayerData.Ins.IsFenQiu = Assets.Scripts.DB.PlayerData.Ins.CurrentBalls[0];
+                        // The first object ball potted this shot decides the groups (the cue
+                        // ball 16 never does). Above 8 means stripes, so ShotBall is 7 for the
+                        // shooter. The non-shooting client applies the opposite group.
+                        Assets.Scripts.DB.PlayerData.Ins.IsFenQiu = Assets.Scripts.DB.PlayerData.Ins.CurrentBalls.Find(n => n != 16);
                         //服务器那边反了 1锁球2全部
                         if (Assets.Scripts.DB.PlayerData.Ins.IsShot)
                         {

@@ -82,6 +82,12 @@ namespace Game.Tests
             Assert.Equal(3, Groups(999, 3));
             Assert.Equal(7, PlayerData.Ins.ShotBall);
             Assert.Equal(new List<int> { 1, 2, 3, 4, 5, 6, 7 }, PlayerData.Ins.Other_Balls);
+            // The cue ball never decides: alone it leaves the table open, first it gives way to the next ball.
+            PlayerData.Ins.Init();
+            PlayerData.Ins.IsShot = true;
+            Assert.Equal(-1, Groups(999, 16));
+            Assert.Equal(3, Groups(999, 16, 3));
+            Assert.Equal(6, PlayerData.Ins.ShotBall);
         }
 
         private int Groups(int startFlag, params int[] potted)
