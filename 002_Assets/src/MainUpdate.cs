@@ -1939,8 +1939,6 @@ public class MainUpdate : MonoBehaviour
                     var pbc = Balls[i].GetComponent<BallController>();
                     pbc.position.x = Define.GetInt2Float(balls.BallList[l].PositionX, 5);
                     pbc.position.y = Define.GetInt2Float(balls.BallList[l].PositionY, 5);
-                    // The shooter's table has stopped: a ball still rolling here stops where it lies there.
-                    pbc.ClearFlag();
 
                     if (balls.BallList[l].IsPocket == 1)
                     {
@@ -1952,13 +1950,22 @@ public class MainUpdate : MonoBehaviour
                         }
                         else
                         {
-                            pbc.State = Define.BallState.DownTable;
+                            // A ball already dropping here goes on into the pocket and is counted there.
+                            if (pbc.State == Define.BallState.Normal)
+                            {
+                                pbc.State = Define.BallState.DownTable;
+                            }
                             HBalls.Remove(balls.BallList[l].BallType);
                             Assets.Scripts.GameLog.AddLog("其他球进袋,直接隐藏");
                             Debug.LogError("其他球进袋,直接隐藏");
                         }
 
 
+                    }
+                    // The shooter's table has stopped: a ball still rolling here stops where it lies there.
+                    if (pbc.State == Define.BallState.Normal)
+                    {
+                        pbc.ClearFlag();
                     }
                     Debug.LogError("更新自己当前球位置" + pbc.BallNum + "位置x" + pbc.position.x + "位置y" + pbc.position.y);
                 }
