@@ -166,7 +166,11 @@ namespace Game.Tests
             Assert.Equal(Define.GetFloat2int(30, 5), kick.kickpointX);
             Assert.Equal(Define.GetFloat2int(1, 5), kick.power);
             Server.Until(_host, () => !MainUpdate.IsMoving);
-            rival.Next<CMsg8BallPositionResponse>();
+            // The host goes on from exactly the positions the rival receives.
+            foreach (PBSingleBall sent in rival.Next<CMsg8BallPositionResponse>().balllist.BallList)
+            {
+                Assert.Equal(Define.GetInt2Float(sent.PositionX, 5), main.GetBallByNum(sent.BallType).position.x);
+            }
 
             // The rival leaves the room: the host wins the level's stake and goes back to a lobby with it.
             rival.Send(new CMsgLeaveRoomRequest());

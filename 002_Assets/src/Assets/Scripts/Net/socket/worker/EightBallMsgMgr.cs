@@ -348,6 +348,9 @@ namespace Assets.Scripts.Net.socket.worker
                 resourcemessage.PBSingleBall bal = new resourcemessage.PBSingleBall();
                 bal.PositionX = Define.GetFloat2int(balls[i].position.x, 5);
                 bal.PositionY = Define.GetFloat2int(balls[i].position.y, 5);
+                // The shooter keeps the truncated values it sends, so both tables go on from the
+                // same positions.
+                balls[i].position = new Vector2(Define.FormatFloat(balls[i].position.x, 5), Define.FormatFloat(balls[i].position.y, 5));
                 bal.IsPocket = 0;
                 // Balls that left the table or dropped into a pocket both count as pocketed.
                 if (balls[i].State == Define.BallState.DownTable || balls[i].State == Define.BallState.In_Pocket)
