@@ -43,7 +43,6 @@ namespace GameServer
 
         /// <summary>Held while a message is handled; the lucky-28 room's timers take it too.</summary>
         public static readonly object Lock = new object();
-        private readonly object _lock = Lock;
         private readonly Dictionary<string, Role> _roles = new Dictionary<string, Role>();
         private long _nextId = 10001;
 
@@ -66,7 +65,7 @@ namespace GameServer
         /// </summary>
         public Role RoleOf(string account)
         {
-            lock (_lock)
+            lock (Lock)
             {
                 Role role;
                 if (!_roles.TryGetValue(account, out role))
@@ -91,7 +90,7 @@ namespace GameServer
                     CMessageHead head = Serializer.Deserialize<CMessageHead>(new MemoryStream(frame, 6, headLen));
                     int bodyLen = BitConverter.ToUInt16(frame, 6 + headLen);
                     MemoryStream body = new MemoryStream(frame, 8 + headLen, bodyLen);
-                    lock (_lock)
+                    lock (Lock)
                     {
                         Handle(conn, head.MessageID, body);
                     }
@@ -101,7 +100,7 @@ namespace GameServer
             {
                 Console.WriteLine("tcp error: " + e.Message);
             }
-            lock (_lock)
+            lock (Lock)
             {
                 if (conn.Role != null && conn.Role.Conn == conn)
                 {
@@ -215,7 +214,8 @@ namespace GameServer
             }
         }
 
-        private static PBUpdateResource[] Resources(Role role)
+        /// <summary>The role's gold and diamonds, as the resource replies carry them.</summary>
+        public static PBUpdateResource[] Resources(Role role)
         {
             return new[]
             {

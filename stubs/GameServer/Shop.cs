@@ -59,7 +59,7 @@ namespace GameServer
                     CMsgShopBuyRequest buy = Serializer.Deserialize<CMsgShopBuyRequest>(body);
                     CMsgShopBuyResponse bought = new CMsgShopBuyResponse { Result = Buy(role, buy.ShopSerial, buy.ContinueTime) };
                     bought.Items.AddRange(role.Bag);
-                    bought.resources.AddRange(Resources(role));
+                    bought.resources.AddRange(Hall.Resources(role));
                     Hall.Send(conn, (int)CMsgShopBuyResponse.Msg.MsgID, bought);
                     return true;
                 case (int)CMsgExchangeResourceRequest.Msg.MsgID:
@@ -67,20 +67,11 @@ namespace GameServer
                     {
                         result = Exchange(role, Serializer.Deserialize<CMsgExchangeResourceRequest>(body).id)
                     };
-                    exchanged.resources.AddRange(Resources(role));
+                    exchanged.resources.AddRange(Hall.Resources(role));
                     Hall.Send(conn, (int)CMsgExchangeResourceResponse.Msg.MsgID, exchanged);
                     return true;
             }
             return false;
-        }
-
-        private static PBUpdateResource[] Resources(Role role)
-        {
-            return new[]
-            {
-                new PBUpdateResource { type = EResourceType.EResourceType_Gold, num = role.Gold },
-                new PBUpdateResource { type = EResourceType.EResourceType_Diamond, num = role.Diamond }
-            };
         }
 
         /// <summary>The used cue or cloth becomes the one in use (Status 1), the others of its qType 0; -1 when it is not in the bag.</summary>
