@@ -350,7 +350,7 @@ namespace Assets.Scripts.Net.socket.worker
                 bal.PositionY = Define.GetFloat2int(balls[i].position.y, 5);
                 // The shooter keeps the truncated values it sends, so both tables go on from the
                 // same positions.
-                balls[i].position = new Vector2(Define.FormatFloat(balls[i].position.x, 5), Define.FormatFloat(balls[i].position.y, 5));
+                balls[i].position = new Vector2(Define.GetInt2Float(bal.PositionX, 5), Define.GetInt2Float(bal.PositionY, 5));
                 bal.IsPocket = 0;
                 // Balls that left the table or dropped into a pocket both count as pocketed.
                 if (balls[i].State == Define.BallState.DownTable || balls[i].State == Define.BallState.In_Pocket)
