@@ -127,6 +127,7 @@ public class HeadSettingUI : TBUI
                 item.GetComponent<Button>().onClick.AddListener(() =>
                 {
                     print(headEnable);
+                    PlayerData.Ins.HeadIndex = headEnable;
                     PlayerData.Ins.MyCurrentHeadUrl = item.transform.FindChild("headicon").GetComponent<Image>()
                             .sprite;
                     UIManager.Ins.Open(UIKeys.TipsUI, "头像更换成功！");

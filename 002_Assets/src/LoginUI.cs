@@ -67,7 +67,8 @@ public class LoginUI : TBUI
     private void httpRequest()
     {
 		GameLog.AddLog("点击登陆");
-        // A listener is added on every click, including clicks made while a request is still open.
+        // One listener at a time, however many clicks (or refused replies) came before.
+        EventManager.Ins.removeEventListener(EventManager.HttpSucceed, new ListenerW(HttpSucceed));
         EventManager.Ins.addEventListener(EventManager.HttpSucceed, new ListenerW(HttpSucceed));
         // These values must be set before HttpManager is added, since that component is what
         // starts the request.

@@ -317,8 +317,8 @@ public class MainUpdate : MonoBehaviour
         // Pulls the cue back with power. A slider value of 5 would give −0.5.
         QiuGanAnim.transform.localPosition = new Vector3(-0.5f * PowerSlider.value / 5, 0, 0);
 
-        // IsMoving stays true until every ball stops. The stop handling below runs once, on the
-        // frame that movement ends.
+        // IsMoving stays true until every ball on the table stops moving and spinning, as
+        // FixedUpdate counts them. The stop handling below runs once, on the frame that movement ends.
         if (IsMoving)
         {
             Zhuangtai = "在动";
@@ -327,7 +327,7 @@ public class MainUpdate : MonoBehaviour
             IsMoving = false;
             for (int i = 0; i < Balls.Count; i++)
             {
-                if (Balls[i].GetComponent<BallController>().IsMoving)
+                if (Balls[i].GetComponent<BallController>().State != Define.BallState.DownTable && Balls[i].GetComponent<BallController>().IsMovingorSpining)
                 {
                     IsMoving = true;
                     break;
@@ -1819,7 +1819,7 @@ public class MainUpdate : MonoBehaviour
             AudioMgr.Play(index + "2");
         }
 
-        if (value > 2 && value <= 4.5f)
+        if (value > 2.5f && value <= 4.5f)
         {
             AudioMgr.Play(index + "3");
         }

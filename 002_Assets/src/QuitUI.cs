@@ -28,8 +28,9 @@ class QuitUI : TBUI
 
     void DoQuit(PointerEventData data)
     {
-        // Only sends the request; this screen does not close itself here.
+        // Asks to leave the hall, then quits the game as the table's own lost-connection notice does.
         LoginMsgMgr.Ins.RequestLeaveHall() ; 
+        Application.Quit();
     }
 
  

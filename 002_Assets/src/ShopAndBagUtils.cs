@@ -223,6 +223,7 @@ public class ShopAndBagUtils : MonoBehaviour
             }
         }
         
+        var useBtn = tra.Find("danyuange/ui_fangxingdiban/ui_lvseanniu");
         // The in-use check compares against the cloth currently applied in SkinManager, not
         // against the item status.
         if (SkinManager.Ins().CurTableClothTempId == ID) //判断是否在使用
@@ -231,17 +232,17 @@ public class ShopAndBagUtils : MonoBehaviour
         }
         else
         {
-            var useBtn = tra.Find("danyuange/ui_fangxingdiban/ui_lvseanniu");
             useBtn.GetComponent<Image>().gameObject.SetActive(true);
-            useBtn.GetComponent<Button>().onClick.AddListener(delegate
-            {
-                LoginMsgMgr.Ins.UseItemRequest(qiuzhuovo.TempID, () =>
-                {
-                    useBtn.GetComponent<Image>().gameObject.SetActive(false);
-                    tra.Find("danyuange/ui_fangxingdiban/ui_shiyongzhong").GetComponent<Image>().gameObject.SetActive(true);
-                });
-            });
         }
+        // As on the cue rows, the listener is attached even when the button starts hidden.
+        useBtn.GetComponent<Button>().onClick.AddListener(delegate
+        {
+            LoginMsgMgr.Ins.UseItemRequest(qiuzhuovo.TempID, () =>
+            {
+                useBtn.GetComponent<Image>().gameObject.SetActive(false);
+                tra.Find("danyuange/ui_fangxingdiban/ui_shiyongzhong").GetComponent<Image>().gameObject.SetActive(true);
+            });
+        });
 
        _setQiuzhuoGongyongShuxing(clone,qiuzhuoTemp);
     }

@@ -351,13 +351,13 @@ public class XingyunsaichangUI : TBUI
     {
         var DBLucky28V0 = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
         var money = DBLucky28V0.qbetgold5;
-        YesballMoney = money;
-        // YesballMoney is assigned before this check. When the current stake is above this tier,
-        // the labels and the panel are left unchanged, but YesballMoney still holds the tier.
+        // When the current stake is above this tier, the stake, the labels and the panel are left
+        // unchanged.
         if (XingyunsaichangUIDB.Ins.PlayerShotGold > money)
         {
             return;
         }
+        YesballMoney = money;
         Money.text = money.ToString();
         NoBallMoney.text = money.ToString();
         MoneyYushe.SetActive(false);
@@ -367,11 +367,11 @@ public class XingyunsaichangUI : TBUI
     {
         var DBLucky28V0 = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
         var money = DBLucky28V0.qbetgold4;
-        YesballMoney = money;
         if (XingyunsaichangUIDB.Ins.PlayerShotGold > money)
         {
             return;
         }
+        YesballMoney = money;
         Money.text = money.ToString();
         NoBallMoney.text = money.ToString();
         MoneyYushe.SetActive(false);
@@ -381,11 +381,11 @@ public class XingyunsaichangUI : TBUI
     {
         var DBLucky28V0 = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
         var money = DBLucky28V0.qbetgold3;
-        YesballMoney = money;
         if (XingyunsaichangUIDB.Ins.PlayerShotGold > money)
         {
             return;
         }
+        YesballMoney = money;
         Money.text = money.ToString();
         NoBallMoney.text = money.ToString();
         MoneyYushe.SetActive(false);
@@ -395,11 +395,11 @@ public class XingyunsaichangUI : TBUI
     {
         var DBLucky28V0 = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
         var money = DBLucky28V0.qbetgold2;
-        YesballMoney = money;
         if (XingyunsaichangUIDB.Ins.PlayerShotGold > money)
         {
             return;
         }
+        YesballMoney = money;
         Money.text = money.ToString();
         NoBallMoney.text = money.ToString();
         MoneyYushe.SetActive(false);
@@ -409,11 +409,11 @@ public class XingyunsaichangUI : TBUI
     {
         var DBLucky28V0 = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
         var money = DBLucky28V0.qbetgold1;
-        YesballMoney = money;
         if (XingyunsaichangUIDB.Ins.PlayerShotGold > money)
         {
             return;
         }
+        YesballMoney = money;
         Money.text = money.ToString();
         NoBallMoney.text = money.ToString();
         MoneyYushe.SetActive(false);
@@ -1048,6 +1048,7 @@ public class XingyunsaichangUI : TBUI
                 if (XingyunsaichangUIDB.Ins.PlayerShotGold != 0)
                 {
                     Money.text = XingyunsaichangUIDB.Ins.PlayerShotGold.ToString(); NoBallMoney.text = XingyunsaichangUIDB.Ins.PlayerShotGold.ToString();
+                    YesballMoney = (int)XingyunsaichangUIDB.Ins.PlayerShotGold;
                 }
                 Money.gameObject.SetActive(true); NoBallMoney.gameObject.SetActive(true);
                 // With auto "no ball" on, the own turn sends type 3 after one second. The rest of

@@ -74,13 +74,21 @@ namespace GameServer
             return false;
         }
 
-        /// <summary>The used cue or cloth becomes the one in use (Status 1), the others of its qType 0; -1 when it is not in the bag.</summary>
+        /// <summary>
+        /// A prop (qTab 3) is used up one at a time; the used cue or cloth becomes the one in use
+        /// (Status 1), the others of its qType 0. -1 when it is not in the bag (or none is left).
+        /// </summary>
         public static int Use(Role role, int tempId)
         {
             PBItem used = role.Bag.Find(i => i.TempID == tempId);
-            if (used == null)
+            if (used == null || used.Num <= 0)
             {
                 return -1;
+            }
+            if (Items[tempId].qTab == 3)
+            {
+                used.Num--;
+                return 0;
             }
             int type = Items[tempId].qType;
             foreach (PBItem item in role.Bag)

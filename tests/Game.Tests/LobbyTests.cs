@@ -90,6 +90,7 @@ namespace Game.Tests
             Click("itemEnable7");
             Assert.False(Open(UIKeys.HeadSettingUI));
             Assert.Equal("touxiangnv_2", Key("headimage").GetComponent<Image>().sprite.name);
+            Assert.Equal(8, PlayerData.Ins.HeadIndex);
         }
 
         [Fact]
@@ -121,7 +122,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void SystemErrorReplyOpensQuitUI()
+        public void SystemErrorReplyOpensQuitUIWhoseButtonQuits()
         {
             Lobby();
             MemoryStream body = new MemoryStream();
@@ -130,8 +131,12 @@ namespace Game.Tests
             typeof(SocketMgr).GetMethod("RegMsgCore", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(SocketMgr.GetInstance(), new object[] { (uint)CMsgSystemErrorResponse.Msg.MsgID, body });
             Assert.True(PlayerData.Ins.IsOffLine);
-            PlayerData.Ins.IsOffLine = false;
             Assert.True(Open(UIKeys.QuitUI));
+            _host.Run(0.1f);
+            Click("quitbtn");
+            Assert.True(Engine.QuitRequested);
+            PlayerData.Ins.IsOffLine = false;
+            typeof(Engine).GetProperty("QuitRequested").GetSetMethod(true).Invoke(null, new object[] { false });
             UIManager.Ins.Close(UIKeys.QuitUI);
         }
 

@@ -95,8 +95,9 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void EmptyAccountIsRefusedAndTheLoginViewStays()
+        public void EmptyAccountIsRefusedAndTheViewStaysForALoginThatGoesThrough()
         {
+            Server.Fresh();
             Host host = new Host(false);
             host.Start();
             int before = Debug.Lines.Count;
@@ -105,6 +106,13 @@ namespace Game.Tests
             Assert.Contains(Debug.Lines.GetRange(before, Debug.Lines.Count - before), l => l.Contains("HttpError:400"));
             host.Run(1f);
             Assert.Equal("Login", SceneManager.GetActiveScene().name);
+
+            host.Command("type account carol");
+            host.Command("click loginbtn");
+            Server.Until(host, () => SceneManager.GetActiveScene().name == "MainUI" && PlayerData.Ins.PlayerName == "carol");
+            host.Run(0.5f);
+            Assert.Equal("carol", host.Find("playerNameInMainUI").GetComponent<UnityEngine.UI.Text>().text);
+            Assert.Single(Debug.Lines.GetRange(before, Debug.Lines.Count - before), l => l.Contains("SendMessage") && l.Contains("CMsgLoginHallRequest"));
         }
 
         [Fact]

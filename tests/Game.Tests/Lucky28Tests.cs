@@ -55,7 +55,7 @@ namespace Game.Tests
             Until(() => Txt("putongnumber") == "10", 2);
             Assert.Equal(new[] { "10", "0", "0", "0" }, new[] { Txt("putongnumber"), Txt("gaojinumber"), Txt("dashinumber"), Txt("zongshinumber") });
             Click("zongshi");
-            Until(() => Txt("tipsTxt") == "Not enough gold for this lucky-28 room", 3);
+            Until(() => Txt("tipsTxt") == "金币不足，无法进入该幸运28房间", 3);
             Assert.False(Shown("UIRoot/PickUI(Clone)"));
 
             // 10000 gold: the highest tier whose first stake it meets is tier 2, room type 6.
@@ -117,10 +117,40 @@ namespace Game.Tests
             Assert.Contains(_host.Find(Table + "wangjiaoxingxi").GetComponentsInChildren<Transform>(), t => t.name == "Goldfei(Clone)");
 
             // The settlement goes out 7 s later; before the next game the server finds no gold.
-            Until(() => Txt("tipsTxt") == "Not enough gold to play on in this lucky-28 room", 10);
+            Until(() => Txt("tipsTxt") == "金币不足，无法在该幸运28房间继续游戏", 10);
             Assert.False(Shown("UIRoot/XingyunsaichangUI(Clone)"));
             Assert.True(Shown("UIRoot/XingyunnanduUI(Clone)"));
             Assert.Equal(0, PlayerData.Ins.Gold);
+            Click("modeSelectBack");
+        }
+
+        [Fact]
+        public void FollowingARaisedStakeSendsTheStakeTheLabelsShowAndALowerTierIsRefused()
+        {
+            Lobby("l28follow");
+            // A second client takes the first seat of a tier-2 room and raises to the top stake.
+            Rival rival = new Rival("l28raise");
+            rival.Send(new CMsgLoginRoomRequest { RoomType = 6 });
+            rival.Next<CMsgLoginRoomResponse>();
+            Click("luck28Btn");
+            Click("gaoji");
+            Until(() => Shown("UIRoot/PickUI(Clone)"), 3);
+            rival.Next<CMsgGoRoomResponse>(true);
+            rival.Send(new CMsgJoinGameRequest());
+            Until(() => Txt("lunshu") == "第1/3轮", 15);
+            rival.Next<CMsgLucky28ShotRoleResponse>(true);
+            rival.Send(new CMsgLucky28ShotRequest { shottype = eLucky28ShotType.eLucky28ShotType_Yes, bettype = eLucky28BetType.eLucky28BetType_Shot5 });
+
+            Until(() => Shown(Table + "anliuguadian") && Txt("LvText") == "30000", 10);
+            Click("UI_anluihuang");
+            Click("UI_anluihuang300");
+            Assert.Equal("30000", Txt("LvText"));
+            int before = Debug.Lines.Count;
+            Click("ui-anniulv");
+            Assert.Contains(Debug.Lines.GetRange(before, Debug.Lines.Count - before), l => l.Contains("SendMessage") && l.Contains("CMsgLucky28ShotRequest") && l.Contains("bettype{eLucky28BetType_Shot5:5"));
+            rival.Send(new CMsgLeaveRoomRequest());
+            Click("ui_fanhui");
+            Click("queding");
             Click("modeSelectBack");
         }
 

@@ -34,14 +34,19 @@ namespace Game.Tests
 
         public void Send<T>(T msg) { GameServer.Hall.Send(_conn, IdOf(typeof(T)), msg); }
 
-        /// <summary>The next message from the server, which must be a T.</summary>
-        public T Next<T>()
+        /// <summary>The next message from the server, which must be a T (with skip, the next T).</summary>
+        public T Next<T>(bool skip = false)
         {
             BinaryReader r = new BinaryReader(_conn.Stream);
-            byte[] frame = r.ReadBytes(r.ReadUInt16() - 2);
-            int headLen = BitConverter.ToUInt16(frame, 2);
-            Assert.Equal(IdOf(typeof(T)), Serializer.Deserialize<CMessageHead>(new MemoryStream(frame, 4, headLen)).MessageID);
-            return Serializer.Deserialize<T>(new MemoryStream(frame, 6 + headLen, BitConverter.ToUInt16(frame, 4 + headLen)));
+            while (true)
+            {
+                byte[] frame = r.ReadBytes(r.ReadUInt16() - 2);
+                int headLen = BitConverter.ToUInt16(frame, 2);
+                int id = Serializer.Deserialize<CMessageHead>(new MemoryStream(frame, 4, headLen)).MessageID;
+                if (skip && id != IdOf(typeof(T))) continue;
+                Assert.Equal(IdOf(typeof(T)), id);
+                return Serializer.Deserialize<T>(new MemoryStream(frame, 6 + headLen, BitConverter.ToUInt16(frame, 4 + headLen)));
+            }
         }
     }
 
@@ -158,14 +163,19 @@ namespace Game.Tests
             Assert.Equal(Define.BallState.DownTable, main.GetBallByNum(3).State);
             Assert.Equal(-0.6f, main.GetBallByNum(2).position.x, 5);
 
-            // The host's shot reaches the rival with the spin it was played with.
-            PlayerData.Ins.englishX = 30;
+            // The host's shot reaches the rival with the spin it was played with; the cue ball, alone
+            // on its line, stops before its side spin does, and the round still ends once.
+            PlayerData.Ins.englishX = 150;
+            main.Angle = 90;
+            int before = UnityEngine.Debug.Lines.Count;
             _host.Command("drag slider 1");
             _host.Command("release slider");
             PBKickBallInfo kick = rival.Next<CMsg8BallKickInfoResponse>().kickinfo;
-            Assert.Equal(Define.GetFloat2int(30, 5), kick.kickpointX);
+            Assert.Equal(Define.GetFloat2int(150, 5), kick.kickpointX);
             Assert.Equal(Define.GetFloat2int(1, 5), kick.power);
             Server.Until(_host, () => !MainUpdate.IsMoving);
+            _host.Run(1f);
+            Assert.Single(UnityEngine.Debug.Lines.GetRange(before, UnityEngine.Debug.Lines.Count - before), l => l.Contains("SendMessage") && l.Contains("CMsg8BallRoundEndRequest"));
             // The host goes on from exactly the positions the rival receives.
             foreach (PBSingleBall sent in rival.Next<CMsg8BallPositionResponse>().balllist.BallList)
             {

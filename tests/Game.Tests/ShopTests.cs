@@ -34,13 +34,13 @@ namespace Game.Tests
         {
             Login("shop9", "shopbtn");
             Server.Until(_host, () => Cell(1, "ui_changtiaodiban") != null);
-            Assert.Equal("Maple cue", Txt(Cell(1, "ui_changtiaodiban/qiugandemingzi")));
+            Assert.Equal("枫木球杆", Txt(Cell(1, "ui_changtiaodiban/qiugandemingzi")));
             Assert.Equal("20", Txt(Cell(1, "ui_changtiaodiban/ui_goumai/danjia")));
             Assert.Equal("8", Txt(Cell(1, "ui_changtiaodiban/ui_dazhediban/shuzhi")));
             Click("tab_qiuzhuo");
-            Assert.Equal("Blue cloth", Txt(Cell(1, "ui_fangxingdiban/qiuzhuodemingzi")));
+            Assert.Equal("蓝色台呢", Txt(Cell(1, "ui_fangxingdiban/qiuzhuodemingzi")));
             Click("tab_daoju");
-            Assert.Equal("Rename card", Txt(Cell(0, "ui_fangxingdiban/daojumingzi")));
+            Assert.Equal("改名卡", Txt(Cell(0, "ui_fangxingdiban/daojumingzi")));
             Assert.Null(Cell(1, "ui_fangxingdiban"));
         }
 
@@ -78,7 +78,42 @@ namespace Game.Tests
             Assert.True(Cell(1, "ui_changtiaodiban/ui_shiyongzhong").activeSelf);
             Assert.True(Cell(0, "ui_changtiaodiban/ui_lvseanniu").activeSelf);
             Click(Grid + "1/danyuange/ui_changtiaodiban/ui_zaicigoumai");
-            Assert.Equal("Maple cue", Txt(_host.Find("UIRoot/BuyUI(Clone)/con/daojuname")));
+            Assert.Equal("枫木球杆", Txt(_host.Find("UIRoot/BuyUI(Clone)/con/daojuname")));
+        }
+
+        [Fact]
+        public void BagSwitchesClothsBothWaysAndUsesUpAProp()
+        {
+            Login("shop11b", "shopbtn");
+            Server.Until(_host, () => Cell(0, "ui_changtiaodiban") != null);
+            Click("tab_qiuzhuo");
+            Click(Grid + "1/danyuange/ui_fangxingdiban/ui_goumai");
+            Click("UIRoot/BuyUI(Clone)/con/goumaiBtn");
+            Server.Until(_host, () => PlayerData.Ins.GetItemById(2002) != null && !Shown("UIRoot/BuyUI(Clone)"));
+            Click("tab_daoju");
+            Click(Grid + "0/danyuange/ui_fangxingdiban/ui_goumai");
+            Click("UIRoot/BuyUI(Clone)/con/goumaiBtn");
+            Server.Until(_host, () => PlayerData.Ins.GetItemById(2) != null);
+            Click("closerankBtn");
+            _host.Run(0.5f);
+            Click("bagbtn");
+            Click("tab_qiuzhuo");
+            Click(Grid + "1/danyuange/ui_fangxingdiban/ui_lvseanniu");
+            Server.Until(_host, () => SkinManager.Ins().CurTableClothTempId == 2002);
+            // The green cloth's cell was built in use: its use button still sends once shown.
+            Click(Grid + "0/danyuange/ui_fangxingdiban/ui_lvseanniu");
+            Server.Until(_host, () => SkinManager.Ins().CurTableClothTempId == 2001);
+            Assert.Equal(2001, SkinManager.Ins().CurTableClothTempId);
+
+            Click("tab_daoju");
+            Server.Until(_host, () => Cell(0, "ui_fangxingdiban/yiyongyounum") != null);
+            Assert.Equal("剩余1个", Txt(Cell(0, "ui_fangxingdiban/yiyongyounum")));
+            Click(Grid + "0/danyuange/ui_fangxingdiban/ui_lvseanniu");
+            Server.Until(_host, () => PlayerData.Ins.GetItemById(2).Num == 0);
+            Click("tab_qiugan");
+            Click("tab_daoju");
+            Server.Until(_host, () => Cell(0, "ui_fangxingdiban/yiyongyounum") != null);
+            Assert.Equal("剩余0个", Txt(Cell(0, "ui_fangxingdiban/yiyongyounum")));
         }
 
         [Fact]
@@ -100,7 +135,7 @@ namespace Game.Tests
             Login("shop13", "addgoldbtn");
             Assert.True(Shown("UIRoot/RechargeUI(Clone)/ScrollRectForGold/GoldList/item12"));
             Click("item11");
-            Assert.Equal("Spend 10 diamonds for 10000 gold?", Txt(_host.Find("UIRoot/ComfirmUI(Clone)/Info")));
+            Assert.Equal("是否花费10钻石兑换10000金币？", Txt(_host.Find("UIRoot/ComfirmUI(Clone)/Info")));
             Click("UIRoot/ComfirmUI(Clone)/YesBtn");
             Server.Until(_host, () => PlayerData.Ins.Gold == 20000);
             Assert.Equal(90, PlayerData.Ins.Diamond);
@@ -145,7 +180,7 @@ namespace Game.Tests
             Assert.Equal(3, role.Bag.Count);
             Assert.Equal(0, GameServer.Shop.Buy(role, 5, -1));
             Assert.Equal(199, role.Gold);
-            Assert.Equal(-1, role.Bag.Find(i => i.TempID == 3001).EndTime);
+            Assert.Equal(-1, role.Bag.Find(i => i.TempID == 2).EndTime);
         }
     }
 }

@@ -54,10 +54,13 @@ namespace Game.Tests
             MainUpdate main = Practice("pia");
             Assert.False(_host.Find("ruleUI"));
             Vector2[] rack = main.Balls.Select(b => b.position).ToArray();
-            _host.Command("drag slider 5");
+            int before = UnityEngine.Debug.Lines.Count;
+            _host.Command("drag slider 2.2");
             _host.Command("press slider");
             _host.Command("release slider");
             Settle();
+            // One strike clip, of the tier the force falls in.
+            Assert.Equal(new[] { "[sound] cue2" }, UnityEngine.Debug.Lines.GetRange(before, UnityEngine.Debug.Lines.Count - before).Where(l => l.Contains("[sound] cue")).Select(l => l.Substring(l.IndexOf("[sound]"))));
             Assert.Contains(main.Balls.Take(15), b => (b.position - rack[b.BallNum - 1]).magnitude > 0.05f);
             foreach (BallController b in main.Balls)
             {

@@ -108,6 +108,8 @@ namespace Assets.Scripts.Manager
 					else
 					{
                         Debug.LogError("HttpError:" + Convert.ToInt32(errorcode));
+                        // Removed after a refused reply too, so the next click can add a new one.
+                        Destroy(this);
 					}
 				}
 			}
