@@ -3,7 +3,6 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Text;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
@@ -14,7 +13,6 @@ public class Host
 {
     /// <summary>Build the Login scene with the phone login view, as a phone build's first scene does.</summary>
     public bool Phone;
-    private readonly StringBuilder _out;
     private static Host _current;
 
     static Host()
@@ -22,10 +20,9 @@ public class Host
         SceneManager.sceneLoaded += (scene, mode) => _current.BuildScene(scene.name);
     }
 
-    public Host(bool phone, StringBuilder output = null)
+    public Host(bool phone)
     {
         Phone = phone;
-        _out = output;
         _current = this;
     }
 
@@ -84,7 +81,6 @@ public class Host
 
     private void Print(string line)
     {
-        if (_out != null) _out.AppendLine(line);
         Console.WriteLine(line);
     }
 
@@ -229,6 +225,8 @@ public class Host
         if (slider != null) line += " value=" + slider.value.ToString(CultureInfo.InvariantCulture);
         Image image = t.GetComponent<Image>();
         if (image != null && image.sprite != null) line += " <" + image.sprite.name + ">";
+        Renderer renderer = t.GetComponent<Renderer>();
+        if (renderer != null && renderer.material.mainTexture != null) line += " <" + renderer.material.mainTexture.name + ">";
         if (t.GetComponent<BallController>() != null) line += string.Format(CultureInfo.InvariantCulture, " at ({0:F3}, {1:F3}, {2:F3})", t.position.x, t.position.y, t.position.z);
         Print(line);
         for (int i = 0; i < t.childCount; i++) Show(t.GetChild(i), depth + 1);

@@ -344,8 +344,8 @@ public class EightMainUI : TBUI
 			}
 		}
 
-		// Rank and AI matches announce the game start to the server and drop the rule panel. Only
-		// practice matches show it.
+		// Online (Player) and AI matches announce the game start to the server and drop the rule
+		// panel. Only practice matches show it.
 		if (PlayerData.Ins.Type == PlayerData.FightType.Player || PlayerData.Ins.Type ==PlayerData.FightType.AI)
 		{
 			EightBallMsgMgr.Ins.OnCMsg8BallStartGameRequest();
@@ -461,8 +461,8 @@ public class EightMainUI : TBUI
 		}
 		else
 		{
-			// Main is shut down before the scene changes; in ranked games the server is told that
-			// the player is leaving the room.
+			// Main is shut down before the scene changes; in online (Player) games the server is told
+			// that the player is leaving the room.
 			Main.OnDestory();
 
 			if (PlayerData.Ins.Type == PlayerData.FightType.Player)

@@ -38,8 +38,8 @@ public class HitBalls : MonoBehaviour
 
     public void Refresh()
     {
-        // In OneTwo mode, nothing is updated until IsFenQiu leaves -1, so the panels keep their
-        // previous state.
+        // In an online (Player) match, nothing is updated until IsFenQiu leaves -1, so the panels
+        // keep their previous state.
         if (Assets.Scripts.DB.PlayerData.Ins.Type == Assets.Scripts.DB.PlayerData.FightType.Player && Assets.Scripts.DB.PlayerData.Ins.IsFenQiu == -1)
         {
             Debug.LogError("1v1未分球不更新显隐");

@@ -166,7 +166,7 @@ namespace GameServer
         /// <summary>
         /// The shooter's result decides: 0 keeps the turn, 1 passes it, 2 passes it with the ball in
         /// hand, 3 ends the game won by sucroleid (the client sends its own id when it won) or else
-        /// lost by the shooter, 4 ends it won by the shooter.
+        /// lost by the shooter.
         /// </summary>
         private static void RoundEnd(Match match)
         {
@@ -179,9 +179,6 @@ namespace GameServer
                     break;
                 case (int)eBallResult.eBallResult_End:
                     EndGame(match, end.sucroleid == shooter.Id ? shooter : other);
-                    return;
-                case (int)eBallResult.eBallResult_None:
-                    EndGame(match, shooter);
                     return;
                 default:
                     match.Shooter = 1 - match.Shooter;

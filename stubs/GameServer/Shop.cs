@@ -76,7 +76,8 @@ namespace GameServer
 
         /// <summary>
         /// A prop (qTab 3) is used up one at a time; the used cue or cloth becomes the one in use
-        /// (Status 1), the others of its qType 0. -1 when it is not in the bag (or none is left).
+        /// (Status 1), the others of its qType 0. -1 when it is not in the bag (or none is left), -2
+        /// when its time has run out.
         /// </summary>
         public static int Use(Role role, int tempId)
         {
@@ -84,6 +85,10 @@ namespace GameServer
             if (used == null || used.Num <= 0)
             {
                 return -1;
+            }
+            if (used.EndTime != -1 && used.EndTime <= DateTimeOffset.UtcNow.ToUnixTimeSeconds())
+            {
+                return -2;
             }
             if (Items[tempId].qTab == 3)
             {

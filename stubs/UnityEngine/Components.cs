@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine's Animation (clips named by the view, each with a length),
+// Stand-in for the Unity engine's Animation (clips named by the view, each with a length and the
+// objects it switches on or off),
 // AudioSource (plays nothing, logs "[sound] <clip>"), renderers, Canvas and the Android bridge
 // classes, which exist for the compiler only: off Android the game never reaches them.
 using System;
@@ -23,8 +24,27 @@ namespace UnityEngine
 
     public class Animation : Behaviour, IEnumerable
     {
-        private readonly List<AnimationState> _states = new List<AnimationState>();
         private readonly List<AnimationState> _queue = new List<AnimationState>();
+        // The clips as the view gives them, which Instantiate copies; a copy makes its own states
+        // from them.
+        private string _clips = "";
+        [NonSerialized] private List<AnimationState> _made;
+
+        private List<AnimationState> _states
+        {
+            get
+            {
+                if (_made != null) return _made;
+                _made = new List<AnimationState>();
+                foreach (string part in _clips.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    string[] nl = part.Split(':');
+                    float len = nl.Length > 1 ? float.Parse(nl[1], CultureInfo.InvariantCulture) : 1f;
+                    _made.Add(new AnimationState { clip = new AnimationClip { name = nl[0].Trim(), length = len } });
+                }
+                return _made;
+            }
+        }
 
         /// <summary>The clips a view gives: "name:length;name:length" (seconds).</summary>
         public string clips
@@ -37,12 +57,29 @@ namespace UnityEngine
             }
             set
             {
-                _states.Clear();
-                foreach (string part in value.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+                _clips = value;
+                _made = null;
+            }
+        }
+
+        /// <summary>The objects a view's clips switch, as the view gives them: "clip:path;clip:!path"
+        /// (on, or off with !), a path looked up from this object, then from each parent. A clip
+        /// switches them as it is played or queued.</summary>
+        public string switches = "";
+
+        private void Switch(string name)
+        {
+            foreach (string part in switches.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] cp = part.Split(':');
+                if (cp[0].Trim() != name) continue;
+                string path = cp[1].Trim().TrimStart('!');
+                for (Transform t = transform; t != null; t = t.parent)
                 {
-                    string[] nl = part.Split(':');
-                    float len = nl.Length > 1 ? float.Parse(nl[1], CultureInfo.InvariantCulture) : 1f;
-                    _states.Add(new AnimationState { clip = new AnimationClip { name = nl[0].Trim(), length = len } });
+                    Transform target = t.Find(path);
+                    if (target == null) continue;
+                    target.gameObject.SetActive(!cp[1].Trim().StartsWith("!"));
+                    break;
                 }
             }
         }
@@ -82,6 +119,7 @@ namespace UnityEngine
             foreach (AnimationState o in _states) o.EndsAt = -1f;
             _queue.Clear();
             s.EndsAt = Time.time + s.length;
+            Switch(name);
             return true;
         }
         /// <summary>Plays a copy of the clip named "name - Queued Clone" once the others end, so
@@ -93,6 +131,7 @@ namespace UnityEngine
             if (s == null) return null;
             var q = new AnimationState { clip = new AnimationClip { name = name + " - Queued Clone", length = s.length } };
             _states.Add(q);
+            Switch(name);
             if (Playing()) _queue.Add(q);
             else q.EndsAt = Time.time + q.length;
             return q;
@@ -103,7 +142,6 @@ namespace UnityEngine
             _queue.Clear();
         }
         public void Stop(string name) { AnimationState s = this[name]; if (s != null) s.EndsAt = -1f; }
-        public void Sample() { }
     }
 
     public class AudioSource : Behaviour
@@ -112,7 +150,6 @@ namespace UnityEngine
         public float volume = 1f;
         public bool loop;
         public bool playOnAwake;
-        public bool mute;
         public float time;
         public bool isPlaying { get; private set; }
         public void Play()
@@ -129,7 +166,6 @@ namespace UnityEngine
         public bool enabled = true;
         public int sortingOrder;
         public Material material { get { return _materials[0]; } set { _materials[0] = value; } }
-        public Material sharedMaterial { get { return _materials[0]; } set { _materials[0] = value; } }
         public Material[] materials { get { return _materials; } set { _materials = value; } }
     }
 
@@ -148,9 +184,7 @@ namespace UnityEngine
             throw new PlatformNotSupportedException("AndroidJavaObject exists on Android only");
         }
         public void Call(string method, params object[] args) { }
-        public T Call<T>(string method, params object[] args) { return default(T); }
         public T GetStatic<T>(string field) { return default(T); }
-        public void CallStatic(string method, params object[] args) { }
         public void Dispose() { }
     }
 

@@ -270,8 +270,6 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(src.name, false, null);
             go._activeSelf = src._activeSelf;
-            go.tag = src.tag;
-            go.layer = src.layer;
             map[src] = go;
             map[src.transform] = go.transform;
             go.transform.localPosition = src.transform.localPosition;

@@ -12,22 +12,18 @@ namespace UnityEngine.Events
     {
         internal readonly List<System.Delegate> Listeners = new List<System.Delegate>();
         protected void Add(System.Delegate d) { if (d != null && !Listeners.Contains(d)) Listeners.Add(d); }
-        protected void Remove(System.Delegate d) { Listeners.Remove(d); }
         public void RemoveAllListeners() { Listeners.Clear(); }
-        public int GetListenerCount() { return Listeners.Count; }
     }
 
     public class UnityEvent : UnityEventBase
     {
         public void AddListener(UnityAction call) { Add(call); }
-        public void RemoveListener(UnityAction call) { Remove(call); }
         public void Invoke() { foreach (UnityAction a in Listeners.ToArray()) a(); }
     }
 
     public abstract class UnityEvent<T0> : UnityEventBase
     {
         public void AddListener(UnityAction<T0> call) { Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { Remove(call); }
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in Listeners.ToArray()) a(arg0); }
     }
 }

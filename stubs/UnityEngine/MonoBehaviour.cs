@@ -35,8 +35,6 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { Seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly IEnumerator Root;
@@ -58,7 +56,6 @@ namespace UnityEngine
             if (_waitOn is WaitForSeconds) return Time.time >= _resumeAt;
             if (_waitOn is Coroutine) return ((Coroutine)_waitOn).Done;
             if (_waitOn is WWW) return ((WWW)_waitOn).isDone;
-            if (_waitOn is AsyncOperation) return ((AsyncOperation)_waitOn).isDone;
             return true;
         }
 
@@ -84,11 +81,5 @@ namespace UnityEngine
             }
             Done = true;
         }
-    }
-
-    public class AsyncOperation : YieldInstruction
-    {
-        public bool isDone { get; internal set; }
-        public float progress { get { return isDone ? 1f : 0f; } }
     }
 }

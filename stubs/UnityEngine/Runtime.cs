@@ -18,12 +18,10 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float fixedTime { get; internal set; }
         public static float deltaTime { get { return _inFixed ? fixedDeltaTime : _deltaTime; } }
-        public static float unscaledDeltaTime { get; private set; }
         public static float realtimeSinceStartup { get { return (float)_clock.Elapsed.TotalSeconds; } }
 
         internal static void BeginFrame(float dt)
         {
-            unscaledDeltaTime = dt;
             _deltaTime = Math.Min(dt, maximumDeltaTime) * timeScale;
             time += _deltaTime;
         }
@@ -35,7 +33,6 @@ namespace UnityEngine
     {
         /// <summary>Every line logged, with its level; the host and tests read it.</summary>
         public static readonly List<string> Lines = new List<string>();
-        public static event Action<string, LogType> LogWritten;
         public static readonly Logger logger = new Logger();
 
         private static void Write(LogType level, object message)
@@ -43,7 +40,6 @@ namespace UnityEngine
             string line = "[" + level + "] " + message;
             lock (Lines) Lines.Add(line);
             Console.WriteLine(line);
-            if (LogWritten != null) LogWritten(Convert.ToString(message), level);
         }
         public static void Log(object message) { Write(LogType.Log, message); }
         public static void Log(object message, Object context) { Write(LogType.Log, message); }
@@ -77,11 +73,7 @@ namespace UnityEngine
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxEditor; } }
         public static string dataPath { get { return System.IO.Path.Combine(Root, "Assets"); } }
         public static string streamingAssetsPath { get { return System.IO.Path.Combine(dataPath, "StreamingAssets"); } }
-        public static string persistentDataPath { get { return System.IO.Path.Combine(Root, "Persistent"); } }
-        public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return true; } }
         public static int targetFrameRate { get; set; }
-        public static bool runInBackground { get; set; }
         public static void Quit() { Engine.QuitRequested = true; Debug.Log("Application.Quit"); }
     }
 
@@ -89,7 +81,6 @@ namespace UnityEngine
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position;
         public Vector2 deltaPosition;
         public TouchPhase phase;
@@ -104,7 +95,7 @@ namespace UnityEngine
     /// <summary>One finger or mouse and the keyboard, fed by the host through the Set* calls.</summary>
     public static class Input
     {
-        private static bool _down, _pressedThisFrame, _releasedThisFrame;
+        private static bool _down;
         private static Vector3 _position, _lastPosition;
         private static TouchPhase _phase = TouchPhase.Ended;
         private static bool _touchLive;
@@ -112,8 +103,6 @@ namespace UnityEngine
 
         public static Vector3 mousePosition { get { return _position; } }
         public static bool GetMouseButton(int button) { return button == 0 && _down; }
-        public static bool GetMouseButtonDown(int button) { return button == 0 && _pressedThisFrame; }
-        public static bool GetMouseButtonUp(int button) { return button == 0 && _releasedThisFrame; }
         public static int touchCount { get { return _touchLive ? 1 : 0; } }
         public static Touch GetTouch(int index)
         {
@@ -126,9 +115,9 @@ namespace UnityEngine
         {
             _lastPosition = _position;
             _position = screen;
-            if (down && !_down) { _phase = TouchPhase.Began; _pressedThisFrame = true; _lastPosition = _position; }
+            if (down && !_down) { _phase = TouchPhase.Began; _lastPosition = _position; }
             else if (down) _phase = TouchPhase.Moved;
-            else if (_down) { _phase = TouchPhase.Ended; _releasedThisFrame = true; }
+            else if (_down) _phase = TouchPhase.Ended;
             _touchLive = down || _down;
             _down = down;
         }
@@ -137,7 +126,6 @@ namespace UnityEngine
         internal static void EndFrame()
         {
             _keysDown.Clear();
-            _pressedThisFrame = _releasedThisFrame = false;
             if (_phase == TouchPhase.Ended) _touchLive = false;
             else if (_phase == TouchPhase.Began || _phase == TouchPhase.Moved) { _phase = TouchPhase.Stationary; _lastPosition = _position; }
         }

@@ -114,6 +114,8 @@ namespace Game.Tests
             Assert.Equal("ui-fangqi", Sprite(Table + "Myicon/MyGiveupOrBlast"));
             Until(() => Shown(Table + "VictoryEffect"), 15);
             Assert.Contains("ui-shengliwenzi", new[] { Sprite(Table + "Lefticon/leftfangqi"), Sprite(Table + "righticon/rightfangqi") });
+            // The winner's "+N" shows with its clip.
+            Assert.Contains(new[] { "zuoaddgoldtext", "youaddgoldtext" }, k => Shown(k) && Txt(k).StartsWith("+"));
             Assert.Contains(_host.Find(Table + "wangjiaoxingxi").GetComponentsInChildren<Transform>(), t => t.name == "Goldfei(Clone)");
 
             // The settlement goes out 7 s later; before the next game the server finds no gold.

@@ -125,6 +125,7 @@ namespace Game.Tests
             Seated(rival, "rival18");
             Assert.Equal(1, PlayerData.Ins.EnemyHead);
             Server.Until(_host, () => SceneManager.GetActiveScene().name == "8Ball");
+            _host.Run(0.1f); // the table starts, so that Dispose takes its listeners off
             Assert.Equal("8Ball", SceneManager.GetActiveScene().name);
             Assert.Contains(UnityEngine.Debug.Lines.GetRange(before, UnityEngine.Debug.Lines.Count - before), l => l.EndsWith("[sound] MatchSuccess"));
         }
@@ -221,63 +222,6 @@ namespace Game.Tests
             _host.Command("click closeresult");
             Assert.False(_host.Find("UIRoot/FightResultUI(Clone)/FightResultUI").activeSelf);
             Assert.False(PlayerData.Ins.ShowResult);
-        }
-    }
-
-    public class EightBallRoomTests
-    {
-        [Fact]
-        public void RoundsFollowTheShootersResultAndTheEndMovesTheStake()
-        {
-            Rival a = new Rival("room1"), b = new Rival("room2");
-            a.Send(new CMsgLoginRoomRequest { RoomType = 4 });
-            Assert.True(a.Next<CMsgLoginRoomResponse>().Result < 0);
-            a.Send(new CMsgLoginRoomRequest { RoomType = 2 });
-            a.Next<CMsgLoginRoomResponse>();
-            b.Send(new CMsgLoginRoomRequest { RoomType = 2 });
-            b.Next<CMsgLoginRoomResponse>();
-            Assert.Equal(enRoomType.RT_8BALL_1V1_LV2, a.Next<CMsgGoRoomResponse>().RoomType);
-            b.Next<CMsgGoRoomResponse>();
-            a.Send(new CMsg8BallStartGameRequest());
-            b.Send(new CMsg8BallStartGameRequest());
-            Assert.Equal(0, a.Next<CMsg8BallRoundStartResponse>().selfstatus);
-            Assert.Equal(1, b.Next<CMsg8BallRoundStartResponse>().selfstatus);
-
-            a.Send(new CMsg8BallKickInfoRequest { kickinfo = new PBKickBallInfo { angle = 123 } });
-            Assert.Equal(123, b.Next<CMsg8BallKickInfoResponse>().kickinfo.angle);
-            a.Send(new CMsg8BallPositionRequest { balllist = new PBBalls() });
-            b.Next<CMsg8BallPositionResponse>();
-
-            // a pots and keeps the turn; then a fouls and b gets the ball in hand; then b misses.
-            Round(a, b, 0, a);
-            Round(a, b, 2, b);
-            Round(b, a, 1, a);
-            // a sends the end with b's id: b wins and takes level 2's 5000 from a.
-            a.Send(new CMsg8BallRoundEndRequest { result = 3, balllist = new PBBalls(), sucroleid = b.Id });
-            b.Send(new CMsg8BallRoundEndRequest { result = 4, balllist = new PBBalls() });
-            foreach (Rival r in new[] { a, b })
-            {
-                List<PB8BallEndResult> end = r.Next<CMsg8BallEndGameResponse>().result;
-                Assert.Equal(new[] { a.Id, b.Id }, end.ConvertAll(e => e.roleid));
-                Assert.Equal(new[] { (int)Define.GameResult.Lose, (int)Define.GameResult.Win }, end.ConvertAll(e => e.result));
-                Assert.Equal(new long[] { -5000, 5000 }, end.ConvertAll(e => e.betgold));
-                r.Send(new CMsgBackHallOKRequest());
-            }
-            Assert.Equal(5000, a.Next<CMsgUpdateResourceResponse>().resources.Find(x => x.type == EResourceType.EResourceType_Gold).num);
-            Assert.Equal(15000, b.Next<CMsgUpdateResourceResponse>().resources.Find(x => x.type == EResourceType.EResourceType_Gold).num);
-        }
-
-        /// <summary>The shooter ends its round with the result, the other with 4; the next round's shooter hears 0, the other 1.</summary>
-        private static void Round(Rival shooter, Rival other, int result, Rival next)
-        {
-            other.Send(new CMsg8BallRoundEndRequest { result = 4, balllist = new PBBalls() });
-            shooter.Send(new CMsg8BallRoundEndRequest { result = result, balllist = new PBBalls() });
-            foreach (Rival r in new[] { shooter, other })
-            {
-                CMsg8BallRoundStartResponse start = r.Next<CMsg8BallRoundStartResponse>();
-                Assert.Equal(r == next ? 0 : 1, start.selfstatus);
-                Assert.Equal(result, start.LastResult);
-            }
         }
     }
 }

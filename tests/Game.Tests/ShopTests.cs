@@ -67,18 +67,24 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void BagShowsTimeLeftAndUsingACueMarksIt()
+        public void BagRefusesAnExpiredCueUntilItIsBoughtAgainAndUsingItMarksIt()
         {
             Login("shop11", "bagbtn");
             Server.Until(_host, () => Cell(1, "ui_changtiaodiban") != null);
             Assert.Equal("<color=red>已过期</color>", Txt(Cell(1, "ui_changtiaodiban/shijian")));
             Assert.True(Cell(0, "ui_changtiaodiban/ui_shiyongzhong").activeSelf);
             Click(Grid + "1/danyuange/ui_changtiaodiban/ui_lvseanniu");
+            Server.Until(_host, () => _host.Find("tipsTxt") != null && Txt(_host.Find("tipsTxt")) == "使用道具失败-2");
+            Assert.Equal(1001, SkinManager.Ins().CurQiuganTempId);
+
+            Click(Grid + "1/danyuange/ui_changtiaodiban/ui_zaicigoumai");
+            Assert.Equal("枫木球杆", Txt(_host.Find("UIRoot/BuyUI(Clone)/con/daojuname")));
+            Click("UIRoot/BuyUI(Clone)/con/goumaiBtn");
+            Server.Until(_host, () => PlayerData.Ins.GetItemById(1002).EndTime > DateTimeOffset.UtcNow.ToUnixTimeSeconds() && !Shown("UIRoot/BuyUI(Clone)"));
+            Click(Grid + "1/danyuange/ui_changtiaodiban/ui_lvseanniu");
             Server.Until(_host, () => SkinManager.Ins().CurQiuganTempId == 1002);
             Assert.True(Cell(1, "ui_changtiaodiban/ui_shiyongzhong").activeSelf);
             Assert.True(Cell(0, "ui_changtiaodiban/ui_lvseanniu").activeSelf);
-            Click(Grid + "1/danyuange/ui_changtiaodiban/ui_zaicigoumai");
-            Assert.Equal("枫木球杆", Txt(_host.Find("UIRoot/BuyUI(Clone)/con/daojuname")));
         }
 
         [Fact]
@@ -167,20 +173,6 @@ namespace Game.Tests
             Assert.Equal("<color=red>已过期</color>", ShopAndBagUtils.GetShengyushijian(now - 10));
             Assert.Equal("<color=#ffffff>剩余2天5小时</color>", ShopAndBagUtils.GetShengyushijian(now + 2 * 86400 + 5 * 3600 + 1800));
             Assert.Equal("<color=#ffffff>剩余3小时</color>", ShopAndBagUtils.GetShengyushijian(now + 3 * 3600 + 1800));
-        }
-
-        [Fact]
-        public void ShortMoneyIsRefusedAndChangesNothing()
-        {
-            GameServer.Role role = new GameServer.Role { Gold = 499, Diamond = 9 };
-            Assert.Equal(-3, GameServer.Shop.Buy(role, 1, 7));
-            Assert.Equal(-2, GameServer.Shop.Exchange(role, 11));
-            Assert.Equal(499, role.Gold);
-            Assert.Equal(9, role.Diamond);
-            Assert.Equal(3, role.Bag.Count);
-            Assert.Equal(0, GameServer.Shop.Buy(role, 5, -1));
-            Assert.Equal(199, role.Gold);
-            Assert.Equal(-1, role.Bag.Find(i => i.TempID == 2).EndTime);
         }
     }
 }

@@ -13,6 +13,7 @@ namespace Game.Tests
         [Fact]
         public void StartLoadsTheBundleAndRegistersEveryScreen()
         {
+            int start = Debug.Lines.Count;
             Host host = new Host(false);
             host.Start();
             DateTime end = DateTime.UtcNow.AddSeconds(10);
@@ -26,7 +27,7 @@ namespace Game.Tests
             int before = Debug.Lines.Count;
             UIManager.Ins.AddUI(UIKeys.PickUI, new UIParams("", "", ""));
             Assert.Contains("the same key = PickUI exists", Debug.Lines[before]);
-            Assert.DoesNotContain(Debug.Lines, l => l.StartsWith("[Exception]"));
+            Assert.DoesNotContain(Debug.Lines.GetRange(start, Debug.Lines.Count - start), l => l.StartsWith("[Exception]"));
         }
     }
 

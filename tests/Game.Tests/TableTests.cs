@@ -177,6 +177,25 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void MenuExitAsksFirstAndItsEnterButtonGoesBackToTheLobby()
+        {
+            Practice("eve");
+            _host.Command("click menu");
+            _host.Command("click out");
+            Assert.False(_host.Find("Table/Tuichuxuanxiang").activeSelf);
+            Assert.True(_host.Find("Table/outUI").activeSelf);
+            Assert.Equal("是否要退出游戏？", _host.Find("endText").GetComponent<Text>().text);
+            _host.Command("click closeEnd");
+            _host.Run(0.3f);
+            Assert.False(_host.Find("Table/outUI").activeSelf);
+            _host.Command("click menu");
+            _host.Command("click out");
+            _host.Command("click enterBtn");
+            Server.Until(_host, () => SceneManager.GetActiveScene().name == "MainUI" && _host.Find("lianxibtn") != null);
+            Assert.NotNull(_host.Find("UIRoot/MainUI"));
+        }
+
+        [Fact]
         public void PracticeEndsWhenNoObjectBallIsLeftAndItsButtonGoesBackToTheLobby()
         {
             MainUpdate main = Practice("ada");

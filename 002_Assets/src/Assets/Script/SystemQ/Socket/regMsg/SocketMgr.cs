@@ -380,15 +380,15 @@ namespace Assets.Script.SystemQ.Socket.regMsg
         {
             try
             {
-                // The field is copied to a local once, so this callback keeps using the same
-                // socket even if Closed clears the field meanwhile.
-                System.Net.Sockets.Socket clientSocket = _clientSocket;
+                // The socket this receive was armed on, so this callback keeps using the same
+                // socket even if Closed clears the field or Connect replaces it meanwhile.
+                System.Net.Sockets.Socket clientSocket = (System.Net.Sockets.Socket)ar.AsyncState;
                 SocketError err;
                 int dataRcv = clientSocket.EndReceive(ar, out err);
                 Console.WriteLine("数据收到字节数 " + dataRcv + ", error = " + err);
                 Debug.Log("数据收到字节数 " + dataRcv + ", error = " + err);
                 // A positive count is data. Zero means the server closed the connection, and the
-                // socket is then closed here.
+                // socket is then closed here, unless a newer connection has replaced it.
                 if (dataRcv > 0)
                 {
                     //当收到消息时把状态设置成已连接
@@ -404,13 +404,16 @@ namespace Assets.Script.SystemQ.Socket.regMsg
 
                     // Re-arming only happens after data has arrived. On close or on an exception,
                     // no further receive is issued until Connect runs again.
-                    clientSocket.BeginReceive(_buffer, 0, BufferSize, SocketFlags.None, ReceiveCallback, _clientSocket);
+                    clientSocket.BeginReceive(_buffer, 0, BufferSize, SocketFlags.None, ReceiveCallback, clientSocket);
 
                 }
                 else if (dataRcv == 0)
                 {
                     Debug.Log("服务器关闭连接. err = " + err);
-                    Closed();
+                    if (clientSocket == _clientSocket)
+                    {
+                        Closed();
+                    }
                 }
 
             }
