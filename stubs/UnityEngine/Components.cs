@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's Animation (clips named by the view, each with a length and the
-// objects it switches on or off),
-// AudioSource (plays nothing, logs "[sound] <clip>"), renderers, Canvas and the Android bridge
-// classes, which exist for the compiler only: off Android the game never reaches them.
+// objects it switches on or off), AudioSource (plays nothing, logs "[sound] <clip>"), renderers,
+// Canvas and the Android bridge classes, which exist for the compiler only: off Android the game
+// never reaches them.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -49,12 +49,7 @@ namespace UnityEngine
         /// <summary>The clips a view gives: "name:length;name:length" (seconds).</summary>
         public string clips
         {
-            get
-            {
-                var parts = new List<string>();
-                foreach (AnimationState s in _states) parts.Add(s.name + ":" + s.length.ToString(CultureInfo.InvariantCulture));
-                return string.Join(";", parts);
-            }
+            get { return _clips; }
             set
             {
                 _clips = value;
@@ -73,12 +68,14 @@ namespace UnityEngine
             {
                 string[] cp = part.Split(':');
                 if (cp[0].Trim() != name) continue;
-                string path = cp[1].Trim().TrimStart('!');
+                string path = cp[1].Trim();
+                bool on = !path.StartsWith("!");
+                path = path.TrimStart('!');
                 for (Transform t = transform; t != null; t = t.parent)
                 {
                     Transform target = t.Find(path);
                     if (target == null) continue;
-                    target.gameObject.SetActive(!cp[1].Trim().StartsWith("!"));
+                    target.gameObject.SetActive(on);
                     break;
                 }
             }

@@ -3,7 +3,6 @@
 // drag, up and click to an object (or the nearest parent that handles them).
 using System;
 using System.Collections.Generic;
-using UnityEngine.Events;
 
 namespace UnityEngine.EventSystems
 {
