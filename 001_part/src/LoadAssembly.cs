@@ -28,5 +28,8 @@ public class LoadAssembly : MonoBehaviour
         AssetBundle bundle = www.assetBundle;
         TextAsset asset = bundle.LoadAsset("main" ,typeof(TextAsset)) as TextAsset;
         MainScript = Assembly.Load(asset.bytes);
+        // The bytes are loaded, so the bundle and the download are let go.
+        bundle.Unload(false);
+        www.Dispose();
     }
 }

@@ -48,7 +48,11 @@ public class AudioDelayPlay : MonoBehaviour
             // at least MyCount.
             if ((PlayCount > 0 && PlayCount >= MyCount) || PlayCount < 0)
             {
-                source = gameObject.AddComponent<AudioSource>();
+                // The source added on an earlier start is used again.
+                if (source == null)
+                {
+                    source = gameObject.AddComponent<AudioSource>();
+                }
                 source.clip = Audio;
                 // Volumes outside 0 to 2 are ignored and the source keeps its default volume.
                 if (Volume > 0 && Volume < 2)

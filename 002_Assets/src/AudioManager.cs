@@ -23,7 +23,10 @@ public class AudioManager : MonoBehaviour
 
     private static AudioManager _ins;
 
-    private static List<AudioSourceOver> AudioSourceOverList = new List<AudioSourceOver>();
+    /// <summary>
+    /// Per manager, so the wrappers of a manager destroyed with its scene are not reused.
+    /// </summary>
+    private List<AudioSourceOver> AudioSourceOverList = new List<AudioSourceOver>();
 
     public static AudioManager Ins
     {
@@ -35,14 +38,14 @@ public class AudioManager : MonoBehaviour
 
     /// <summary>
     /// Plays every AudioSource on this object whose clip name matches. A source without a clip
-    /// throws here.
+    /// is passed over.
     /// </summary>
     public void Play(string audioName)
     {
         AudioSource[] components = base.GetComponents<AudioSource>();
         foreach (AudioSource audioSource in components)
         {
-            if (audioSource.clip.name == audioName)
+            if (audioSource.clip != null && audioSource.clip.name == audioName)
             {
                 audioSource.Play();
             }
@@ -53,7 +56,7 @@ public class AudioManager : MonoBehaviour
         AudioSource[] components = base.GetComponents<AudioSource>();
         foreach (AudioSource audioSource in components)
         {
-            if (audioSource.clip.name == audioName)
+            if (audioSource.clip != null && audioSource.clip.name == audioName)
             {
                 audioSource.Stop();
             }

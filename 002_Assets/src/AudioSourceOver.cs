@@ -28,8 +28,8 @@ public class AudioSourceOver
     private string _loopName = string.Empty;
 
     /// <summary>
-    /// A wrapper counts as finished when it has no source or clip, or when it is stopped and not
-    /// set to loop. A looping source never finishes by itself.
+    /// A wrapper counts as finished when it has no source or clip, or when it is stopped, not set
+    /// to loop and not waiting for a gap replay. A looping source never finishes by itself.
     /// </summary>
     public bool IsOver
     {
@@ -39,7 +39,7 @@ public class AudioSourceOver
             {
                 return true;
             }
-            if (!this._src.isPlaying && !this._src.loop)
+            if (!this._src.isPlaying && !this._src.loop && string.IsNullOrEmpty(this._loopName))
             {
                 return true;
             }
@@ -64,6 +64,7 @@ public class AudioSourceOver
             return;
         }
         this._maxVolume = maxVolume;
+        this._isGradient = isGradient;
         // The new clip is assigned only when the source is finished, so replaying a busy source
         // restarts its current clip.
         this.SetAudio(path);
@@ -77,9 +78,9 @@ public class AudioSourceOver
                 this.ChangeVolume(false);
             }
             this._src.Play();
-            // When loopGap is set, the replay is driven by rescheduling itself every loopGap
-            // seconds. The counter grows by 0.5 per tick while the sound is stopped, so the replay
-            // comes after a ceil(loopGap/0.5) + 1 tick wait.
+            // When loopGap is set, the replay is driven by rescheduling itself every 0.5 seconds.
+            // The counter grows by 0.5 per tick while the sound is stopped, so the replay comes
+            // after a ceil(loopGap/0.5) + 1 tick wait.
             if (loopGap > 0.001f)
             {
                 float time = 0f;
@@ -99,7 +100,7 @@ public class AudioSourceOver
                         }
                         time += 0.5f;
                     }
-                    this._loopName = DelayDo.DelayDoWithTime("loopPlayWithGap", loopWithGap, loopGap);
+                    this._loopName = DelayDo.DelayDoWithTime("loopPlayWithGap", loopWithGap, 0.5f);
                 };
                 loopWithGap();
             }
@@ -157,6 +158,7 @@ public class AudioSourceOver
         // Cancels the scheduled gap replay so it does not restart a removed source.
         DelayDo.DeleteDelayDo(this._loopName);
         this._loopName = string.Empty;
+        _PlayingList.RemoveAll(s => s == this);
     }
 
     public void ChangeVolume(bool isDown)
@@ -164,6 +166,11 @@ public class AudioSourceOver
         System.Action changeVoiceVolume = null;
         changeVoiceVolume = delegate
         {
+            // A step still scheduled when Remove destroyed the source does nothing.
+            if (this._src == null)
+            {
+                return;
+            }
             // Fades in by 0.03 every 0.15 s and fades out by 0.05 every 0.1 s. The fade-in may
             // overshoot maxVolume by up to one step.
             this._src.volume += (!isDown) ? 0.03f : -0.05f;

@@ -78,7 +78,7 @@ public class AudioWithEvent : MonoBehaviour
              }
              else
              {
-                 if (Toggle == ToggleEvent.OnMouseOver)
+                 if (Toggle == ToggleEvent.OnMouseOut)
                  {
                      isExit = true;
                      if (isOver != isExit)

@@ -212,10 +212,11 @@ public class ColliderFunction : MonoBehaviour
                 // 0.10878 per unit time. Max(0, …) keeps the speed from reversing.
                 float rollingTime = param2 - temp_3;
                 float rollingLoss = 0.10878f * rollingTime;
-				// The magnitude is read again after x has already been scaled, so the y factor
-				// differs slightly from the x factor. A zero speed here gives NaN.
-				param1.velocity.x *= Mathf.Max(0, 1 - rollingLoss / param1.velocity.magnitude);
-				param1.velocity.y *= Mathf.Max(0, 1 - rollingLoss / param1.velocity.magnitude);
+				// One factor for both components, so the ball slows along a straight line. A zero
+				// speed here gives NaN.
+				float rollingFactor = Mathf.Max(0, 1 - rollingLoss / param1.velocity.magnitude);
+				param1.velocity.x *= rollingFactor;
+				param1.velocity.y *= rollingFactor;
                 // While rolling, spin is forced to match velocity with no slip (v = ω·r).
                 param1.Spin.x = param1.velocity.y / (0.04f);
                 param1.Spin.y = - param1.velocity.x / (0.04f);

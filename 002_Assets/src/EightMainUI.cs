@@ -955,10 +955,11 @@ public class EightMainUI : TBUI
 			MoveBall.transform.GetComponent<RectTransform>().anchoredPosition = pos;
 			// Coordinates are truncated toward zero to 5 decimals and sent as integers scaled by
 			// 100000. For example, 0.123456 is sent as 12345.
+			// The ball keeps the same truncated value that is sent, as in the branch below.
 			var i = (int)(LastMoveBallPos.x * 100000);
-			pos.x = i * 1.0f / 100000;
+			Main.WhiteBall.GetComponent<BallController>().position.x = i * 1.0f / 100000;
 			var i2 = (int)(LastMoveBallPos.y * 100000);
-			pos.y = i2 * 1.0f / 100000;
+			Main.WhiteBall.GetComponent<BallController>().position.y = i2 * 1.0f / 100000;
 
 			LoginMsgMgr.Ins.GameAction(i, i2);
 		}

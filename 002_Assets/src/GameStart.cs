@@ -13,9 +13,22 @@ public class GameStart : MonoBehaviour
 
     private static bool _IsLoaded = false;
 
+    /// <summary>
+    /// The bootstrap instance kept across scene loads.
+    /// </summary>
+    private static GameStart _ins;
+
     // Use this for initialization
     void Start()
     {
+        // A second bootstrap instance, such as one in a reloaded scene, removes itself, so the
+        // socket, timers, delayed calls and pings are driven once a frame.
+        if (_ins != null)
+        {
+            Destroy(gameObject);
+            return;
+        }
+        _ins = this;
         gameObject.AddTBComponent("LoadManager");
         AddUI();
         // Kept across scene loads so socket updates and pings continue after a scene change.

@@ -45,10 +45,12 @@ public class GameTimer
             {
                 handler.Invoke();
             }
-            // A count of zero means repeat until stopped.
-            if (curCount == count && count > 0)
+            // A count of zero means repeat until stopped. Only reaching the count finishes the
+            // timer; a timer resumed after it still stops at the next tick.
+            if (curCount >= count && count > 0)
             {
                 Stop();
+                Finish();
             }
         }
     }
@@ -78,7 +80,6 @@ public class GameTimer
     {
         stoptime = Time.realtimeSinceStartup;
         this.IsStart = false;
-        Finish();
     }
     /// <summary>
     /// 继续计时
@@ -98,6 +99,8 @@ public class GameTimer
     }
     public void Restart()
     {
+        // Counts from now, so the periods spent stopped do not fire as catch-up ticks.
+        starttime = Time.realtimeSinceStartup;
         this.IsStart = true;
     }
     public void Delete()

@@ -16,6 +16,7 @@ public class GoldBuying
     public void Goldobjtype(int type, GameObject obj)
     {
         System.Random random = new System.Random();
+        int first = Goldobj.Count;
         for (int i = 0; i < 10; i++)
         {
             GameObject prefab = Utils.GetPreByUrl("Prefabs/MainUI/Goldfei", Vector3.zero, Quaternion.identity);
@@ -28,9 +29,9 @@ public class GoldBuying
             prefab.transform.localScale = new Vector3(1, 1, 1);
             Goldobj.Add(prefab);
         }
-        // Loops over the whole list, so coins still alive from an earlier call within the second
-        // get a second tween.
-        for (int i = 0; i < Goldobj.Count; i++)
+        // Only the coins spawned by this call get a tween; those of an earlier call within the
+        // second keep their own.
+        for (int i = first; i < Goldobj.Count; i++)
         {
             ChaoTween Tween = Goldobj[i].AddComponent<ChaoTween>();
             Tween.ChaoFps = 90;

@@ -39,6 +39,11 @@ public class HitColor : MonoBehaviour
     /// </summary>
     private Material material;
 
+    /// <summary>
+    /// The Stop of the flash running now.
+    /// </summary>
+    private Coroutine flashStop;
+
     // Use this for initialization
     void Start()
     {
@@ -56,8 +61,13 @@ public class HitColor : MonoBehaviour
     public void Begin()
     {
         enabled = true;
-        // Every call starts another Stop. Overlapping Begins end at the earliest one's deadline.
-        StartCoroutine(Stop());
+        // A new hit replaces the running flash's Stop, so the flash lasts TotalTime from the last
+        // hit.
+        if (flashStop != null)
+        {
+            StopCoroutine(flashStop);
+        }
+        flashStop = StartCoroutine(Stop());
     }
 
     /// <summary>

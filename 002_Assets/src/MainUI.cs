@@ -219,6 +219,7 @@ public class MainUI : TBUI
         EventManager.Ins.removeEventListener(EventManager.UpdateResource, RefreshGold);
         EventManager.Ins.removeEventListener(EventManager.Click8Ball, Picking8Ball);
         EventManager.Ins.removeEventListener(EventManager.Lucky28Start, Picking8Ball);
+        EventManager.Ins.removeEventListener(EventManager.MatchingSucceed, MatchSucceed);
         // Setting 0 runs no side effects, since the setter only acts on non-zero values.
         IsPicking = 0;
     }
@@ -340,8 +341,8 @@ public class MainUI : TBUI
     #endregion
 
     /// <summary>
-    /// Countdown and timeout start before the gold check, so with under 1000 gold the timer still
-    /// runs and fires the timeout notice after 40 seconds.
+    /// Countdown and timeout start before the gold check; with under 1000 gold the timeout is
+    /// turned off again, since no matching starts.
     /// </summary>
     public void ReadyPlayer(PointerEventData data)
     {
@@ -358,6 +359,7 @@ public class MainUI : TBUI
         if (PlayerData.Ins.Gold < 1000)
         {
             UIManager.Ins.Open(UIKeys.TipsUI, "金币不足1000");
+            PlayerMatching = false;
             return;
         }
         LoginMsgMgr.Ins.PlayerRead(0);
@@ -459,6 +461,8 @@ public class MainUI : TBUI
     void DoCloseMatch(PointerEventData data)
     {
         PlayerMatching = false;
+        // A later match no longer answers this attempt.
+        EventManager.Ins.removeEventListener(EventManager.MatchingSucceed, MatchSucceed);
         Btns.SetActive(true);
         Pick.SetActive(false);
         Bg.SetActive(true);
@@ -616,14 +620,16 @@ public class MainUI : TBUI
         PlayerMatchingTime = Time.realtimeSinceStartup;
         EightBallMsgMgr.Ins.OnCMsgLoginRoomRequest(roomType);
         IsPicking = 1;
-        // Added per attempt and removed in MatchSucceed; after a timeout or cancel it stays
-        // registered until a match arrives.
+        // Added per attempt and removed in MatchSucceed, DoCloseMatch (a timeout or cancel) and
+        // OnDestroy.
         EventManager.Ins.addEventListener(EventManager.MatchingSucceed, MatchSucceed);
     }
 
     void MatchSucceed(EventW e)
     {
         EventManager.Ins.removeEventListener(EventManager.MatchingSucceed, MatchSucceed);
+        // A match found ends the 40-second timeout, so it cannot cancel the scene load.
+        PlayerMatching = false;
         // Both coroutines check IsPicking is still 1 after their delay, so a cancel in between
         // stops the sound change and scene load.
         StartCoroutine(ShowPlayer(1));

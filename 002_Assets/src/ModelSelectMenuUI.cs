@@ -75,9 +75,8 @@ class ModelSelectMenuUI : TBUI
 
     void OpenTestUI(PointerEventData data)
     {
-        // Always resets the 1v1 button, even when the 3-player or 8-player button was pressed, so
-        // those stay shrunk until the pointer exits.
-        iTween.ScaleTo(Submenu1v1, Vector3.one, 0.1f);
+        // Restores the pressed button, the 3-player or the 8-player one.
+        iTween.ScaleTo(data.pointerPress, Vector3.one, 0.1f);
         UIManager.Ins.Open(UIKeys.TipsUI, "玩命开发中，敬请期待！");
     }
     public void OpenSubmenu1v1Menu(PointerEventData data)

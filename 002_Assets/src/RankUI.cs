@@ -190,8 +190,7 @@ public class RankUI : TBUI
 
     void ShowListGold()
     {
-        // Uses the score rank for the gold label too.
-        if (PlayerData.Ins.MyRankScore <= 0)
+        if (PlayerData.Ins.MyRankGold <= 0)
         {
             VM["rankNumGold"].GetComponent<Text>().text = "未上榜";
         }

@@ -10,7 +10,7 @@ public class SceneLoading : MonoBehaviour
     private string _DelayDoName;
     /// <summary>
     /// Static so it spans instances. It is cleared only in End, so a loader whose Start bailed
-    /// early blocks later Starts until End runs.
+    /// early blocks later Starts until End runs; an overlay that bails here removes itself.
     /// </summary>
     private static bool _IsLoading = false;
 
@@ -32,6 +32,7 @@ public class SceneLoading : MonoBehaviour
         //这个方法{第一次启动场景时回调, 在第二次加载自己时会执行两次,所以增加一个_IsLoading来处理}
         if(_IsLoading)
         {
+            Destroy(gameObject);
             return;
         }
 

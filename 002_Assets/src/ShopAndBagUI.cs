@@ -21,9 +21,10 @@ public class ShopAndBagUI : TBUI
 	private List<DBShangchengVO> _qiuZhuoShangchengData = new List<DBShangchengVO>();
 	private List<DBShangchengVO> _daojuShangchengData = new List<DBShangchengVO>();
 
-	private List<resourcemessage.PBItem> _qiuganBeibaoData;
-	private List<resourcemessage.PBItem> _qiuzhuoBeibaoData;
-	private List<resourcemessage.PBItem> _daojuBeibaoData;
+	// Empty until the item data reply fills them, so a tab tapped before it draws an empty grid.
+	private List<resourcemessage.PBItem> _qiuganBeibaoData = new List<resourcemessage.PBItem>();
+	private List<resourcemessage.PBItem> _qiuzhuoBeibaoData = new List<resourcemessage.PBItem>();
+	private List<resourcemessage.PBItem> _daojuBeibaoData = new List<resourcemessage.PBItem>();
 
 	private Transform _loadingText;
 

@@ -321,14 +321,14 @@ public class ShopAndBagUtils : MonoBehaviour
         UseBtn.GetComponent<Image>().gameObject.SetActive(true);
         UseBtn.GetComponent<Button>().onClick.AddListener(() =>
         {
-            // The request always sends id 2 with no callback, whatever item this cell shows.
-            LoginMsgMgr.Ins.UseItemRequest(2, null);
+            // The request sends this cell's item, with no callback.
+            LoginMsgMgr.Ins.UseItemRequest(tempId, null);
         });
         
         clone.gameObject.transform.Find("danyuange/ui_fangxingdiban/daojumingzi").GetComponent<Text>().text =
             daojuTemp.qname;
         clone.gameObject.transform.Find("danyuange/ui_fangxingdiban/daoju").GetComponent<Image>().sprite =
-            LoadManager.Ins.LoadSprite("Textures/qiuzhuo/table1");
+            LoadManager.Ins.LoadSprite(daojuTemp.qPicture);
 
         var itemVo=PlayerData.Ins.GetItemById(tempId);
         clone.gameObject.transform.Find("danyuange/ui_fangxingdiban/yiyongyounum").GetComponent<Text>().text =

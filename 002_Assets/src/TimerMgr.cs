@@ -114,7 +114,7 @@ public class TimerMgr
     }
     public void deleteTimer(string name)
     {
-        if (timerDic.ContainsKey(name))
+        if (timerDic != null && timerDic.ContainsKey(name))
         {
             var timer = timerDic[name];
             timer.Stop();
@@ -181,9 +181,9 @@ class TimerDelayDo
                 _handler = null;
             }
         }
-        catch (Exception)
+        catch (Exception e)
         {
-            Debug.Log("延迟执行函数出错，doname=" + _doName);
+            Debug.LogError("延迟执行函数出错，doname=" + _doName + "\n" + e);
         }
         // Runs even when the handler throws, so the entry is always removed.
         TimerMgr.DeleteDelayDo(_doName);

@@ -140,6 +140,7 @@ public class UIManager
             else
             {
                 Debug.LogError("UIManager.Open Failed , Can`t find key in UIList , uikey = " + uiKey);
+                return null;
             }
         }
 
@@ -187,7 +188,8 @@ public class UIManager
                 {
                     Debug.Log(clip.name);
                     PanelList[uiKey].GetComponent<Animation>().Play(clip.name);
-                    DelayDo.DelayDoWithTime("CloseUI",() => PanelList[uiKey].SetActive(false), clip.length);
+                    // A screen opened again before the clip ends is left shown.
+                    DelayDo.DelayDoWithTime("CloseUI",() => { if (!OpeningDepthList.ContainsKey(uiKey)) PanelList[uiKey].SetActive(false); }, clip.length);
                 }
                 else
                 {

@@ -75,8 +75,8 @@ public class Utils
 		long lTime = long.Parse(lcTime + "0000000");
 		TimeSpan toNow = new TimeSpan(lTime);
 		DateTime targetDt = startTime.Add(toNow);
-		string All = targetDt.ToShortDateString();
-		// Assumes the short date is month/day/year; it is reordered into year-month-day.
+		string All = targetDt.ToString("M/d/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+		// Written month/day/year whatever the machine's culture, then reordered into year-month-day.
 		string[] b = All.Split('/');
 		string time = b[2] + "-" + b[0] + "-" + b[1];
 		return time;

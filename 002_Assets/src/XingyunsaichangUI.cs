@@ -852,7 +852,7 @@ public class XingyunsaichangUI : TBUI
     private void ShuiGOGOLuoji(int type)
     {
         var piao = XingyunsaichangUIDB.Ins.XingyunPlayer[type];
-        switch (XingyunsaichangUIDB.Ins.WhoPlayer)
+        switch (type)
         {
             case 0:
                 if (GenzhuXiazhu(LeftGiveupOrBlast, LeftBall, LeftZhu, piao.Lucky28ShotType, piao.PlayerBallList, 0))
@@ -930,8 +930,8 @@ public class XingyunsaichangUI : TBUI
             yaoqiu.GetComponent<Image>().enabled = false;
         }
         // The jiazhu or genzhu label depends on qian, which Lucky28ShotResult sets after each
-        // shot. It is compared against the current stake held in the DB.
-        if (qian > XingyunsaichangUIDB.Ins.PlayerShotGold)
+        // shot to the stake before this one: a stake in the DB above it is a raise.
+        if (XingyunsaichangUIDB.Ins.PlayerShotGold > qian)
         {
             zhu.GetComponent<Image>().sprite = LoadManager.Ins.LoadSprite("Textures/ui/XingyunsaichangUI/ui-jiazhu");
         }
@@ -1169,12 +1169,13 @@ public class XingyunsaichangUI : TBUI
     }
 
   
+    private static readonly System.Random rom = new System.Random();
     //飞金币的方法集
     private void GlodObj(int type)
     {
         var obj = Utils.GetPreByUrl("Prefabs/MainUI/Goldfei", Vector3.zero, Quaternion.identity);
-        System.Random rom = new System.Random();
-        // The upper bound of System.Random.Next is exclusive, so coins land within x -103..113 and
+        // One shared generator, so coins made in the same tick still get different targets. The
+        // upper bound of System.Random.Next is exclusive, so coins land within x -103..113 and
         // y -22..156.
         int roomX = rom.Next(-103, 114);
         int roomY = rom.Next(-22, 157);

@@ -99,6 +99,8 @@ namespace UnityEngine
             if (type == typeof(AudioClip)) return new AudioClip { name = name };
             if (type == typeof(Material)) return new Material { name = name };
             if (type == typeof(Texture2D) || type == typeof(Texture)) return new Texture2D { name = name };
+            // Every view names its clips under Sounds/: an untyped load there is a clip, as in the engine.
+            if (type == typeof(Object) && path.StartsWith("Sounds/")) return new AudioClip { name = name };
             if (type == typeof(Object) && !path.StartsWith("Prefabs/") && !path.StartsWith("Config/"))
             {
                 return new Texture2D { name = name };

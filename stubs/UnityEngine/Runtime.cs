@@ -162,7 +162,7 @@ namespace UnityEngine
 
     public class GUISkin
     {
-        public GUIStyle textArea = new GUIStyle();
+        public GUIStyle textField = new GUIStyle();
         public GUIStyle label = new GUIStyle();
     }
 

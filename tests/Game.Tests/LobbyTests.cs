@@ -191,6 +191,38 @@ namespace Game.Tests
         }
 
         [Fact]
+        public void AGapLoopedSoundReplaysAfterItsGapThoughAnotherSoundIsAsked()
+        {
+            Lobby();
+            AudioManager audio = AudioManager.Ins;
+            int before = Debug.Lines.Count;
+            audio.PlayWithParams("Sounds/gap", loopGap: 1f);
+            // The clip ends: the stand-in's sources play until stopped.
+            audio.Stop("gap");
+            audio.PlayWithParams("Sounds/other");
+            _host.Run(2f);
+            Assert.Equal(2, Debug.Lines.Skip(before).Count(l => l == "[Log] [sound] gap"));
+            audio.RemoveAllOrOver(true);
+        }
+
+        [Fact]
+        public void AMouseOutSoundPlaysWhenThePointerLeaves()
+        {
+            Lobby();
+            GameObject go = new GameObject("outSound");
+            AudioWithEvent sound = go.AddComponent<AudioWithEvent>();
+            sound.AudioPath = "Sounds/out";
+            sound.Toggle = AudioWithEvent.ToggleEvent.OnMouseOut;
+            _host.Run(0.1f);
+            int before = Debug.Lines.Count;
+            EventListener.Get(go).OnPointerEnter(new UnityEngine.EventSystems.PointerEventData());
+            Assert.DoesNotContain("[Log] [sound] out", Debug.Lines.Skip(before));
+            EventListener.Get(go).OnPointerExit(new UnityEngine.EventSystems.PointerEventData());
+            Assert.Contains("[Log] [sound] out", Debug.Lines.Skip(before));
+            Object.DestroyImmediate(go);
+        }
+
+        [Fact]
         public void ViewObjectsRegisterInTheNearestViewModelAboveOnceActive()
         {
             GameObject view = (GameObject)Object.Instantiate(ViewLoader.Load(

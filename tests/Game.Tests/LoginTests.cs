@@ -128,6 +128,20 @@ namespace Game.Tests
             Assert.Equal("MainUI", SceneManager.GetActiveScene().name);
             Assert.Equal(PlayerData.Ins.EntityID, (int)PlayerData.Ins.RoleID);
         }
+
+        [Fact]
+        public void ALoadingBarStartedTwiceBeforeItShowsLeavesNothingOnScreenAfterItsEnd()
+        {
+            Host host = new Host(false);
+            SceneLoading.StartLoading();
+            SceneLoading.StartLoading();
+            host.Run(0.1f);
+            SceneLoading.SceneLoadingMyself.End();
+            Thread.Sleep(600);
+            Assets.Scripts.Tools.DelayDo.DoDelayDo();
+            host.Run(0.1f);
+            Assert.DoesNotContain(Engine.Roots(), r => r.name.StartsWith("LoadingUI"));
+        }
     }
 
     public class FramingTests
@@ -140,7 +154,7 @@ namespace Game.Tests
         }
 
         [Fact]
-        public void FramesSplitOrJoinedInReadsAreParsedAndABodyFillsTheBuffer()
+        public void FramesSplitOrJoinedInReadsAreParsedAndALongBodyGoesOutWhole()
         {
             Stream server = Server.Direct();
             SocketMgr socket = SocketMgr.GetInstance();
@@ -160,22 +174,28 @@ namespace Game.Tests
                 socket.Updata();
                 Assert.Equal(new[] { 1, 2, 3 }, got);
 
-                // A body of exactly 1024 bytes goes out whole; one byte more does not fit.
-                Assert.True(socket.SendMsg(new CMsgRenameRequest { RoleName = new string('x', 1021) }, (uint)CMsgRenameRequest.Msg.MsgID));
+                // A body over 1024 bytes goes out whole.
+                Assert.True(socket.SendMsg(new CMsgRenameRequest { RoleName = new string('x', 2000) }, (uint)CMsgRenameRequest.Msg.MsgID));
                 byte[] head = new byte[6];
                 server.Read(head, 0, 6);
                 int total = BitConverter.ToUInt16(head, 0), headLen = BitConverter.ToUInt16(head, 4);
                 byte[] rest = new byte[total - 6];
                 for (int n = 0; n < rest.Length;) n += server.Read(rest, n, rest.Length - n);
                 Assert.Equal(0, total % 8);
-                Assert.Equal(1024, BitConverter.ToUInt16(rest, headLen));
-                Assert.ThrowsAny<ArgumentException>(() => socket.SendMsg(new CMsgRenameRequest { RoleName = new string('x', 1022) }, (uint)CMsgRenameRequest.Msg.MsgID));
+                Assert.Equal(2003, BitConverter.ToUInt16(rest, headLen));
             }
             finally
             {
                 socket.RemoveMsgHandle((int)CMsgLeaveHallResponse.Msg.MsgID, heard);
                 socket.Disconnect();
             }
+        }
+
+        [Fact]
+        public void AConnectRefusedAtOnceFailsWithoutThrowing()
+        {
+            Server.Fresh();
+            Assert.False(SocketMgr.GetInstance().Connect("127.0.0.1", Server.FreePort()));
         }
     }
 }

@@ -127,7 +127,8 @@ namespace Game.Tests
             Server.Until(_host, () => SceneManager.GetActiveScene().name == "8Ball");
             _host.Run(0.1f); // the table starts, so that Dispose takes its listeners off
             Assert.Equal("8Ball", SceneManager.GetActiveScene().name);
-            Assert.Contains(UnityEngine.Debug.Lines.GetRange(before, UnityEngine.Debug.Lines.Count - before), l => l.EndsWith("[sound] MatchSuccess"));
+            // Once: the cancelled attempt no longer answers the match.
+            Assert.Single(UnityEngine.Debug.Lines.GetRange(before, UnityEngine.Debug.Lines.Count - before), l => l.EndsWith("[sound] MatchSuccess"));
         }
 
         [Fact]

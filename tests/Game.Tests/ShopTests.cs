@@ -99,7 +99,7 @@ namespace Game.Tests
             Click("tab_daoju");
             Click(Grid + "0/danyuange/ui_fangxingdiban/ui_goumai");
             Click("UIRoot/BuyUI(Clone)/con/goumaiBtn");
-            Server.Until(_host, () => PlayerData.Ins.GetItemById(2) != null);
+            Server.Until(_host, () => PlayerData.Ins.GetItemById(3001) != null);
             Click("closerankBtn");
             _host.Run(0.5f);
             Click("bagbtn");
@@ -114,12 +114,24 @@ namespace Game.Tests
             Click("tab_daoju");
             Server.Until(_host, () => Cell(0, "ui_fangxingdiban/yiyongyounum") != null);
             Assert.Equal("剩余1个", Txt(Cell(0, "ui_fangxingdiban/yiyongyounum")));
+            Assert.Equal("daoju1", Cell(0, "ui_fangxingdiban/daoju").GetComponent<Image>().sprite.name);
             Click(Grid + "0/danyuange/ui_fangxingdiban/ui_lvseanniu");
-            Server.Until(_host, () => PlayerData.Ins.GetItemById(2).Num == 0);
+            Server.Until(_host, () => PlayerData.Ins.GetItemById(3001).Num == 0);
             Click("tab_qiugan");
             Click("tab_daoju");
             Server.Until(_host, () => Cell(0, "ui_fangxingdiban/yiyongyounum") != null);
             Assert.Equal("剩余0个", Txt(Cell(0, "ui_fangxingdiban/yiyongyounum")));
+        }
+
+        [Fact]
+        public void ATabTappedBeforeTheBagDataArrivesShowsAnEmptyGrid()
+        {
+            Login("shop15", "youjian");
+            UIManager.Ins.Open(UIKeys.ShopAndBagUI, "bag");
+            int before = Debug.Lines.Count;
+            Click("tab_qiuzhuo");
+            Assert.DoesNotContain(Debug.Lines.GetRange(before, Debug.Lines.Count - before), l => l.StartsWith("[Exception]"));
+            Assert.Null(Cell(0, "ui_fangxingdiban"));
         }
 
         [Fact]

@@ -1,5 +1,7 @@
 using System;
+using System.Globalization;
 using System.Linq;
+using Assets.Resources.Config;
 using Assets.Scripts.Tools;
 using UnityEngine;
 using Xunit;
@@ -28,6 +30,35 @@ namespace Game.Tests
             UIManager.Ins.AddUI(UIKeys.PickUI, new UIParams("", "", ""));
             Assert.Contains("the same key = PickUI exists", Debug.Lines[before]);
             Assert.DoesNotContain(Debug.Lines.GetRange(start, Debug.Lines.Count - start), l => l.StartsWith("[Exception]"));
+
+            // The Login scene again: its bootstrap object gives way to the one kept.
+            host.Start();
+            host.Run(0.1f);
+            Assert.Single(Engine.Roots(), r => r.name == "GameStart");
+        }
+
+        [Fact]
+        public void SoundTimesAndDatesReadTheSameUnderACultureWithCommaDecimalsAndDottedDates()
+        {
+            CultureInfo was = CultureInfo.CurrentCulture;
+            CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+            comma.NumberFormat.NumberDecimalSeparator = ",";
+            comma.NumberFormat.NumberGroupSeparator = ".";
+            comma.DateTimeFormat.DateSeparator = ".";
+            comma.DateTimeFormat.ShortDatePattern = "yyyy.MM.dd";
+            CultureInfo.CurrentCulture = comma;
+            try
+            {
+                DBSoundVO sound = new DBSoundVO();
+                sound["qsoundtime"] = "1.5";
+                Assert.Equal(1.5f, sound.qsoundtime);
+                // 2023-11-15 12:00 UTC.
+                Assert.Equal("2023-11-15", Utils.getTime("1700049600"));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = was;
+            }
         }
     }
 

@@ -29,7 +29,7 @@ namespace Assets.Scripts
         void OnGUI()
         {
             GUI.color = Color.green;
-            GUI.skin.textArea.fontSize = Size;
+            GUI.skin.textField.fontSize = Size;
             GUI.TextField(new Rect(_x, 0, LogWidth, Screen.height * 0.8f), "Log:\n" + _str);
         }
 

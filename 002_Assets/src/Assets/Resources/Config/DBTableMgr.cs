@@ -232,9 +232,8 @@ public class DBSoundVO : VoBase
 			case "qname" : qname = Convert.ToString( value ); break;
 			case "qziyuan" : qziyuan = Convert.ToString( value ); break;
 			case "qloop" : qloop = Convert.ToInt32( value ); break;
-			// Convert.ToSingle parses with the current culture, so the decimal separator in the
-			// XML has to match it.
-			case "qsoundtime" : qsoundtime = Convert.ToSingle( value ); break;
+			// The XML writes a dot for the decimal separator whatever the device's culture.
+			case "qsoundtime" : qsoundtime = Convert.ToSingle( value, System.Globalization.CultureInfo.InvariantCulture ); break;
 				default:throw new Exception("类型设计错误" + this);
 			}
 		}

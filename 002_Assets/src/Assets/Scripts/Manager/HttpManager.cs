@@ -17,16 +17,21 @@ namespace Assets.Scripts.Manager
         private int _state;
         private static HttpManager _instance;
         private bool _needPost = true;
+        /// <summary>
+        /// When the last request failed; the form is posted again a second later.
+        /// </summary>
+        private float _errorTime;
 
         public static HttpManager Ins()
         {
-            // Creating a MonoBehaviour with new gives an instance with no GameObject, so Start and
-            // Update never run on it.
+            // The component that last started. Before any has, one is created with new, which has
+            // no GameObject, so Start and Update never run on it.
             return _instance ?? (_instance = new HttpManager());
         }
 
         void Start()
         {
+            _instance = this;
             // Cleared before posting so Update does not send a second request in the same frame.
             _needPost = false;
             Post();
@@ -45,6 +50,7 @@ namespace Assets.Scripts.Manager
             // Key is the MD5 of pid, uid and the shared key, concatenated with no separator.
             string key = Utils.GetMd5(ServerConnectDb.Pid+ServerConnectDb.Uid + GameEnum.Md5Key);
             form.AddField("key", key);
+            _www?.Dispose();
             _www = new WWW(ServerConnectDb.HttpUrl, form);
         }
 
@@ -53,18 +59,23 @@ namespace Assets.Scripts.Manager
         {
             if (_needPost)
             {
+                if (Time.realtimeSinceStartup - _errorTime < 1f)
+                {
+                    return;
+                }
                 Post();
                 _needPost = false;
             }
             else
 			if (_state==999)
 			{
-				// A request error re-arms _needPost, so the form is posted again on the next frame
+				// A request error re-arms _needPost, so the form is posted again a second later,
 				// with no retry limit.
 				if (_www.error!=null )
 				{
 					Debug.LogError("Http:"+_www.error);
 					_needPost = true;
+					_errorTime = Time.realtimeSinceStartup;
 					return;
 				}
 				else

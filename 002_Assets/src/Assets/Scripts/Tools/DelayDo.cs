@@ -30,9 +30,9 @@ namespace Assets.Scripts.Tools
         public static string DelayDoWithTime(string name, Action handler, float time)
         {
             //取一个新的名称
-            string newName = name + _identity;
-            // The counter suffix keeps returned names unique, so one base name can be scheduled
-            // many times.
+            string newName = name + "_" + _identity;
+            // The counter suffix, after the last "_", keeps returned names unique, so one base name
+            // can be scheduled many times, even one that ends in digits.
             _identity++;
             //保存延时任务列表，每帧遍历这个字典
             _nameAndInfoMapping.Add(newName, new DelayDoInfo(name, handler, time, Time.realtimeSinceStartup));

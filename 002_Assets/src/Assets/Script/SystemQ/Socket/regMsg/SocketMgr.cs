@@ -70,6 +70,11 @@ namespace Assets.Script.SystemQ.Socket.regMsg
         private readonly byte[] _buffer;
         private System.Net.Sockets.Socket _clientSocket;
         private byte[] _remainBuffer;
+        /// <summary>
+        /// The lock shared by the receive callback and Updata. _remainBuffer itself is replaced
+        /// inside the lock, so it cannot serve as the lock object.
+        /// </summary>
+        private readonly object _remainLock = new object();
 
 
         #region 重发数据
@@ -94,8 +99,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             _serverMsgEventDic = new EventDispatch();
             _buffer = new byte[BufferSize];
           
-            // Starts empty so the first received chunk can be appended to it. It also serves as
-            // the lock object shared by the receive callback and Updata.
+            // Starts empty so the first received chunk can be appended to it.
             _remainBuffer = new byte[0];
         }
 
@@ -310,10 +314,11 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             IPEndPoint ipEndPoint = new IPEndPoint(ipAddress, port);
             Debug.Log("connect IP" + ipAddress + ">>>>>" + port);
             IAsyncResult result = _clientSocket.BeginConnect(ipEndPoint, ConnectCallback, _clientSocket);//异步连接
-            // A successful wait only means the async connect finished within the time limit.
-            // ConnectSuccess is set separately, in ConnectCallback.
+            // A successful wait only means the async connect finished within the time limit; a
+            // refused connect finishes too, and leaves the socket unconnected. ConnectSuccess is
+            // set separately, in ConnectCallback.
             bool success = result.AsyncWaitHandle.WaitOne(500, true);
-            if (!success)
+            if (!success || !_clientSocket.Connected)
             {
                 Closed();
                 Debug.Log("链接超时了，检查IP跟端口或者服务器跪了");
@@ -341,14 +346,15 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             // After Closed, _clientSocket is always null. SendMessage treats null as "reconnect
             // before sending".
             ConnectSuccess = false;
-            // Shutdown is only attempted on a socket that still reports Connected. Otherwise the
-            // reference is simply dropped.
+            // Shutdown is only attempted on a socket that still reports Connected. Any other
+            // socket, such as one whose connect failed or timed out, is closed all the same.
             if (_clientSocket != null && _clientSocket.Connected == true)
             {
                 Debug.Log("connect close.");
                 _clientSocket.Shutdown(SocketShutdown.Both);
                 _clientSocket.Close();
             }
+            _clientSocket?.Close();
             _clientSocket = null;
         }
 
@@ -362,6 +368,17 @@ namespace Assets.Script.SystemQ.Socket.regMsg
 
         private void ConnectCallback(IAsyncResult ar)
         {
+            // EndConnect throws for a refused, failed or closed connect, which leaves
+            // ConnectSuccess false.
+            try
+            {
+                ((System.Net.Sockets.Socket)ar.AsyncState).EndConnect(ar);
+            }
+            catch (Exception e)
+            {
+                Debug.Log("连接失败" + e.Message);
+                return;
+            }
             ConnectSuccess = true;
             //回调处理
             Debug.Log("连接成功");
@@ -397,7 +414,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
                     // that receive writes into the same _buffer.
                     byte[] tmpReceiveBuffer = new byte[dataRcv];
                     Array.Copy(_buffer, 0, tmpReceiveBuffer, 0, dataRcv);
-                    lock (_remainBuffer) //将成功收到的字段放到接受缓冲区的尾部1
+                    lock (_remainLock) //将成功收到的字段放到接受缓冲区的尾部1
                     {
                         _remainBuffer = ByteHelper.connectByte(_remainBuffer, tmpReceiveBuffer);
                     }
@@ -529,14 +546,13 @@ namespace Assets.Script.SystemQ.Socket.regMsg
 
             // temp is not used after this point.
             byte[] temp = new byte[1024];
-            byte[] messageMsg2 = new byte[1024];
+            byte[] messageMsg2 = new byte[messageMsg.Length];
             int count = 0;
 
             int sliceLen = 0;
 
             sliceLen = messageMsg.Length;
-            // The body must fit in the 1024-byte messageMsg2, or Array.Copy throws before anything
-            // is sent.
+            // messageMsg2 is sized to the body, so a body of any length is copied.
             Array.Copy(messageMsg, 0, messageMsg2, 0, sliceLen);
 
             //8字节对齐
@@ -636,11 +652,12 @@ namespace Assets.Script.SystemQ.Socket.regMsg
                     return true;
                 }
                 
-                // When the wait times out, EndSend is called and the connection is then closed.
-                // Any exception is only logged, and the method returns false.
-                _clientSocket.EndSend(result);
+                // When the wait times out, the connection is closed first, which ends the pending
+                // send, so EndSend returns (by throwing) instead of blocking until the send
+                // completes. Any exception is only logged, and the method returns false.
                 Debug.Log("send failed, Disconnect. result=" + result);
                 Closed();
+                ((System.Net.Sockets.Socket)result.AsyncState).EndSend(result);
             }
             catch
             {
@@ -659,7 +676,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             while (hasData)
             {
                 byte[] tmpReceiveBuffer = new byte[0];
-                lock (_remainBuffer)
+                lock (_remainLock)
                 {
                     hasData = ByteHelper.canRead(_remainBuffer);
                     if (hasData)
