@@ -291,10 +291,6 @@ public partial class PBHallConfig : IExtensible
     get { return _sessiontimeout; }
     set { _sessiontimeout = value; }
   }
-  /// <summary>
-  /// The spelling is part of the contract through Name, so correcting it changes the field name
-  /// seen by other tools on the contract.
-  /// </summary>
   private long _perffrequecny;
   [ProtoMember(8, IsRequired = true, Name=@"perffrequecny", DataFormat = DataFormat.TwosComplement)]
   public long perffrequecny

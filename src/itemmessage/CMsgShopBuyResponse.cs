@@ -44,10 +44,6 @@ namespace itemmessage
       get { return _Items; }
     }
 
-    /// <summary>
-    /// Field 3 keeps its lowercase name as given. The wire name follows Name, so changing it alters
-    /// the schema text only.
-    /// </summary>
     [ProtoMember(3, Name="resources", DataFormat=DataFormat.Default)]
     public List<PBUpdateResource> resources
     {

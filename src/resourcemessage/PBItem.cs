@@ -11,10 +11,6 @@ namespace resourcemessage
   [Serializable]
   public class PBItem : IExtensible
   {
-    /// <summary>
-    /// The spelling is kept as given, since Name sets the schema field name. Rename only in step
-    /// with the peers.
-    /// </summary>
     private int _ArraryIndex;
     private int _TempID;
     private int _Num;

@@ -143,7 +143,7 @@ namespace template
         private int _qgetrate = default(int);
         private int _qreward = default(int);
         /// <summary>
-        /// The stored name is used as it stands. It is an int, not a bool, so any nonzero value
+        /// It is an int, not a bool, so any nonzero value
         /// survives serialization unchanged.
         /// </summary>
         private int _qisbroadcase = default(int);

@@ -515,11 +515,6 @@ namespace template
     [global::System.Serializable]
     public partial class CTemplateShop : global::ProtoBuf.IExtensible
     {
-        /// <summary>
-        /// The property is named TempShangcheng while the class is named CTemplateShop. The wire
-        /// name is the property's, so renaming the property alone changes no bytes, but the Name
-        /// string is part of the generated contract.
-        /// </summary>
         private readonly global::System.Collections.Generic.List<PBShop> _TempShangcheng = new global::System.Collections.Generic.List<PBShop>();
         private global::ProtoBuf.IExtension extensionObject;
 

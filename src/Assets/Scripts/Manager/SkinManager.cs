@@ -84,7 +84,7 @@ namespace Assets.Scripts.Manager
         /// <returns></returns>  
         private string GetTableClothUrlById()
         {
-            // The id must exist in the table before this is called; the shown code does no check.
+            // The id must exist in the table before this is called.
             return DBTableMgr.Ins.GetDBItemVObyKey(_curTableClothTempId).qPicture;
         }
 
