@@ -24,9 +24,9 @@ namespace wing.core.ixvator.helper
             // The first two bytes carry the total message length, header included, in the
             // machine's byte order.
             if (a.Length < 2) { return false; }
-            UInt16 motherwork = BitConverter.ToUInt16(a, 0);
+            UInt16 msgLen = BitConverter.ToUInt16(a, 0);
             // True once the buffer holds at least one whole message; a length below 2 also passes.
-            if (a.Length >= motherwork)
+            if (a.Length >= msgLen)
             {
                 return true;
             }
@@ -38,15 +38,15 @@ namespace wing.core.ixvator.helper
         /// </summary>
         public static byte[] readMsg(ref byte[] a)
         {
-            UInt16 motherwork = BitConverter.ToUInt16(a, 0);
+            UInt16 msgLen = BitConverter.ToUInt16(a, 0);
 
-            byte[] d = new byte[motherwork];
-            Array.Copy(a, 0, d, 0, motherwork);
+            byte[] d = new byte[msgLen];
+            Array.Copy(a, 0, d, 0, msgLen);
 
             // Example: a holds 10 bytes and a length of 6, so 6 bytes are returned and a keeps the
             // last 4.
-            byte[] c = new byte[a.Length - motherwork];
-            Array.Copy(a, (int)motherwork, c, 0, c.Length);
+            byte[] c = new byte[a.Length - msgLen];
+            Array.Copy(a, msgLen, c, 0, c.Length);
             a = c;
             return d;
         }

@@ -361,7 +361,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
         public void DispatchEventStopGame()
         {
             Debug.Log("退出游戏DispatchEventStopGame");
-            dispatchEvent(new EventW("STOP_GAME_EVENT"));
+            dispatchEvent(new EventW(EventW.STOP_GAME));
         }
 
         #region code 异步通讯的基本形式
@@ -462,13 +462,13 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             count += 2;
 
             //定位包消息头 
-            if (ss.Length - count < (int)messageHeadLen + 2)
+            if (ss.Length - count < messageHeadLen + 2)
             {
                 Debug.Log("ParseMsg failed, invalid message head length.");
                 return;
             }
-            byte[] messageHeadByte = new byte[(int)messageHeadLen];
-            Array.Copy(ss, count, messageHeadByte, 0, (int)messageHeadLen);
+            byte[] messageHeadByte = new byte[messageHeadLen];
+            Array.Copy(ss, count, messageHeadByte, 0, messageHeadLen);
             MemoryStream messageHeadMs = new MemoryStream(messageHeadByte);
             CMessageHead messageHeadData = Serializer.Deserialize<CMessageHead>(messageHeadMs);
             count += messageHeadLen;
@@ -478,15 +478,14 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             ushort msgBodyLen = System.BitConverter.ToUInt16(ss, count);
             count += 2;
             // A truncated body is discarded. Trailing padding after the body is ignored.
-            if (ss.Length - count < (int)msgBodyLen)
+            if (ss.Length - count < msgBodyLen)
             {
                 Debug.Log("ParseMsg failed, invalid message body length.");
                 return;
             }
-            byte[] msgBodyByte = new byte[(int)msgBodyLen];
-            Array.Copy(ss, count, msgBodyByte, 0, (int)msgBodyLen);
-            int msgBodyOffset = msgBodyLen;
-            byte[] tmpMsgData = new byte[msgBodyOffset];
+            byte[] msgBodyByte = new byte[msgBodyLen];
+            Array.Copy(ss, count, msgBodyByte, 0, msgBodyLen);
+            byte[] tmpMsgData = new byte[msgBodyLen];
             Array.Copy(msgBodyByte, 0, tmpMsgData, 0, msgBodyLen);
             MemoryStream msgMs = new MemoryStream(tmpMsgData);
             // Routing uses the MessageID from the deserialized head, not anything in the body.
@@ -536,7 +535,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             }
             else
             {
-                messageHead.DstFE = 0xa;
+                messageHead.DstFE = (int)enMessageFE.FE_HALLSERVER;
                 messageHead.DstID = 1;
             }
 
@@ -544,10 +543,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             byte[] messageMsg = msgToByte(msgBody);
 
 
-            // temp is not used after this point.
-            byte[] temp = new byte[1024];
             byte[] messageMsg2 = new byte[messageMsg.Length];
-            int count = 0;
 
             int sliceLen = 0;
 
@@ -557,23 +553,23 @@ namespace Assets.Script.SystemQ.Socket.regMsg
 
             //8字节对齐
             int packlen = sliceLen + 8 + messageHeadMsg.Length; //包的实际长度
-            int toalPacklen = packlen % 8;
-            if (toalPacklen != 0)
+            int padLen = packlen % 8;
+            if (padLen != 0)
             {
-                toalPacklen = 8 - toalPacklen;
+                padLen = 8 - padLen;
             }
 
             //对齐填充数据
-            byte[] encryptBytes = new byte[toalPacklen];
+            byte[] encryptBytes = new byte[padLen];
 
             ////添加对齐值
-            packlen += toalPacklen; //对齐值
+            packlen += padLen; //对齐值
             ////开始封包
             MemoryStream pack = new MemoryStream();
             //// 拿到总长度写入
             pack.Write(this.intToByte(packlen), 0, 2); //基本头（总包长）
             // The second field holds the pad length (0 to 7), which the receiver can skip.
-            pack.Write(this.intToByte(toalPacklen), 0, 2);
+            pack.Write(this.intToByte(padLen), 0, 2);
             //// 消息头长度
             pack.Write(this.intToByte(messageHeadMsg.Length), 0, 2);
             // 消息头
@@ -584,7 +580,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             pack.Write(messageMsg2, 0, sliceLen);
 
             // No padding is written when the packet is already a multiple of 8 bytes.
-            if (toalPacklen > 0)
+            if (padLen > 0)
             {
                 ////消息对齐值
                 pack.Write(encryptBytes, 0, encryptBytes.Length);
@@ -608,8 +604,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
         {
             // Every length field is truncated to 16 bits. A value above 65535 wraps, so the head
             // and body lengths must stay below that limit.
-            byte[] msg = System.BitConverter.GetBytes((ushort)d);
-            return msg;
+            return System.BitConverter.GetBytes((ushort)d);
         }
 
         //消息转字节ptot
@@ -619,8 +614,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             // frames as a body length of 0.
             MemoryStream ms = new MemoryStream();
             Serializer.Serialize(ms, msgBody);
-            byte[] result = ms.ToArray();
-            return result;
+            return ms.ToArray();
         }
 
        /// <summary>
@@ -710,7 +704,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             {
                 if (now >= it.Value.GetNextTimeout())
                 {
-                    if (3 <= it.Value.GetTimeoutCount())
+                    if (CacheMsgTimer._maxTimeout <= it.Value.GetTimeoutCount())
                     {
                         removeList.Add(it.Value.GetID());
                     }
@@ -751,14 +745,14 @@ namespace Assets.Script.SystemQ.Socket.regMsg
         /// </summary>
         public long CreateCacheMsgTimerID()
         {
-            if (_sendAdd >= 100000000)
+            if (_sendAdd >= CacheMsgTimer._idOffset)
             {
                 _sendAdd = 1;
             }
             //生成时间戳
             DateTime small = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 01, 01));
             long now = (long)(DateTime.Now - small).TotalSeconds;
-            long id = now * 100000000 + _sendAdd;
+            long id = now * CacheMsgTimer._idOffset + _sendAdd;
             _sendAdd++;
             Debug.Log("now = [" + now + "], i = [" + id + "], _sendAdd = [" + _sendAdd + "].");
             return id;
@@ -772,8 +766,7 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             List<long> removeList = new List<long>();
             foreach (var it in this._cmtList)
             {
-                long msgID = it.Value.GetID();
-                removeList.Add(msgID);
+                removeList.Add(it.Value.GetID());
             }
             foreach (var it in removeList)
             {

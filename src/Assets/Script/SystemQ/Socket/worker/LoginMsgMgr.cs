@@ -45,7 +45,7 @@ namespace Assets.Script.SystemQ.Socket.worker
             myTimer.AutoReset = true;
             // The STOP_GAME_EVENT listener stops the ping timer for good: AutoReset is also
             // cleared.
-            _socket.addEventListener("STOP_GAME_EVENT",StopGame);
+            _socket.addEventListener(EventW.STOP_GAME,StopGame);
         }
 
 
@@ -143,11 +143,11 @@ namespace Assets.Script.SystemQ.Socket.worker
                     msg.shottype = resourcemessage.eLucky28ShotType.eLucky28ShotType_No;
                     break;
             }
-            DBLucky28VO xxx = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
+            DBLucky28VO lucky28VO = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
             for (int i = 1; i < 6; i++)
             {
-                long xp1 = Convert.ToInt64(xxx["qbetgold" + i]);
-                if (xp1 == bettype)
+                long betGold = Convert.ToInt64(lucky28VO["qbetgold" + i]);
+                if (betGold == bettype)
                 {
                     // Reuses the shottype parameter as the bet index; the shot choice was already
                     // copied into msg above, so overwriting it here has no effect on what is sent.
@@ -201,26 +201,26 @@ namespace Assets.Script.SystemQ.Socket.worker
                 {
                     // The shooter's seat is recorded so the UI can point to whoever just shot.
                     XingyunsaichangUIDB.Ins.WhoPlayer = XingyunsaichangUIDB.Ins.XingyunPlayer[i].SeatState;
-                    DBLucky28VO xxx = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
+                    DBLucky28VO lucky28VO = DBTableMgr.Ins.GetDBLucky28VObyKey(XingyunsaichangUIDB.Ins.LuckType);
                     switch (msg.MsgBody.bettype)
                     {
                         case eLucky28BetType.eLucky28BetType_None:
                             XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = 0;
                             break;
                         case eLucky28BetType.eLucky28BetType_Shot1:
-                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = xxx.qbetgold1;
+                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = lucky28VO.qbetgold1;
                             break;
                         case eLucky28BetType.eLucky28BetType_Shot2:
-                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = xxx.qbetgold2;
+                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = lucky28VO.qbetgold2;
                             break;
                         case eLucky28BetType.eLucky28BetType_Shot3:
-                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = xxx.qbetgold3;
+                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = lucky28VO.qbetgold3;
                             break;
                         case eLucky28BetType.eLucky28BetType_Shot4:
-                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = xxx.qbetgold4;
+                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = lucky28VO.qbetgold4;
                             break;
                         case eLucky28BetType.eLucky28BetType_Shot5:
-                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = xxx.qbetgold5;
+                            XingyunsaichangUIDB.Ins.XingyunPlayer[i].PlayerShotGold = lucky28VO.qbetgold5;
                             break;
                     }
                 }
@@ -314,7 +314,7 @@ namespace Assets.Script.SystemQ.Socket.worker
                         // A result value of 0 marks a win. Gamevictory is only ever set to true
                         // here, so a value left from an earlier game stays until something else
                         // clears it.
-                        if ((int) msg.MsgBody.results[i].result == 0)
+                        if (msg.MsgBody.results[i].result == EGameResult.EGameResult_Succeed)
                         {
                             XingyunsaichangUIDB.Ins.XingyunPlayer[j].Victoryfailure = true;
                             XingyunsaichangUIDB.Ins.Gamevictory = true;
@@ -659,8 +659,8 @@ namespace Assets.Script.SystemQ.Socket.worker
         private void UseItemResponse(int itemId)
         {
             // qType 1 sets the cue skin and 2 the table cloth; other types only run the callback.
-            DBItemVO da = DBTableMgr.Ins.GetDBItemVObyKey(itemId);
-            switch (da.qType)
+            DBItemVO itemVO = DBTableMgr.Ins.GetDBItemVObyKey(itemId);
+            switch (itemVO.qType)
             {
                 case 1: //球杆换肤
                     SkinManager.Ins().CurQiuganTempId = itemId;
@@ -687,7 +687,7 @@ namespace Assets.Script.SystemQ.Socket.worker
                 {
                     PlayerData.Ins.SetPlayerData(item);
                 }
-                EventManager.Ins.dispatchEvent("onRechargeResponse",e);
+                EventManager.Ins.dispatchEvent(EventManager.OnRechargeResponse,e);
                 UIManager.Ins.Open(UIKeys.TipsUI, "购买成功！");
             }
             else

@@ -33,14 +33,14 @@ namespace Assets.Scripts.Net.socket.worker
             _socket = SocketMgr.GetInstance();
             // Each id pairs one server-to-client message with its handler; the request ids sent
             // below are the matching upstream ids.
-            _socket.AddMsgHandle(131078, OnCMsgLoginRoomResponse);
-            _socket.AddMsgHandle(131081, OnCMsgGoRoomResponse);
-            _socket.AddMsgHandle(131083, onCMsgJoinGameResponse);
-            _socket.AddMsgHandle(131097, OnCMsg8BallRoundStartResponse);
-            _socket.AddMsgHandle(131099, OnCMsg8BallKickInfoResponse);
-            _socket.AddMsgHandle(131101, OnCMsg8BallPositionResponse);
-            _socket.AddMsgHandle(131103, OnCMsg8BallEndGameResponse);
-            _socket.AddMsgHandle(131107, OnCMsg8BallLeaveMatchResponse);
+            _socket.AddMsgHandle((int)roommessage.CMsgLoginRoomResponse.Msg.MsgID, OnCMsgLoginRoomResponse);
+            _socket.AddMsgHandle((int)roommessage.CMsgGoRoomResponse.Msg.MsgID, OnCMsgGoRoomResponse);
+            _socket.AddMsgHandle((int)roommessage.CMsgJoinGameResponse.Msg.MsgID, onCMsgJoinGameResponse);
+            _socket.AddMsgHandle((int)roommessage.CMsg8BallRoundStartResponse.Msg.MsgID, OnCMsg8BallRoundStartResponse);
+            _socket.AddMsgHandle((int)roommessage.CMsg8BallKickInfoResponse.Msg.MsgID, OnCMsg8BallKickInfoResponse);
+            _socket.AddMsgHandle((int)roommessage.CMsg8BallPositionResponse.Msg.MsgID, OnCMsg8BallPositionResponse);
+            _socket.AddMsgHandle((int)roommessage.CMsg8BallEndGameResponse.Msg.MsgID, OnCMsg8BallEndGameResponse);
+            _socket.AddMsgHandle((int)roommessage.CMsg8BallLeaveMatchResponse.Msg.MsgID, OnCMsg8BallLeaveMatchResponse);
         }
 
         /// <summary>
@@ -54,7 +54,7 @@ namespace Assets.Scripts.Net.socket.worker
             // type back later.
             PlayerData.Ins.RoomType = roomType;
 
-            _socket.SendMsg(msg, 131077u);
+            _socket.SendMsg(msg, (uint)roommessage.CMsgLoginRoomRequest.Msg.MsgID);
             Debug.LogError("客户端开始匹配");
             GameLog.AddLog("客户端开始匹配");
         }
@@ -125,7 +125,7 @@ namespace Assets.Scripts.Net.socket.worker
                     msg.roomtype = resourcemessage.enRoomType.RT_LUCKY28_LV4;
                     break;
             }
-            _socket.SendMsg(msg, 131106u);
+            _socket.SendMsg(msg, (uint)roommessage.CMsg8BallLeaveMatchRequest.Msg.MsgID);
             Debug.LogError("离开匹配请求");
         }
         /// <summary>
@@ -158,7 +158,7 @@ namespace Assets.Scripts.Net.socket.worker
 
                 // The destination front-end type is fixed at 13 for every room jump, as the log
                 // line below also reports.
-                ServerConnectDb.DstFE = 13;
+                ServerConnectDb.DstFE = (int)message.enMessageFE.FE_ROOMSERVER;
 
                 Debug.LogError("跳转房间信息设置,房间id:" + evt.MsgBody.RoomID + "_房间服务器ID:" + evt.MsgBody.RoomServerID+"_房间类型:13");
             }
@@ -193,7 +193,7 @@ namespace Assets.Scripts.Net.socket.worker
         public void OnCMsgJoinGameRequest()
         {
             roommessage.CMsgJoinGameRequest msg = new roommessage.CMsgJoinGameRequest();
-            _socket.SendMsg(msg, 16908298u);
+            _socket.SendMsg(msg, (uint)roommessage.CMsgJoinGameRequest.Msg.MsgID);
             Debug.LogError("客户端进入房间请求");
         }
         /// <summary>
@@ -253,7 +253,7 @@ namespace Assets.Scripts.Net.socket.worker
         public void OnCMsg8BallStartGameRequest()
         {
             roommessage.CMsg8BallStartGameRequest msg = new roommessage.CMsg8BallStartGameRequest();
-            _socket.SendMsg(msg, 16908312u);
+            _socket.SendMsg(msg, (uint)roommessage.CMsg8BallStartGameRequest.Msg.MsgID);
             Debug.LogError("切图完成,8球比赛开始上行");
             GameLog.AddLog("切图完成,8球比赛开始上行");
         }
@@ -310,7 +310,7 @@ namespace Assets.Scripts.Net.socket.worker
                 msg.kickinfo.kickpointX = Define.GetFloat2int(angleX, 5);
                 msg.kickinfo.kickpointY = Define.GetFloat2int(angleY, 5);
 
-                _socket.SendMsg(msg, 16908314u); ;
+                _socket.SendMsg(msg, (uint)roommessage.CMsg8BallKickInfoRequest.Msg.MsgID);
 
                 Debug.LogError("出手方击球参数上行");
                 GameLog.AddLog("出手方击球参数上行");
@@ -325,11 +325,11 @@ namespace Assets.Scripts.Net.socket.worker
         {
             MsgS2CEventW<roommessage.CMsg8BallKickInfoResponse> evt = e as MsgS2CEventW<roommessage.CMsg8BallKickInfoResponse>;
 
-            EventW eventwork = new EventW(EventManager.EightKickBall);
+            EventW eventw = new EventW(EventManager.EightKickBall);
 
-            eventwork.Obj = evt.MsgBody.kickinfo;
+            eventw.Obj = evt.MsgBody.kickinfo;
 
-            EventManager.Ins.dispatchEvent(EventManager.EightKickBall, eventwork);
+            EventManager.Ins.dispatchEvent(EventManager.EightKickBall, eventw);
 
             Debug.LogError("广播出手方击球属性");
             GameLog.AddLog("广播出手方击球属性");
@@ -362,16 +362,16 @@ namespace Assets.Scripts.Net.socket.worker
             }
             Debug.LogError("出手方结束,发送所有球位置");
             GameLog.AddLog("出手方结束,发送所有球位置");
-            _socket.SendMsg(msg, 16908316u); ;
+            _socket.SendMsg(msg, (uint)roommessage.CMsg8BallPositionRequest.Msg.MsgID);
         }
 
         private void OnCMsg8BallPositionResponse(EventW e)
         {
             MsgS2CEventW<roommessage.CMsg8BallPositionResponse> evt = e as MsgS2CEventW<roommessage.CMsg8BallPositionResponse>;
           
-                EventW eventwork = new EventW(EventManager.EightBallPosition);
-                eventwork.Obj = evt.MsgBody.balllist;
-                EventManager.Ins.dispatchEvent(EventManager.EightBallPosition, eventwork);
+                EventW eventw = new EventW(EventManager.EightBallPosition);
+                eventw.Obj = evt.MsgBody.balllist;
+                EventManager.Ins.dispatchEvent(EventManager.EightBallPosition, eventw);
                 Debug.LogError("击球方击球后,对手回合准备更新自己球位置");
                 GameLog.AddLog("击球方击球后,对手回合准备更新自己球位置");
             
@@ -409,7 +409,7 @@ namespace Assets.Scripts.Net.socket.worker
                 }
             }
 
-            _socket.SendMsg(msg, 16908318u);
+            _socket.SendMsg(msg, (uint)roommessage.CMsg8BallRoundEndRequest.Msg.MsgID);
             Debug.LogError("eBallResult_Pot = 0;    // 进球__" +
                            "eBallResult_Unpot = 1;  // 未进球__" +
                            "eBallResult_Foul = 2;   // 犯规__" +
