@@ -24,7 +24,7 @@ public class BallController : MonoBehaviour
         get
         {
            // Free-fall distance (g·t²)/2 with g = 9.8. For example, downtime 0.5 gives 1.225.
-           return this.downtime * this.downtime * 9.8f / 2;
+           return this.downtime * this.downtime * Define.GRAVITATIONAL_FORCE / 2;
 
         }
     }
@@ -75,15 +75,15 @@ public class BallController : MonoBehaviour
     }
 
     /// <summary>
-    /// Replaces the velocity with a unit vector at param1 degrees, with y negated, so any previous
+    /// Replaces the velocity with a unit vector at angle degrees, with y negated, so any previous
     /// speed is discarded. For example, 90 gives (0, -1).
     /// </summary>
-    public void RotateVelocity(float param1)
+    public void RotateVelocity(float angle)
     {
         int xSign = 1;
         int ySign = -1;
-        float sin = Mathf.Sin(0.017452778f * param1);
-        float cos = Mathf.Cos(0.017452778f * param1);
+        float sin = Mathf.Sin(0.017452778f * angle);
+        float cos = Mathf.Cos(0.017452778f * angle);
         this.velocity.x = xSign * cos;
         this.velocity.y = ySign * sin;
     }

@@ -29,8 +29,8 @@ public class ColliderFunction : MonoBehaviour
 				float S = Mathf.Sqrt (DeltaX * DeltaX + DeltaY * DeltaY);
 		
 				// S is zero when the two centres coincide, and the normal then becomes NaN.
-				float normalX = DeltaX / (float)S;
-				float normalY = DeltaY / (float)S;
+				float normalX = DeltaX / S;
+				float normalY = DeltaY / S;
 		
 				float p1 = ball1.velocity.x * (-normalX) + ball1.velocity.y * (-normalY); // dot product
 				// Projection of ball1's velocity onto the unit vector from ball1 to ball2; this is
@@ -71,47 +71,45 @@ public class ColliderFunction : MonoBehaviour
 /// <param name="collision">Collision.</param>
 		public static void HandleCollisionBallLine (Define.BallCollision collision)
 		{
-				BallController ball1 = collision.ball1;
-				float theta = collision.Theta;
-				HandleBallLine (ball1, theta);
+				HandleBallLine (collision.ball1, collision.Theta);
 		}
 
 		/// <summary>
-		/// param2 is the cushion angle in radians. Velocity and spin are rotated into cushion axes,
+		/// theta is the cushion angle in radians. Velocity and spin are rotated into cushion axes,
 		/// the cushion response is applied, and the result is rotated back.
 		/// </summary>
-		public static void HandleBallLine (BallController param1, float param2)
+		public static void HandleBallLine (BallController ball, float theta)
 		{
-				float cos = Mathf.Cos (param2);
-				float sin = Mathf.Sin (param2);
-				float velocityAlong = cos * param1.velocity.x - sin * param1.velocity.y;
-				float velocityNormal = sin * param1.velocity.x + cos * param1.velocity.y;
-				float spinAlong = cos * param1.Spin.x - sin * param1.Spin.y;
-				float spinNormal = sin * param1.Spin.x + cos * param1.Spin.y;
+				float cos = Mathf.Cos (theta);
+				float sin = Mathf.Sin (theta);
+				float velocityAlong = cos * ball.velocity.x - sin * ball.velocity.y;
+				float velocityNormal = sin * ball.velocity.x + cos * ball.velocity.y;
+				float spinAlong = cos * ball.Spin.x - sin * ball.Spin.y;
+				float spinNormal = sin * ball.Spin.x + cos * ball.Spin.y;
 
 
                 // 0.54 is the cushion spin ratio and 0.04 the ball radius, so the normal speed is
                 // turned into spin about the contact.
-                spinAlong -= velocityNormal * 0.54f / 0.04f;
-                float slip = velocityAlong - param1.Spin.z * (0.04f);
+                spinAlong -= velocityNormal * Define.CUSHION_SPIN_RATIO / Define.Radius;
+                float slip = velocityAlong - ball.Spin.z * (Define.Radius);
                 float slipAbs = Mathf.Abs((slip));
                 int slipSign = slip > 0 ? (1) : (-1);
                 // Dividing by 2.5 (5/2) with a cap of 0.2 times the normal speed limits the
                 // friction impulse so it cannot reverse the slip.
-                float slipLimit = slipAbs / 2.5f;
+                float slipLimit = slipAbs / Define.FIVE_DIV_TWO;
                 float frictionLimit = 0.2f * Mathf.Abs(velocityNormal);
                 float friction = -slipSign * Mathf.Min(slipLimit, frictionLimit);
    
-                velocityAlong = velocityAlong + friction / 2.5f;
+                velocityAlong = velocityAlong + friction / Define.FIVE_DIV_TWO;
                 // 0.804 is the restitution coefficient: a normal speed of 1 comes back as -0.804.
-                velocityNormal = - velocityNormal * 0.804f;
+                velocityNormal = - velocityNormal * Define.COEFFICIENT_OF_RESTITUTION;
 
-                param1.velocity.x = cos * velocityAlong + sin * (velocityNormal);
-                param1.velocity.y = -sin * velocityAlong + cos * (velocityNormal);
+                ball.velocity.x = cos * velocityAlong + sin * (velocityNormal);
+                ball.velocity.y = -sin * velocityAlong + cos * (velocityNormal);
 
                 // Spin.z is left unchanged by a cushion hit.
-                param1.Spin.x = cos * spinAlong + sin * (spinNormal);
-                param1.Spin.y = -sin * spinAlong + cos * (spinNormal);
+                ball.Spin.x = cos * spinAlong + sin * (spinNormal);
+                ball.Spin.y = -sin * spinAlong + cos * (spinNormal);
 		}
 
 		public static void HandleCollisionBallPoint (Define.BallCollision collision)
@@ -131,26 +129,26 @@ public class ColliderFunction : MonoBehaviour
 		}
 
 		/// <summary>
-		/// param1 is the time step. Position moves linearly by velocity times param1.
+		/// deltaTime is the time step. Position moves linearly by velocity times deltaTime.
 		/// </summary>
-		public static void MoveBall (BallController ballController, float param1)
+		public static void MoveBall (BallController ballController, float deltaTime)
 		{
 
                 Time++;
-                ballController.position.x = ballController.position.x + ballController.velocity.x * (param1);
-                ballController.position.y = ballController.position.y + ballController.velocity.y * (param1);
+                ballController.position.x = ballController.position.x + ballController.velocity.x * (deltaTime);
+                ballController.position.y = ballController.position.y + ballController.velocity.y * (deltaTime);
                 if (ballController.State == Define.BallState.In_Pocket && ballController.Type == Define.BallType.TrueBall)
                 {
                     // A pocketed real ball is given at least GetdownY speed, and positionY drops
                     // by that speed so it sinks.
-                    ballController.downtime += param1 * 0.5f;
+                    ballController.downtime += deltaTime * 0.5f;
                     if (ballController.velocity.magnitude < ballController.GetdownY)
                     {
                         // Only reached when the magnitude is below GetdownY. A zero velocity here
                         // divides by zero.
                         ballController.velocity = ballController.velocity * ballController.GetdownY / ballController.velocity.magnitude;
                     };
-                    ballController.positionY = ballController.positionY - ballController.velocity.magnitude * param1;
+                    ballController.positionY = ballController.positionY - ballController.velocity.magnitude * deltaTime;
                 };
                 if (Time == 10)
                 {
@@ -173,64 +171,64 @@ public class ColliderFunction : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Cloth friction over step param2. Sliding friction first removes the slip between the
+		/// Cloth friction over step deltaTime. Sliding friction first removes the slip between the
 		/// contact point and the cloth; any time left in the step is spent rolling.
 		/// </summary>
-		public static void tableBallFriction (BallController param1, float param2)
+		public static void tableBallFriction (BallController ball, float deltaTime)
 		{
 
-			if (param1.IsMovingorSpining == false)
+			if (ball.IsMovingorSpining == false)
 			{
 				return;
 			}
 			// Slip velocity of the contact point, with the sign reversed so that it points in the
 			// direction of the friction.
-			float Vx = -param1.velocity.x - 0.04f * param1.Spin.y;//当前球的速度减去摩擦力速度
-			float Vy = -param1.velocity.y + 0.04f * param1.Spin.x;
+			float Vx = -ball.velocity.x - Define.Radius * ball.Spin.y;//当前球的速度减去摩擦力速度
+			float Vy = -ball.velocity.y + Define.Radius * ball.Spin.x;
 			float V = Mathf.Sqrt(Vx * Vx + Vy * Vy);
 			// Time needed for the slip to vanish: 2/7 times the slip divided by 0.98 (0.1 sliding
 			// coefficient times 9.8).
-			float temp_3 = 0.285714f * V / 0.98f;
+			float slideTime = Define.TWO_DIV_SEVEN * V / 0.98f;
 			float k;
 			float Vrel;
-			if (0.285714f * V / 0.98f > Define.ALMOST_ZERO)
+			if (Define.TWO_DIV_SEVEN * V / 0.98f > Define.ALMOST_ZERO)
 			{
-				k = Mathf.Min(temp_3, param2);
+				k = Mathf.Min(slideTime, deltaTime);
                 Vrel = 0.98f * k;
 				Vx = Vx * Vrel / V;
 				Vy = Vy * Vrel / V;
 				// Linear and angular changes are coupled by the factor 5/2 over the radius, as for
 				// a solid sphere.
-				param1.velocity.x = param1.velocity.x + Vx;
-				param1.velocity.y = param1.velocity.y + Vy;
-				param1.Spin.x = param1.Spin.x - (2.5f) * Vy / 0.04f;
-				param1.Spin.y = param1.Spin.y + (2.5f) * (Vx) / 0.04f;
+				ball.velocity.x = ball.velocity.x + Vx;
+				ball.velocity.y = ball.velocity.y + Vy;
+				ball.Spin.x = ball.Spin.x - (Define.FIVE_DIV_TWO) * Vy / Define.Radius;
+				ball.Spin.y = ball.Spin.y + (Define.FIVE_DIV_TWO) * (Vx) / Define.Radius;
 			}
-			if (temp_3 < param2)
+			if (slideTime < deltaTime)
 			{
                 // Only the time after sliding has ended is spent in rolling deceleration of
                 // 0.10878 per unit time. Max(0, …) keeps the speed from reversing.
-                float rollingTime = param2 - temp_3;
+                float rollingTime = deltaTime - slideTime;
                 float rollingLoss = 0.10878f * rollingTime;
 				// One factor for both components, so the ball slows along a straight line. A zero
 				// speed here gives NaN.
-				float rollingFactor = Mathf.Max(0, 1 - rollingLoss / param1.velocity.magnitude);
-				param1.velocity.x *= rollingFactor;
-				param1.velocity.y *= rollingFactor;
+				float rollingFactor = Mathf.Max(0, 1 - rollingLoss / ball.velocity.magnitude);
+				ball.velocity.x *= rollingFactor;
+				ball.velocity.y *= rollingFactor;
                 // While rolling, spin is forced to match velocity with no slip (v = ω·r).
-                param1.Spin.x = param1.velocity.y / (0.04f);
-                param1.Spin.y = - param1.velocity.x / (0.04f);
+                ball.Spin.x = ball.velocity.y / (Define.Radius);
+                ball.Spin.y = - ball.velocity.x / (Define.Radius);
 			}
 			// Side spin decays toward zero by 0.098 per unit time and is clamped so it never
 			// crosses zero.
-			float C = 0.098f * param2;
-			if (param1.Spin.z > 0)
+			float C = 0.098f * deltaTime;
+			if (ball.Spin.z > 0)
 			{
-				param1.Spin.z = Mathf.Max(0, param1.Spin.z - C);
+				ball.Spin.z = Mathf.Max(0, ball.Spin.z - C);
 			}
 			else
 			{
-				param1.Spin.z =Mathf.Min(0, param1.Spin.z + C);
+				ball.Spin.z =Mathf.Min(0, ball.Spin.z + C);
 			}
 			}
 
@@ -238,8 +236,8 @@ public class ColliderFunction : MonoBehaviour
 		/// 球的旋转.
 		/// </summary>
 		/// <param name="ball">Ball.</param>
-		/// <param name="Param">Parameter.</param>
-		public static void rotate (BallController ball, float Param)
+		/// <param name="deltaTime">Parameter.</param>
+		public static void rotate (BallController ball, float deltaTime)
 		{
 				// Spin components are applied as degrees per call, with spin y and z swapped into
 				// the world's y-up axes.
@@ -250,26 +248,26 @@ public class ColliderFunction : MonoBehaviour
 						rotation.z = ball.Spin.y;
 						ball.Ball.transform.Rotate (rotation);
 				}
-				tableBallFriction (ball, Param);
+				tableBallFriction (ball, deltaTime);
 		}
 
-		public static bool IsCollisionLine (Vector3 Forward)
+		public static bool IsCollisionLine (Vector3 position)
 		{
 				// Table half-extents 1.131 by 0.561 minus the ball radius 0.04: true once the ball
 				// reaches a cushion.
-				if (Mathf.Abs (Forward.x) + 0.04f >= 1.131f || Mathf.Abs (Forward.z) + 0.04f >= 0.561f) {
+				if (Mathf.Abs (position.x) + Define.Radius >= Define.PositionX || Mathf.Abs (position.z) + Define.Radius >= Define.PositionY) {
 						return true;
 				}
 				return false;
 		}
 
 		/// <summary>
-		/// Earliest time within param3 at which the centres come to 0.08 apart (two radii).
+		/// Earliest time within maxTime at which the centres come to 0.08 apart (two radii).
 		/// Otherwise the default no-hit collision with time float.MaxValue.
 		/// </summary>
-		public static Define.BallCollision ballBallCollisionTime (BallController ball1, BallController ball2, float param3)
+		public static Define.BallCollision ballBallCollisionTime (BallController ball1, BallController ball2, float maxTime)
 		{
-				const float R = 0.04f + 0.04f;
+				const float R = Define.Radius + Define.Radius;
 		
 				float x = ball2.position.x - ball1.position.x;
 				float y = ball2.position.y - ball1.position.y;
@@ -288,7 +286,7 @@ public class ColliderFunction : MonoBehaviour
 		
 				// B >= 0 means the balls are not closing, so touching or separating pairs are
 				// ignored.
-				if (t < 0 || t - Define.ALMOST_ZERO > param3 || B >= 0) {
+				if (t < 0 || t - Define.ALMOST_ZERO > maxTime || B >= 0) {
 						return new Define.BallCollision ();
 				}
 				Vector2 tempVector = new Vector2 (ball1.velocity.x - ball2.velocity.x, ball1.velocity.y - ball2.velocity.y);
@@ -296,42 +294,42 @@ public class ColliderFunction : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Cushion segment from param2 to param3, offset inward by one radius along its left-hand
-		/// normal. param4 is the step length.
+		/// Cushion segment from lineStart to lineEnd, offset inward by one radius along its left-hand
+		/// normal. maxTime is the step length.
 		/// </summary>
-		public static Define.BallCollision ballLineCollisionTime (BallController param1, Vector2 param2, Vector2 param3, float param4)
+		public static Define.BallCollision ballLineCollisionTime (BallController ball, Vector2 lineStart, Vector2 lineEnd, float maxTime)
 		{
-                if (param1.IsMoving == false)
+                if (ball.IsMoving == false)
                 {
                     return new Define.BallCollision();
                 };
-                float lineX = param3.x - param2.x;
-                float lineY = param3.y - param2.y;
-                float lineLength = Mathf.Sqrt(lineX * lineX + lineY * lineY); // hypot(param3.x-param2.x, param3.y-param2.y)
+                float lineX = lineEnd.x - lineStart.x;
+                float lineY = lineEnd.y - lineStart.y;
+                float lineLength = Mathf.Sqrt(lineX * lineX + lineY * lineY); // hypot(lineEnd.x-lineStart.x, lineEnd.y-lineStart.y)
                 float normalX = -lineY / lineLength;
                 float normalY = lineX / lineLength;
-                float offsetX = param1.position.x - param2.x - normalX * (0.04f);
-                float offsetY = param1.position.y - param2.y - normalY * (0.04f);
+                float offsetX = ball.position.x - lineStart.x - normalX * (Define.Radius);
+                float offsetY = ball.position.y - lineStart.y - normalY * (Define.Radius);
 
 
                 // Zero when the motion is parallel to the segment, which can never be hit.
-                float denominator = lineX * -param1.velocity.y - lineY * -param1.velocity.x;
+                float denominator = lineX * -ball.velocity.y - lineY * -ball.velocity.x;
                 if (denominator == 0)
                 {
                     return new Define.BallCollision();
                 };
-                float lineFraction = ((-param1.velocity.y) * offsetX - -param1.velocity.x * offsetY) / denominator;
+                float lineFraction = ((-ball.velocity.y) * offsetX - -ball.velocity.x * offsetY) / denominator;
                 // The hit must fall strictly inside the segment. The ends are handled as points.
                 if (lineFraction <= 0 || lineFraction >= 1)
                 {
                     return new Define.BallCollision();
                 };
                 float hitTime = (lineX * offsetY - lineY * offsetX) / denominator;
-                if (hitTime <= 0 || hitTime - Define.ALMOST_ZERO > param4)
+                if (hitTime <= 0 || hitTime - Define.ALMOST_ZERO > maxTime)
                 {
                     return new Define.BallCollision();
                 };
-                float approach = normalX * param1.velocity.x + normalY * param1.velocity.y;
+                float approach = normalX * ball.velocity.x + normalY * ball.velocity.y;
                 // Moving away from the cushion side is not a hit.
                 if (approach > 0)
                 {
@@ -339,22 +337,22 @@ public class ColliderFunction : MonoBehaviour
                 };
 
                 return new Define.BallCollision
-                (hitTime, param1, -calculateTheta((param3.x - param2.x), (param3.y - param2.y)), Define.CollisionType.BallLine, param1.velocity.magnitude);
+                (hitTime, ball, -calculateTheta((lineEnd.x - lineStart.x), (lineEnd.y - lineStart.y)), Define.CollisionType.BallLine, ball.velocity.magnitude);
 		}
 
 		/// <summary>
 		/// Hit against a single point such as a pocket jaw. 0.0016 is the radius squared (0.04²).
 		/// </summary>
-		public static Define.BallCollision ballPointCollisionTime (BallController param1, Vector2 param2, float param3)
+		public static Define.BallCollision ballPointCollisionTime (BallController ball, Vector2 point, float maxTime)
 		{
 
-			if (param1.IsMoving == false)
+			if (ball.IsMoving == false)
 			{
 				return new Define.BallCollision();
 			}
-			float vv = param1.velocity.x * param1.velocity.x + param1.velocity.y * param1.velocity.y;
-			float linear = -param1.velocity.x * 2 * (param2.x - param1.position.x) - param1.velocity.y * 2 * (param2.y - param1.position.y);
-			float distanceSq = (param2.x - param1.position.x) * (param2.x - param1.position.x) + (param2.y - param1.position.y) * (param2.y - param1.position.y);
+			float vv = ball.velocity.x * ball.velocity.x + ball.velocity.y * ball.velocity.y;
+			float linear = -ball.velocity.x * 2 * (point.x - ball.position.x) - ball.velocity.y * 2 * (point.y - ball.position.y);
+			float distanceSq = (point.x - ball.position.x) * (point.x - ball.position.x) + (point.y - ball.position.y) * (point.y - ball.position.y);
 			float twoA = 2 * vv;
 			float fourA = 4 * vv;
 			float linearSq = linear * linear;
@@ -366,25 +364,25 @@ public class ColliderFunction : MonoBehaviour
 				return new Define.BallCollision();
 			}
 			float hitTime = (-linear - Mathf.Sqrt(linearSq - fourA * (distanceSq - radiusSq))) / twoA;
-			if (hitTime < 0 || hitTime - Define.ALMOST_ZERO > param3 || linear > 0)
+			if (hitTime < 0 || hitTime - Define.ALMOST_ZERO > maxTime || linear > 0)
 			{
 				return new Define.BallCollision();
 			}
-			return new Define.BallCollision(hitTime, param1, param2, Define.CollisionType.BallPoint, param1.velocity.magnitude);
+			return new Define.BallCollision(hitTime, ball, point, Define.CollisionType.BallPoint, ball.velocity.magnitude);
 		}
 
 		/// <summary>
-		/// Angle of the vector (param1, param2) in radians over [-π/2, 3π/2). Zero x gives π/2 or
+		/// Angle of the vector (x, y) in radians over [-π/2, 3π/2). Zero x gives π/2 or
 		/// 3π/2.
 		/// </summary>
-		public static float calculateTheta (float param1, float param2)
+		public static float calculateTheta (float x, float y)
 		{
-			if (param1 == 0)
+			if (x == 0)
 			{
-				return param2 >= 0 ? 1.5708f : 4.71239f;
+				return y >= 0 ? Define.HALF_PI : Define.THREE_HALVES_PI;
 			}
-			float angle = Mathf.Atan(param2 / param1);
-				return param1 >= 0 ? angle :(angle + 3.1415927f);
+			float angle = Mathf.Atan(y / x);
+				return x >= 0 ? angle :(angle + Mathf.PI);
 		}
 
 }

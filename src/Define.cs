@@ -33,8 +33,7 @@ public class Define : MonoBehaviour
 	//圆心角数量
 	public const int Circle = 360;
 		/// <summary>
-		/// Ball radius; the physics code repeats 0.04 as a literal, so changing this alone has no
-		/// effect there.
+		/// Ball radius.
 		/// </summary>
 		public const float Radius = 0.04f;
 		public const float LookingRadiu = 0.0405f;

@@ -11,12 +11,12 @@ public class HitBalls : MonoBehaviour
     /// Passing true shows every ball and false hides them. RightBalls must hold at least as many
     /// entries as LeftBalls, or indexing throws.
     /// </summary>
-    public void HideAllBallsHide(bool isHide)
+    public void ShowAllBalls(bool isShow)
     {
         for (int i = 0; i < this.LeftBalls.Count; i++)
         {
-            this.LeftBalls[i].gameObject.SetActive(isHide);
-            this.RightBalls[i].gameObject.SetActive(isHide);
+            this.LeftBalls[i].gameObject.SetActive(isShow);
+            this.RightBalls[i].gameObject.SetActive(isShow);
         }
     }
 
@@ -24,15 +24,15 @@ public class HitBalls : MonoBehaviour
     /// Drops the ball number from whichever player's list contains it, so a number present in both
     /// lists is removed from both.
     /// </summary>
-    public void Remove(int index)
+    public void Remove(int ballNum)
     {
-        if (Assets.Scripts.DB.PlayerData.Ins.Other_Balls.Contains(index))
+        if (Assets.Scripts.DB.PlayerData.Ins.Other_Balls.Contains(ballNum))
         {
-            Assets.Scripts.DB.PlayerData.Ins.Other_Balls.Remove(index);
+            Assets.Scripts.DB.PlayerData.Ins.Other_Balls.Remove(ballNum);
         }
-        if (Assets.Scripts.DB.PlayerData.Ins.Main_Balls.Contains(index))
+        if (Assets.Scripts.DB.PlayerData.Ins.Main_Balls.Contains(ballNum))
         {
-            Assets.Scripts.DB.PlayerData.Ins.Main_Balls.Remove(index);
+            Assets.Scripts.DB.PlayerData.Ins.Main_Balls.Remove(ballNum);
         }
     }
 

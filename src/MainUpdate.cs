@@ -97,11 +97,11 @@ public class MainUpdate : MonoBehaviour
             // Online games remove the rule panel. Update's input handling requires RuleUI to be
             // gone.
             UnityEngine.Object.Destroy(RuleUI);
-            HBalls.HideAllBallsHide(false);
+            HBalls.ShowAllBalls(false);
         }
         else
         {
-            HBalls.HideAllBallsHide(true);
+            HBalls.ShowAllBalls(true);
         }
         AddEvent();
     }
@@ -381,7 +381,6 @@ public class MainUpdate : MonoBehaviour
                 //判断如果白球在滚动，球杆不能随球的移动而移动
                 if (Input.GetMouseButton(0) && PlayerData.IsQiuGanRotate)
                 {
-                    Vector3 ww = WhiteBall.transform.localPosition;
                     Vector3 moveposition = Input.mousePosition;
                     Vector3 worldPosition = Camera.main.ScreenToWorldPoint(moveposition);
                     // Clicks outside the table area (|x| > 1.24 or |z| > 0.70) skip the rest of
@@ -400,16 +399,14 @@ public class MainUpdate : MonoBehaviour
                     if (touch.phase == TouchPhase.Moved && !Assets.Scripts.DB.PlayerData.Ins.IsMoveWhiteBall)//如果球杆事一个背景界面 球杆不能息争旋转 bug11591//如果可移动的白球是大屏显示的时候也不能旋转
                     {
                         //bug11821  规定台面区域旋转球杆
-                        Touch touchs = Input.GetTouch(0);
-                        Vector2 tp = touchs.position;
+                        Vector2 tp = Input.GetTouch(0).position;
                         
                         //微调
                         Vector3 worldP= Camera.main.ScreenToWorldPoint(tp);
                         if (Mathf.Abs(worldP.x) <= 1.24f)
                         {
 
-                            Touch touchss = Input.GetTouch(0);
-                            Vector2 TouchMoveDeltaPositon = touchss.deltaPosition;
+                            Vector2 TouchMoveDeltaPositon = Input.GetTouch(0).deltaPosition;
                             //为了适应竖版游戏，vartical需要对Y轴取反，因为横版玩家正前方为纵轴，在竖版中相当于横轴；反之亦然
                             if (worldP.x < WhiteBall.transform.localPosition.x)
                             {
@@ -438,17 +435,15 @@ public class MainUpdate : MonoBehaviour
                     }
                     else
                     {
-                        Touch touch1 = Input.GetTouch(0);
                         //当按住手指，检测当前手指与屏幕最近的物体是否为球桌，若是，则输入角度数作为球桌的角度
-                        if (touch1.phase == TouchPhase.Began)
+                        if (Input.GetTouch(0).phase == TouchPhase.Began)
                         {
                             LastTouchBeganTime = Time.realtimeSinceStartup;
                         }
                         else
                         {
-                            Touch touch2 = Input.GetTouch(0);
                             //当手指拖起，检测拖起时时间与上一次按下时间的时间差，如果大于一定值，则按压时间过长，不操作
-                            if (touch2.phase == TouchPhase.Ended)
+                            if (Input.GetTouch(0).phase == TouchPhase.Ended)
                             {
                                 float timeX = Time.realtimeSinceStartup - LastTouchBeganTime;
                                 // Only taps shorter than 0.2 s aim the cue straight at the touched
@@ -557,13 +552,13 @@ public class MainUpdate : MonoBehaviour
     //计算角度
     public float GetAngle(Vector3 startPositon, Vector3 endPostion)
     {
-        float i = endPostion.z - startPositon.z;
-        float j = endPostion.x - startPositon.x;
-        Vector2 result2 = new Vector2(j, i);
-        result2 = result2.normalized;
+        float dz = endPostion.z - startPositon.z;
+        float dx = endPostion.x - startPositon.x;
+        Vector2 direction = new Vector2(dx, dz);
+        direction = direction.normalized;
         // Same angle convention as the aim line: positive z maps to 360 − a. For example, a target
         // straight along +x gives 0, and one at +z gives 270.
-        float angle = 57.29747f * Mathf.Acos(result2.x / result2.magnitude);
+        float angle = 57.29747f * Mathf.Acos(direction.x / direction.magnitude);
         if (endPostion.z > startPositon.z)
         {
             angle = 360 - angle;
@@ -644,7 +639,7 @@ public class MainUpdate : MonoBehaviour
             VirtualBall.gameObject.SetActive(true);
 
             //求虚线的长度
-            float tmp = 0f; 
+            float lineLength = 0f; 
 
             // 第一次碰撞时虚拟球的位置 = 虚拟球的位置+ 虚拟球方向位置*碰撞时间
             VirtualBall.position.x += VirtualBall.velocity.x * result.time*1.01f;
@@ -654,10 +649,10 @@ public class MainUpdate : MonoBehaviour
             Vector2 vv = new Vector2(VirtualBall.position.x - ball.position.x, VirtualBall.position.y - ball.position.y);
             // Line length runs from the cue ball to the ghost ball minus 0.04. For example, a 0.5
             // gap gives (0.5 − 0.04) × 1.01 ≈ 0.465.
-            tmp = (vv.magnitude - (0.02f + 0.02f)) * 1.01f;
+            lineLength = (vv.magnitude - (0.02f + 0.02f)) * 1.01f;
 
             //根据长度画跟白球的线
-            SetVirtualLine(tmp);
+            SetVirtualLine(lineLength);
 
             //移动虚线球的位置到碰撞处
             VirtualBall.gameObject.transform.localPosition = new Vector3(VirtualBall.position.x, 0.06f, VirtualBall.position.y);
@@ -669,11 +664,11 @@ public class MainUpdate : MonoBehaviour
             {
                 Line2.transform.localPosition = new Vector3(result.ball2.position.x, 0.05f, result.ball2.position.y);
             
-                // flag is true when the first ball in the aim line is not a legal target. The
-                // forbid marker then replaces the target circle.
-                bool flag = !IsMyBall(result.ball2.BallNum);
-                VirtualCircle.SetActive(!flag);
-                Forbid.SetActive(flag);
+                // isForbidden is true when the first ball in the aim line is not a legal target.
+                // The forbid marker then replaces the target circle.
+                bool isForbidden = !IsMyBall(result.ball2.BallNum);
+                VirtualCircle.SetActive(!isForbidden);
+                Forbid.SetActive(isForbidden);
 
                 // The hit ball's state is copied into Ball2, this object's own controller, so that
                 // HandleCollisionBallBall changes only the copy and never the real ball.
@@ -684,9 +679,9 @@ public class MainUpdate : MonoBehaviour
                 result.ball2 = Ball2;
                 //得到碰撞后两个主白球跟虚拟球的x跟y的速度
                 ColliderFunction.HandleCollisionBallBall(result);
-                float num6 = Mathf.Sqrt((VirtualBall.velocity.x * VirtualBall.velocity.x) + (VirtualBall.velocity.y * VirtualBall.velocity.y));
+                float virtualSpeed = Mathf.Sqrt((VirtualBall.velocity.x * VirtualBall.velocity.x) + (VirtualBall.velocity.y * VirtualBall.velocity.y));
                 // Below a ghost-ball speed of 0.02 after impact, no deflection line is drawn.
-                if (Mathf.Abs(num6) <= 0.02f)
+                if (Mathf.Abs(virtualSpeed) <= 0.02f)
                 {
                     if (ball2LineObj)
                     {
@@ -699,19 +694,19 @@ public class MainUpdate : MonoBehaviour
                     // 57.29747 converts radians to degrees. Acos gives 0–180, and positive y is
                     // flipped to 360 − a. For example, velocity (0, 1) gives 90, which becomes
                     // 270. GetAngle and the gun rotation use the same convention.
-                    float num7 = 57.29747f * Mathf.Acos(VirtualBall.velocity.x / VirtualBall.velocity.magnitude);
+                    float virtualAngle = 57.29747f * Mathf.Acos(VirtualBall.velocity.x / VirtualBall.velocity.magnitude);
                     if (VirtualBall.velocity.y > 0f)
                     {
-                        num7 = 360f - num7;
+                        virtualAngle = 360f - virtualAngle;
                     }
-                    VirtualBall.transform.localRotation = Quaternion.AngleAxis(num7, new Vector3(0, 1, 0));
+                    VirtualBall.transform.localRotation = Quaternion.AngleAxis(virtualAngle, new Vector3(0, 1, 0));
                     // Deflection lines are never drawn shorter than the length for speed 0.6.
-                    if (Mathf.Abs(num6) <= 0.6f)
+                    if (Mathf.Abs(virtualSpeed) <= 0.6f)
                     {
-                        num6 = 0.6f;
+                        virtualSpeed = 0.6f;
                     }
-                    ball2LineObj.transform.localScale = new Vector3(Mathf.Abs(num6) * 1.2f, 1f, 0.21f);
-                    ball2LineObj.transform.localPosition = new Vector3(Mathf.Abs(num6) * 12f, 0f, 0f);
+                    ball2LineObj.transform.localScale = new Vector3(Mathf.Abs(virtualSpeed) * 1.2f, 1f, 0.21f);
+                    ball2LineObj.transform.localPosition = new Vector3(Mathf.Abs(virtualSpeed) * 12f, 0f, 0f);
                 }
                 if (Ball2.velocity.magnitude == 0f)
                 {
@@ -720,16 +715,16 @@ public class MainUpdate : MonoBehaviour
                 else
                 {
                     Line2.SetActive(true);
-                    float num8 = 57.29747f * Mathf.Acos(Ball2.velocity.x / Ball2.velocity.magnitude);
+                    float ball2Angle = 57.29747f * Mathf.Acos(Ball2.velocity.x / Ball2.velocity.magnitude);
                     if (Ball2.velocity.y > 0f)
                     {
-                        num8 = 360f - num8;
+                        ball2Angle = 360f - ball2Angle;
                     }
-                    Line2.transform.localRotation = Quaternion.AngleAxis(num8, new Vector3(0, 1, 0));
+                    Line2.transform.localRotation = Quaternion.AngleAxis(ball2Angle, new Vector3(0, 1, 0));
                 }
                 // This overrides the visibility set just above: the object-ball direction line
                 // shows only when that ball may legally be hit.
-                Line2.SetActive(!flag);
+                Line2.SetActive(!isForbidden);
                 Line1.SetActive(true);
             }
             else
@@ -746,16 +741,16 @@ public class MainUpdate : MonoBehaviour
     private bool IsMyBall(int num)
     {
         // Before groups are assigned (ShotBall 0), every ball counts as legal.
-        bool flag = true;
+        bool isMine = true;
         if (Assets.Scripts.DB.PlayerData.Ins.ShotBall != 0)
         {
             if (Assets.Scripts.DB.PlayerData.Ins.Main_Balls.Contains(num))
             {
-                flag = Assets.Scripts.DB.PlayerData.Ins.IsShot;
+                isMine = Assets.Scripts.DB.PlayerData.Ins.IsShot;
             }
             else
             {
-                flag = !Assets.Scripts.DB.PlayerData.Ins.IsShot;
+                isMine = !Assets.Scripts.DB.PlayerData.Ins.IsShot;
             }
             // The 8 is legal only for the side whose group list is empty. That is Main_Balls when
             // it is this player's shot, otherwise Other_Balls.
@@ -763,19 +758,19 @@ public class MainUpdate : MonoBehaviour
             {
                 if ((Assets.Scripts.DB.PlayerData.Ins.Main_Balls.Count == 0) && Assets.Scripts.DB.PlayerData.Ins.IsShot)
                 {
-                    flag = true;
+                    isMine = true;
                 }
                 else if ((Assets.Scripts.DB.PlayerData.Ins.Other_Balls.Count == 0) && !Assets.Scripts.DB.PlayerData.Ins.IsShot)
                 {
-                    flag = true;
+                    isMine = true;
                 }
                 else
                 {
-                    flag = false;
+                    isMine = false;
                 }
             }
         }
-        return flag;
+        return isMine;
     }
     void FixedUpdate()
     {
@@ -891,11 +886,11 @@ public class MainUpdate : MonoBehaviour
         ball.GetComponent<BallController>().velocity.y = baseY * sinValue * strength;
 
         //第一次点击质心的球的effect(横轴) = 球杆的角度*纵轴*质心的不确定性
-        ball.GetComponent<BallController>().Spin.x = sinValue * englishY * strength / 0.04f / -250;
+        ball.GetComponent<BallController>().Spin.x = sinValue * englishY * strength / Define.Radius / -250;
 
         //第一次点击质心的球的effect(纵轴) = 球杆的角度*横轴*质心的不确定性
-        ball.GetComponent<BallController>().Spin.y = cosValue * englishY * strength / 0.04f / -250;
-        ball.GetComponent<BallController>().Spin.z = englishX * strength / 0.04f / -250;
+        ball.GetComponent<BallController>().Spin.y = cosValue * englishY * strength / Define.Radius / -250;
+        ball.GetComponent<BallController>().Spin.z = englishX * strength / Define.Radius / -250;
       
 
         //播放球杆击打音频
@@ -1050,10 +1045,10 @@ public class MainUpdate : MonoBehaviour
                 float holeToball = Mathf.Sqrt((holeToballX * holeToballX) + (holeToballY * holeToballY));
 
                 // 球靠近袋口时被吸向袋口
-                if (holeToball < 0.059f)
+                if (holeToball < Define.PocketRadius)
                 {
-                    ballController.velocity.x += (holeToballX) * 120 * Temp_LostTime;
-                    ballController.velocity.y += (holeToballY) * 120 * Temp_LostTime;
+                    ballController.velocity.x += (holeToballX) * Define.BALL_TOWARDS_POCKET_SPEED * Temp_LostTime;
+                    ballController.velocity.y += (holeToballY) * Define.BALL_TOWARDS_POCKET_SPEED * Temp_LostTime;
 
                     // 球进入袋口
                     if (holeToball < 0.04f)
@@ -1333,8 +1328,8 @@ public class MainUpdate : MonoBehaviour
                            * UnityEngine.Random.Range(-3500, -2500) / 2000f * collison.Force / 5 * -1;
                         Balls[i].GetComponent<BallController>().velocity.y += (Balls[i].GetComponent<BallController>().position.y + 0.7f)
                            * Mathf.Abs(UnityEngine.Random.Range(5000, 4000) / 2000 * collison.Force / 5);
-                        float num = Mathf.Sqrt((Balls[1].velocity.x * Balls[1].velocity.x) + (Balls[1].velocity.y * Balls[1].velocity.y));
-                        MonoBehaviour.print(Mathf.Abs(num));
+                        float speed = Mathf.Sqrt((Balls[1].velocity.x * Balls[1].velocity.x) + (Balls[1].velocity.y * Balls[1].velocity.y));
+                        MonoBehaviour.print(Mathf.Abs(speed));
                     }
                     else if (i == 5 || i == 12)
                     {
@@ -1748,26 +1743,26 @@ public class MainUpdate : MonoBehaviour
     {
         // Row spacing for touching balls of diameter 0.0405 is √3 × 0.0405 ≈ 0.0701. Five rows
         // start at x 0.571, with the rows' z offsets in multiples of 0.0405.
-        float _xx = Mathf.Sqrt(3.0f) * 40.50f / 1000f;
+        float rowSpacing = Mathf.Sqrt(3.0f) * 40.50f / 1000f;
         Balls[0].transform.localPosition = new Vector3(0.571f, 0.0f, 0f);
 
-        Balls[6].transform.localPosition = new Vector3(0.571f + _xx, 0.0f, -40.50f / 1000f);
-        Balls[8].transform.localPosition = new Vector3(0.571f + _xx, 0.0f, 40.50f / 1000f);
+        Balls[6].transform.localPosition = new Vector3(0.571f + rowSpacing, 0.0f, -40.50f / 1000f);
+        Balls[8].transform.localPosition = new Vector3(0.571f + rowSpacing, 0.0f, 40.50f / 1000f);
 
-        Balls[5].transform.localPosition = new Vector3(0.571f + _xx * 2, 0.0f, 40.50f * 2 / 1000f);
-        Balls[7].transform.localPosition = new Vector3(0.571f + _xx * 2, 0.0f, 0);
-        Balls[9].transform.localPosition = new Vector3(0.571f + _xx * 2, 0.0f, -40.50f * 2 / 1000f);
+        Balls[5].transform.localPosition = new Vector3(0.571f + rowSpacing * 2, 0.0f, 40.50f * 2 / 1000f);
+        Balls[7].transform.localPosition = new Vector3(0.571f + rowSpacing * 2, 0.0f, 0);
+        Balls[9].transform.localPosition = new Vector3(0.571f + rowSpacing * 2, 0.0f, -40.50f * 2 / 1000f);
 
-        Balls[1].transform.localPosition = new Vector3(0.571f + _xx * 3, 0.0f, -40.50f / 1000f);
-        Balls[10].transform.localPosition = new Vector3(0.571f + _xx * 3, 0.0f, 40.50f / 1000f);
-        Balls[11].transform.localPosition = new Vector3(0.571f + _xx * 3, 0.0f, -40.50f * 3 / 1000f);
-        Balls[12].transform.localPosition = new Vector3(0.571f + _xx * 3, 0.0f, 40.50f * 3 / 1000f);
+        Balls[1].transform.localPosition = new Vector3(0.571f + rowSpacing * 3, 0.0f, -40.50f / 1000f);
+        Balls[10].transform.localPosition = new Vector3(0.571f + rowSpacing * 3, 0.0f, 40.50f / 1000f);
+        Balls[11].transform.localPosition = new Vector3(0.571f + rowSpacing * 3, 0.0f, -40.50f * 3 / 1000f);
+        Balls[12].transform.localPosition = new Vector3(0.571f + rowSpacing * 3, 0.0f, 40.50f * 3 / 1000f);
 
-        Balls[2].transform.localPosition = new Vector3(0.571f + _xx * 4, 0.0f, -40.50f * 4 / 1000f);
-        Balls[3].transform.localPosition = new Vector3(0.571f + _xx * 4, 0.0f, 0 / 1000f);
-        Balls[4].transform.localPosition = new Vector3(0.571f + _xx * 4, 0.0f, 40.50f * 4 / 1000f);
-        Balls[13].transform.localPosition = new Vector3(0.571f + _xx * 4, 0.0f, -40.50f * 2 / 1000f);
-        Balls[14].transform.localPosition = new Vector3(0.571f + _xx * 4, 0.0f, 40.50f * 2 / 1000f);
+        Balls[2].transform.localPosition = new Vector3(0.571f + rowSpacing * 4, 0.0f, -40.50f * 4 / 1000f);
+        Balls[3].transform.localPosition = new Vector3(0.571f + rowSpacing * 4, 0.0f, 0 / 1000f);
+        Balls[4].transform.localPosition = new Vector3(0.571f + rowSpacing * 4, 0.0f, 40.50f * 4 / 1000f);
+        Balls[13].transform.localPosition = new Vector3(0.571f + rowSpacing * 4, 0.0f, -40.50f * 2 / 1000f);
+        Balls[14].transform.localPosition = new Vector3(0.571f + rowSpacing * 4, 0.0f, 40.50f * 2 / 1000f);
 
         // Balls[15] is placed at the cue-ball spot (−0.571, 0), the same spot Set16BallPosition
         // uses.
@@ -1798,35 +1793,35 @@ public class MainUpdate : MonoBehaviour
     /// <param name="type"></param>
     private void PlayCollisionSound(float value, int type)
     {
-        string index = "Speed";
+        string clipPrefix = "Speed";
         // type 0 is a ball hit, 1 a cushion or jaw, 2 the cue strike. The suffix 1–4 rises with
         // force.
         if (type == 1)
         {
-            index = "cushion";
+            clipPrefix = "cushion";
         }
         else if (type == 2)
         {
-            index = "cue";
+            clipPrefix = "cue";
         }
         if (value > 0 && value <= 1)
         {
-            AudioMgr.Play(index + "1");
+            AudioMgr.Play(clipPrefix + "1");
         }
 
         if (value > 1 && value <= 2.5f)
         {
-            AudioMgr.Play(index + "2");
+            AudioMgr.Play(clipPrefix + "2");
         }
 
         if (value > 2.5f && value <= 4.5f)
         {
-            AudioMgr.Play(index + "3");
+            AudioMgr.Play(clipPrefix + "3");
         }
 
         if (value > 4.5f)
         {
-            AudioMgr.Play(index + "4");
+            AudioMgr.Play(clipPrefix + "4");
         }
     }
 
@@ -2001,12 +1996,12 @@ public class MainUpdate : MonoBehaviour
     //服务器返回球的性状
     private void EightKickBall(EventW e)
     {
-        PBKickBallInfo obj = e.Obj as PBKickBallInfo;
-        Angle = Define.GetInt2Float(obj.angle, 5);
-        power = Define.GetInt2Float(obj.power, 5);
+        PBKickBallInfo kickInfo = e.Obj as PBKickBallInfo;
+        Angle = Define.GetInt2Float(kickInfo.angle, 5);
+        power = Define.GetInt2Float(kickInfo.power, 5);
 
-        Assets.Scripts.DB.PlayerData.Ins.englishX = Define.GetInt2Float(obj.kickpointX, 5);
-        Assets.Scripts.DB.PlayerData.Ins.englishY = Define.GetInt2Float(obj.kickpointY, 5);
+        Assets.Scripts.DB.PlayerData.Ins.englishX = Define.GetInt2Float(kickInfo.kickpointX, 5);
+        Assets.Scripts.DB.PlayerData.Ins.englishY = Define.GetInt2Float(kickInfo.kickpointY, 5);
 
 
         DoRotateGunAndVirtual();
