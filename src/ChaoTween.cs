@@ -6,40 +6,40 @@ using UnityEngine;
 /// </summary>
 public class ChaoTween : MonoBehaviour
 {
-    private float _postationX;
-    private float _postationY;
+    private float _stepX;
+    private float _stepY;
     public Vector3 ChaoPostation;
 
     public int ChaoFps;
-    private int _fps = 0;
-    private bool _yesOrNo;
-    private Vector3 ObjTransForm;
+    private int _frame = 0;
+    private bool _started;
+    private Vector3 _startPosition;
     public void Starta()
     {
-        ObjTransForm = gameObject.transform.localPosition;
+        _startPosition = gameObject.transform.localPosition;
 
-        var x = ChaoPostation.x - ObjTransForm.x;
+        var x = ChaoPostation.x - _startPosition.x;
 
-        var y = ChaoPostation.y - ObjTransForm.y;
+        var y = ChaoPostation.y - _startPosition.y;
 
         // Example: 100 units over 10 frames gives 10 per frame; ChaoFps of 0 makes the step
         // infinite or NaN.
-        _postationX = x / ChaoFps;
+        _stepX = x / ChaoFps;
 
-        _postationY = y / ChaoFps;
+        _stepY = y / ChaoFps;
 
-        _yesOrNo = true;
+        _started = true;
     }
 
     void Update()
     {
-        if (!_yesOrNo)
+        if (!_started)
         {
             return;
         }
         // The last frame snaps exactly to the target, so rounding in the steps cannot leave it
         // short.
-        if (_fps >= ChaoFps - 1)
+        if (_frame >= ChaoFps - 1)
         {
             gameObject.transform.localPosition = ChaoPostation;
             Destroy(gameObject.GetComponent<ChaoTween>());
@@ -47,8 +47,8 @@ public class ChaoTween : MonoBehaviour
         }
 
         // Z is dropped to 0 while moving, though the final snap keeps ChaoPostation's z.
-        gameObject.transform.localPosition = new Vector3(ObjTransForm.x + _postationX * _fps, ObjTransForm.y + _postationY * _fps);
-        _fps++;
+        gameObject.transform.localPosition = new Vector3(_startPosition.x + _stepX * _frame, _startPosition.y + _stepY * _frame);
+        _frame++;
     }
 
 }

@@ -363,12 +363,12 @@ public class EightMainUI : TBUI
 	private void DoCloseSetUI(PointerEventData go)
 	{
 		// This maps the mouse to a 1280x720 reference space centred on the screen. On a 1920x1080
-		// screen, a tap at (1920, 1080) gives a = 640 and b = 360, whatever the device resolution.
-		var a = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
-		var b = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
+		// screen, a tap at (1920, 1080) gives x = 640 and y = 360, whatever the device resolution.
+		var x = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
+		var y = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
 		// Only taps outside the central 460x500 reference box close the panel, so taps on the
 		// panel itself do nothing.
-		if (Mathf.Abs(a) > 230 || Mathf.Abs(b) > 250)
+		if (Mathf.Abs(x) > 230 || Mathf.Abs(y) > 250)
 		{
 			// Cue rotation is turned off while a menu is open and turned back on when it closes.
 			PlayerData.IsQiuGanRotate = true;
@@ -383,9 +383,9 @@ public class EightMainUI : TBUI
 
 	private void DoCloseOutUI(PointerEventData go)
 	{
-		var a = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
-		var b = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
-		if (Mathf.Abs(a) > 300 || Mathf.Abs(b) > 150)
+		var x = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
+		var y = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
+		if (Mathf.Abs(x) > 300 || Mathf.Abs(y) > 150)
 		{
 			var danyu = OutUI.transform.FindChild("danyuange").gameObject;
 			iTween.ScaleTo(danyu, new Vector3(0.1f, 0.1f, 0.1f), 0.2f);
@@ -398,9 +398,9 @@ public class EightMainUI : TBUI
 
 	private void DoCloseRuleUI(PointerEventData go)
 	{
-		var a = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
-		var b = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
-		if (Mathf.Abs(a) > 300 || Mathf.Abs(b) > 150)
+		var x = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
+		var y = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
+		if (Mathf.Abs(x) > 300 || Mathf.Abs(y) > 150)
 		{
 			// 隐藏动画
 			Anim.GetComponent<Animation>().PlayQueued("ruleUI_out");
@@ -420,11 +420,11 @@ public class EightMainUI : TBUI
 
 	private void DoCloseMenuUI(PointerEventData go)
 	{
-		var a = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
-		var b = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
+		var x = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
+		var y = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
 		// Any tap outside the top-left corner (x at or below -460 and y at or above 165) closes
 		// the menu.
-		if (a > -460 || b < 165)
+		if (x > -460 || y < 165)
 		{
 			// 隐藏动画
 			Anim.GetComponent<Animation>().PlayQueued("Tuichuxuanxiang_out");
@@ -487,7 +487,7 @@ public class EightMainUI : TBUI
 	{
 		if (BorderStart)
 		{
-			float m = 0.0006666667f;
+			float fillStep = 0.0006666667f;
 			if (PlayerData.Ins.IsShot)
 			{
 				if (Border1.fillAmount <= 0)
@@ -506,11 +506,11 @@ public class EightMainUI : TBUI
 			}
 			if (PlayerData.Ins.IsShot)
 			{
-				Border1.fillAmount -= m;
+				Border1.fillAmount -= fillStep;
 			}
 			else
 			{
-				Border2.fillAmount -= m;
+				Border2.fillAmount -= fillStep;
 			}
 			float add = 238;
 			float piancha = 0.24528f;
@@ -658,14 +658,14 @@ public class EightMainUI : TBUI
 		{
 			BorderEffect.transform.localPosition = new Vector3(-125, 350, BorderEffect.transform.localPosition.z);
 			// 29 seconds per turn; nowTime restarts the one-second tick from this moment.
-			i = 29;
+			CountDownSeconds = 29;
 			nowTime = Time.realtimeSinceStartup;
 		}
 		else
 		{
 			BorderEffect.transform.localPosition = new Vector3(112, 350, BorderEffect.transform.localPosition.z);
 			nowTime = Time.realtimeSinceStartup;
-			i = 29;
+			CountDownSeconds = 29;
 		}
 		BorderEffect.SetActive(true);
 
@@ -673,7 +673,7 @@ public class EightMainUI : TBUI
 		{
 			// Practice matches set the countdown far out and stop the border, so neither the timer
 			// nor the glow appears.
-			i = 3000;
+			CountDownSeconds = 3000;
 			BorderStart = false;
 			BorderEffect.SetActive(false);
 		}
@@ -681,7 +681,7 @@ public class EightMainUI : TBUI
 
 	private float nowTime = 0;
 
-	public int i = 0;
+	public int CountDownSeconds = 0;
 	/// <summary>
 	/// 倒计时
 	/// </summary>
@@ -692,20 +692,20 @@ public class EightMainUI : TBUI
 		if (Time.realtimeSinceStartup - nowTime >= 1)
 		{
 			nowTime = Time.realtimeSinceStartup;
-			i--;
-			if (i < 6)
+			CountDownSeconds--;
+			if (CountDownSeconds < 6)
 			{
 				TimeUI.SetActive(true);
-				if (i <= 0)
+				if (CountDownSeconds <= 0)
 				{
-					i = 0;
+					CountDownSeconds = 0;
 				}
 			}
 			else
 			{
 				TimeUI.SetActive(false);
 			}
-			TimeText.text = "倒计时："+i.ToString();
+			TimeText.text = "倒计时："+CountDownSeconds.ToString();
 		}
 	}
 
@@ -773,12 +773,12 @@ public class EightMainUI : TBUI
 	/// </summary>
 	void HideNine(PointerEventData go)
 	{
-		var a = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
-		var b = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
+		var x = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
+		var y = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
 
 		// The spin pad is a circle of radius 195 centred at (0, -58) in reference units. Taps
 		// farther than that close the pad; taps inside it keep it open.
-		var cha = Mathf.Sqrt(a * a + ((b + 58) * (b + 58)));
+		var cha = Mathf.Sqrt(x * x + ((y + 58) * (y + 58)));
 
 		if (cha > 195f)
 		{
@@ -792,27 +792,27 @@ public class EightMainUI : TBUI
 	/// </summary>
 	void ClickWhite(PointerEventData go)
 	{
-		var a = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
-		var b = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
+		var x = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
+		var y = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
 
-		var cha = Mathf.Sqrt(a * a + ((b + 58) * (b + 58)));
+		var cha = Mathf.Sqrt(x * x + ((y + 58) * (y + 58)));
 
 		if (cha < 195f)
 		{
-			NineRed.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(a, b);
-			PlayerData.Ins.englishX = a;
+			NineRed.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(x, y);
+			PlayerData.Ins.englishX = x;
 			// Spin is stored relative to the pad centre. A tap at reference (30, -28) stores
 			// englishY = 30, and ShowNine subtracts 58 to place the marker back.
-			PlayerData.Ins.englishY = b + 58;
+			PlayerData.Ins.englishY = y + 58;
 		}
 	}
 
 	void MoveWhite(PointerEventData go)
 	{
-		var a = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
-		var b = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
+		var x = (Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width;
+		var y = (Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height;
 
-		var cha = Mathf.Sqrt(a * a + ((b + 58) * (b + 58)));
+		var cha = Mathf.Sqrt(x * x + ((y + 58) * (y + 58)));
 
 		// Drags that leave the circle are ignored, so the marker stays at its last point inside
 		// the pad.
@@ -821,9 +821,9 @@ public class EightMainUI : TBUI
 			return;
 		}
 
-		NineRed.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(a, b);
-		PlayerData.Ins.englishX = a;
-		PlayerData.Ins.englishY = b + 58;
+		NineRed.transform.GetComponent<RectTransform>().anchoredPosition = new Vector2(x, y);
+		PlayerData.Ins.englishX = x;
+		PlayerData.Ins.englishY = y + 58;
 
 	}
 
@@ -837,8 +837,8 @@ public class EightMainUI : TBUI
 		}
 		
 		LastMoveBallPos = pos;
-		var a = Define.PositionTable2UI(pos);
-		MoveBall.transform.GetComponent<RectTransform>().anchoredPosition = a;
+		var uiPos = Define.PositionTable2UI(pos);
+		MoveBall.transform.GetComponent<RectTransform>().anchoredPosition = uiPos;
 		MoveBall.SetActive(true);
 		MoveBallBg.SetActive(true);
 		if (!MoveBallCanEnd(pos))
@@ -873,26 +873,26 @@ public class EightMainUI : TBUI
 		// The drag is clamped to the cloth, kept one distance in from its edges. The result is x
 		// within ±467.85 and y within -277.85..167.85 in reference units.
 		float distance = 17.152962f;
-		var a = new Vector2((Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width,
+		var uiPos = new Vector2((Input.mousePosition.x - Screen.width / 2) * 1280f / Screen.width,
 			(Input.mousePosition.y - Screen.height / 2) * 720f / Screen.height);
-		if (a.x > 485f - distance)
+		if (uiPos.x > 485f - distance)
 		{
-			a.x = 485f - distance;
+			uiPos.x = 485f - distance;
 		}
-		if (a.x < -485f + distance)
+		if (uiPos.x < -485f + distance)
 		{
-			a.x = -485f + distance;
+			uiPos.x = -485f + distance;
 		}
-		if (a.y > 185f - distance)
+		if (uiPos.y > 185f - distance)
 		{
-			a.y = 185f - distance;
+			uiPos.y = 185f - distance;
 		}
-		if (a.y < -295f + distance)
+		if (uiPos.y < -295f + distance)
 		{
-			a.y = -295f + distance;
+			uiPos.y = -295f + distance;
 		}
-		MoveBall.transform.localPosition = a;
-		var pos = Define.PositionUI2Table(a);
+		MoveBall.transform.localPosition = uiPos;
+		var pos = Define.PositionUI2Table(uiPos);
 		if (!MoveBallCanEnd(pos))
 		{
 			MoveBallWrong.SetActive(true);
@@ -956,12 +956,12 @@ public class EightMainUI : TBUI
 			// Coordinates are truncated toward zero to 5 decimals and sent as integers scaled by
 			// 100000. For example, 0.123456 is sent as 12345.
 			// The ball keeps the same truncated value that is sent, as in the branch below.
-			var i = (int)(LastMoveBallPos.x * 100000);
-			Main.WhiteBall.GetComponent<BallController>().position.x = i * 1.0f / 100000;
-			var i2 = (int)(LastMoveBallPos.y * 100000);
-			Main.WhiteBall.GetComponent<BallController>().position.y = i2 * 1.0f / 100000;
+			var fixedX = (int)(LastMoveBallPos.x * 100000);
+			Main.WhiteBall.GetComponent<BallController>().position.x = fixedX * 1.0f / 100000;
+			var fixedY = (int)(LastMoveBallPos.y * 100000);
+			Main.WhiteBall.GetComponent<BallController>().position.y = fixedY * 1.0f / 100000;
 
-			LoginMsgMgr.Ins.GameAction(i, i2);
+			LoginMsgMgr.Ins.GameAction(fixedX, fixedY);
 		}
 		else
 		{
@@ -970,11 +970,11 @@ public class EightMainUI : TBUI
 
 			// The local ball is set to the same truncated value that is sent, so both sides place
 			// it at an identical point.
-			var i = (int)(Main.WhiteBall.GetComponent<BallController>().position.x * 100000);
-			Main.WhiteBall.GetComponent<BallController>().position.x = i * 1.0f / 100000;
-			var i2 = (int)(Main.WhiteBall.GetComponent<BallController>().position.y * 100000);
-			Main.WhiteBall.GetComponent<BallController>().position.y = i2 * 1.0f / 100000;
-			LoginMsgMgr.Ins.GameAction(i, i2);
+			var fixedX = (int)(Main.WhiteBall.GetComponent<BallController>().position.x * 100000);
+			Main.WhiteBall.GetComponent<BallController>().position.x = fixedX * 1.0f / 100000;
+			var fixedY = (int)(Main.WhiteBall.GetComponent<BallController>().position.y * 100000);
+			Main.WhiteBall.GetComponent<BallController>().position.y = fixedY * 1.0f / 100000;
+			LoginMsgMgr.Ins.GameAction(fixedX, fixedY);
 		}
 		Main.Gun.transform.localPosition = Main.WhiteBall.transform.localPosition;
 		Main.RotateGunAndVirtual();

@@ -35,8 +35,7 @@ public class GoldBuying
         {
             ChaoTween Tween = Goldobj[i].AddComponent<ChaoTween>();
             Tween.ChaoFps = 90;
-            int num = type;
-            switch (num)
+            switch (type)
             {
                 case 0:
                     Tween.ChaoPostation = new Vector3(-474, 99);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Assets.scripts.core.eventw;
 using Assets.Scripts;
 using Assets.Scripts.DB;
+using Assets.Scripts.Manager;
 using Assets.Scripts.Tools;
 using UnityEngine;
 using UnityEngine.UI;
@@ -192,7 +193,7 @@ public class XingyunsaichangUI : TBUI
         }
         else
         {
-            Sendmessageball(3, YesballMoney);
+            Sendmessageball(XingyunConstUI.PlayerChooseGunOrNot_NotExeGun, YesballMoney);
         }
     }
     //放弃球 or 爆球的方法
@@ -202,29 +203,29 @@ public class XingyunsaichangUI : TBUI
         MyGiveupOrBlast.SetActive(true);
         XiabianObj.SetActive(false);
         XingyunsaichangUIDB.Ins.FangqiOrbaodian = true;
-        Sendmessageball(1, 0);
+        Sendmessageball(XingyunConstUI.PlayerChooseGunOrNot_GiveUp, 0);
     }
     //射击button
     private void DoonClockTheballBtn(PointerEventData go)
     {
-        Sendmessageball(2, YesballMoney);
+        Sendmessageball(XingyunConstUI.PlayerChooseGunOrNot_ExeGun, YesballMoney);
         XiabianObj.SetActive(false);
     }
     //发送射球消息
-    private void Sendmessageball(int yesorno, int money = 0)
+    private void Sendmessageball(int shotType, int money = 0)
     {
         XiabianObj.SetActive(false);
         // The "no ball" marker appears only for type 3 and only while the player has not folded or
         // bust.
         if (XingyunsaichangUIDB.Ins.FangqiOrbaodian == false)
         {
-            if (yesorno == 3)
+            if (shotType == XingyunConstUI.PlayerChooseGunOrNot_NotExeGun)
             {
                 NotBallEnd.SetActive(true);
             }
         }
         MoneyYushe.SetActive(false);
-        LoginMsgMgr.Ins.GetCMsgLucky28ShotRequest(yesorno, money);
+        LoginMsgMgr.Ins.GetCMsgLucky28ShotRequest(shotType, money);
     }
     //球数是否大于28
     private void TotalpointsBall(List<int> zongBall, Text points, GameObject giveupOrBlast, int type)
@@ -902,7 +903,7 @@ public class XingyunsaichangUI : TBUI
     {//这个是射球后该玩家再次射球(跟球)真正的逻辑判读 true 该射球状态为跟球
         // The shot type codes are 1 for fold, 2 for draw and 3 for no draw. Only a fold returns
         // true.
-        if (type == 1)//1，放弃
+        if (type == XingyunConstUI.PlayerChooseGunOrNot_GiveUp)//1，放弃
         {
             fangqi.GetComponent<Image>().sprite = LoadManager.Ins.LoadSprite("Textures/ui/XingyunsaichangUI/ui-fangqi");
             fangqi.SetActive(true);
@@ -919,13 +920,13 @@ public class XingyunsaichangUI : TBUI
             }
             return true;
         }
-        else if (type == 2)//2. 要求
+        else if (type == XingyunConstUI.PlayerChooseGunOrNot_ExeGun)//2. 要求
         {
             yaoqiu.GetComponent<Image>().color = new Color(255, 255, 255, 255);
             yaoqiu.GetComponent<Image>().sprite = LoadManager.Ins.LoadSprite("Textures/ui/XingyunsaichangUI/ui-yaoqiu");
             yaoqiu.GetComponent<Image>().enabled = true;
         }
-        else if (type == 3)//3.不要求
+        else if (type == XingyunConstUI.PlayerChooseGunOrNot_NotExeGun)//3.不要求
         {
             yaoqiu.GetComponent<Image>().enabled = false;
         }
@@ -1112,7 +1113,7 @@ public class XingyunsaichangUI : TBUI
     //自动射球的方法
     private void TimeNoBallSetXiaoxi()
     {
-        Sendmessageball(3, YesballMoney);
+        Sendmessageball(XingyunConstUI.PlayerChooseGunOrNot_NotExeGun, YesballMoney);
     }
 
     //球射中的玩家
@@ -1177,8 +1178,8 @@ public class XingyunsaichangUI : TBUI
         // One shared generator, so coins made in the same tick still get different targets. The
         // upper bound of System.Random.Next is exclusive, so coins land within x -103..113 and
         // y -22..156.
-        int roomX = rom.Next(-103, 114);
-        int roomY = rom.Next(-22, 157);
+        int posX = rom.Next(-103, 114);
+        int posY = rom.Next(-22, 157);
         obj.transform.parent = VM["wangjiaoxingxi"].transform;
         switch (type)
         {
@@ -1187,7 +1188,7 @@ public class XingyunsaichangUI : TBUI
                 obj.transform.localScale = new Vector3(1, 1, 1);
                 var goldobjtween = obj.AddComponent<ChaoTween>();
                 goldobjtween.ChaoFps = 15;
-                goldobjtween.ChaoPostation = new Vector3(roomX, roomY);
+                goldobjtween.ChaoPostation = new Vector3(posX, posY);
                 goldobjtween.Starta();
                 break;
             case 1:
@@ -1195,7 +1196,7 @@ public class XingyunsaichangUI : TBUI
                 obj.transform.localScale = new Vector3(1, 1, 1);
                 var myobjtween = obj.AddComponent<ChaoTween>();
                 myobjtween.ChaoFps = 15;
-                myobjtween.ChaoPostation = new Vector3(roomX, roomY);
+                myobjtween.ChaoPostation = new Vector3(posX, posY);
                 myobjtween.Starta();
                 break;
             case 2:
@@ -1203,7 +1204,7 @@ public class XingyunsaichangUI : TBUI
                 obj.transform.localScale = new Vector3(1, 1, 1);
                 var rightobjtween = obj.AddComponent<ChaoTween>();
                 rightobjtween.ChaoFps = 15;
-                rightobjtween.ChaoPostation = new Vector3(roomX, roomY);
+                rightobjtween.ChaoPostation = new Vector3(posX, posY);
                 rightobjtween.Starta();
                 break;
         }

@@ -133,7 +133,7 @@ namespace Assets.Script.SystemQ.Socket.worker
             // message default.
             switch (shottype)
             {
-                case XingyunConstUI.PlayerChooseGunOrNot_Nice:
+                case XingyunConstUI.PlayerChooseGunOrNot_GiveUp:
                     msg.shottype = resourcemessage.eLucky28ShotType.eLucky28ShotType_GiveUp;
                     break;
                 case XingyunConstUI.PlayerChooseGunOrNot_ExeGun:
@@ -242,7 +242,7 @@ namespace Assets.Script.SystemQ.Socket.worker
                         {
                             case eLucky28ShotType.eLucky28ShotType_GiveUp:
                                 XingyunsaichangUIDB.Ins.XingyunPlayer[i].Lucky28ShotType =
-                                    XingyunConstUI.PlayerChooseGunOrNot_Nice;
+                                    XingyunConstUI.PlayerChooseGunOrNot_GiveUp;
                                 break;
                             case eLucky28ShotType.eLucky28ShotType_Yes:
                                 XingyunsaichangUIDB.Ins.XingyunPlayer[i].Lucky28ShotType =
