@@ -62,11 +62,11 @@ public class HeadSettingUI : TBUI
 
            for (var i = 0; i < itemCount; i++)
            {
-               var obj = VM[itemName];
+               var template = VM[itemName];
                // The key is set on the template before each copy so every clone gets its own key,
                // such as itemEnable0.
-               obj.GetComponent<ViewGameObject>().RegisterKey = itemName + i;
-               var item = Object.Instantiate(obj);
+               template.GetComponent<ViewGameObject>().RegisterKey = itemName + i;
+               var item = Object.Instantiate(template);
                item.transform.parent = grid.transform;
                item.transform.localScale = new Vector3(1, 1, 1);
                itemList.Add(item);

@@ -162,11 +162,11 @@ using UnityEngine.UI;
             ClickHandler("EightBallMasterMode");
         }
 
-        void ClickHandler(String index)
+        void ClickHandler(String modeName)
         {
             Assets.scripts.core.eventw.EventW evt =new Assets.scripts.core.eventw.EventW(EventManager.Click8Ball);
             // The mode name string is what event listeners receive as the event object.
-            evt.Obj = index;
+            evt.Obj = modeName;
             EventManager.Ins.dispatchEvent(EventManager.Click8Ball, evt);
         }
     }

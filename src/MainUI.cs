@@ -150,7 +150,7 @@ public class MainUI : TBUI
         UIManager.Ins.Open(UIKeys.XingyunnanduUI);
     }
 
-    public int i;
+    public int CountDownSeconds;
     /// <summary>
     /// 播放特效延时器
     /// </summary>
@@ -349,8 +349,8 @@ public class MainUI : TBUI
         PlayerData.Ins.IsShowAnnounce = false;
         PlayerData.Ins.Type = PlayerData.FightType.Player;
         CountDown.gameObject.SetActive(true);
-        i = 40;
-        CountDown.text = i.ToString();
+        CountDownSeconds = 40;
+        CountDown.text = CountDownSeconds.ToString();
         UpdateTime = Time.realtimeSinceStartup;
         PlayerMatching = true;
         PlayerMatchingTime = Time.realtimeSinceStartup;
@@ -394,7 +394,6 @@ public class MainUI : TBUI
         PlayerData.Ins.ShotRandomX = new List<int>();
         PlayerData.Ins.ShotRandomY = new List<int>();
 
-        // This i shadows the countdown field only inside the loop.
         for (int i = 0; i < 15; i++)
         {
             int x = UnityEngine.Random.Range(-5000, 5000);
@@ -487,12 +486,12 @@ public class MainUI : TBUI
         if (Time.realtimeSinceStartup - UpdateTime >= 1)
         {
             UpdateTime = Time.realtimeSinceStartup;
-            i--;
-            if (i <= 0)
+            CountDownSeconds--;
+            if (CountDownSeconds <= 0)
             {
-                i = 0;
+                CountDownSeconds = 0;
             }
-            CountDown.text = i.ToString();
+            CountDown.text = CountDownSeconds.ToString();
         }
         // Uses real time so a paused time scale cannot hold the timeout off; after 40 seconds
         // matching ends with a notice.
@@ -575,8 +574,7 @@ public class MainUI : TBUI
     {
         if (e.Obj != null)
         {
-            var type = e.Obj as string;
-            switch (type)
+            switch (e.Obj as string)
             {
                 case "EightBallCommonMode":
                     Test8Ball(1);
@@ -613,8 +611,8 @@ public class MainUI : TBUI
         PlayerData.Ins.Type = PlayerData.FightType.Player;
         GameLog.AddLog("PlayerData.Ins.Type" + PlayerData.Ins.Type);
         CountDown.gameObject.SetActive(true);
-        i = 40;
-        CountDown.text = i.ToString();
+        CountDownSeconds = 40;
+        CountDown.text = CountDownSeconds.ToString();
         UpdateTime = Time.realtimeSinceStartup;
         PlayerMatching = true;
         PlayerMatchingTime = Time.realtimeSinceStartup;

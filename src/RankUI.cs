@@ -70,9 +70,9 @@ public class RankUI : TBUI
         // 80 give y = -400.
         System.Action<string, int> reposition = delegate(string uiName, int itemCount)
         {
-            GameObject ob = VM[uiName];
-            float v = ob.GetComponent<GridLayoutGroup>().cellSize.y * itemCount;
-            ob.GetComponent<RectTransform>().anchoredPosition = new Vector2(ob.GetComponent<RectTransform>().anchoredPosition.x, -v / 2);
+            GameObject grid = VM[uiName];
+            float height = grid.GetComponent<GridLayoutGroup>().cellSize.y * itemCount;
+            grid.GetComponent<RectTransform>().anchoredPosition = new Vector2(grid.GetComponent<RectTransform>().anchoredPosition.x, -height / 2);
         };
 
         reposition("gridScore", RankListScore.Count);
@@ -148,7 +148,6 @@ public class RankUI : TBUI
             listOb.SetActive(true);
 
             ListScore list = RankListScore[i];
-            TBViewModel vm = listOb.GetComponent<TBViewModel>();
             // Head icons are looked up by scanning the whole table for a matching key; with no
             // match the template sprite is left.
             if (DBTableMgr.Ins.DBPlayericonVODic != null)
@@ -205,7 +204,6 @@ public class RankUI : TBUI
             listOb.SetActive(true);
 
             ListGold list = RankListGold[i];
-            TBViewModel vm = listOb.GetComponent<TBViewModel>();
             if (DBTableMgr.Ins.DBPlayericonVODic != null)
             {
                 foreach (var item in DBTableMgr.Ins.DBPlayericonVODic)
@@ -221,7 +219,6 @@ public class RankUI : TBUI
             // Values above 100,000,000 are shown in units of 亿 with two decimals: 3658465897
             // becomes 36.58亿.
             float gold = list.Gold;
-            int t = 0;
             if (list.Gold > 100000000)
             {
                 gold = gold / 100000000;
@@ -291,10 +288,10 @@ public class RankUI : TBUI
             {
                 // The same template object is reused for every clone; its RegisterKey is changed
                 // before each copy, so clone i carries itemName plus i.
-                GameObject Item = VM[itemName];
-                Item.GetComponent<ViewGameObject>().RegisterKey = itemName + i;
+                GameObject template = VM[itemName];
+                template.GetComponent<ViewGameObject>().RegisterKey = itemName + i;
 
-                GameObject item = GameObject.Instantiate(Item);
+                GameObject item = GameObject.Instantiate(template);
                 // Setting parent directly keeps world position; scale is reset afterwards to undo
                 // any scaling change.
                 item.transform.parent = grid.transform;
@@ -309,16 +306,16 @@ public class RankUI : TBUI
         compute("gridScore", "itemScore", itemListScore, RankListScore.Count);
         compute("gridGold", "itemGold", itemListGold, RankListGold.Count);
 
-        System.Action<string, int> com = delegate(string uiName, int itemCount)
+        System.Action<string, int> reposition = delegate(string uiName, int itemCount)
         {
-            GameObject ob = VM[uiName];
-            float v = ob.GetComponent<GridLayoutGroup>().cellSize.y * itemCount;
-            ob.GetComponent<RectTransform>().anchoredPosition = new Vector2(ob.GetComponent<RectTransform>().anchoredPosition.x, -v / 2);
+            GameObject grid = VM[uiName];
+            float height = grid.GetComponent<GridLayoutGroup>().cellSize.y * itemCount;
+            grid.GetComponent<RectTransform>().anchoredPosition = new Vector2(grid.GetComponent<RectTransform>().anchoredPosition.x, -height / 2);
         };
 
         // Same centring as RefreshUI, applied now that the rows exist.
-        com("gridScore", RankListScore.Count);
-        com("gridGold", RankListGold.Count);
+        reposition("gridScore", RankListScore.Count);
+        reposition("gridGold", RankListGold.Count);
 
         VM["ScrollViewScore"].transform.FindChild("Scroll View").GetComponent<ScrollRect>().enabled = true;
         VM["ScrollViewGold"].transform.FindChild("Scroll View").GetComponent<ScrollRect>().enabled = true;

@@ -81,7 +81,7 @@ public class ShopAndBagUI : TBUI
 		foreach(KeyValuePair<int, DBShangchengVO> kv in DBTableMgr.Ins.DBShangchengVODic)
 		{
 			DBItemVO itemVo = DBTableMgr.Ins.GetDBItemVObyKey(kv.Value.qitemid);
-			switch(Convert.ToInt32(itemVo.qTab))
+			switch(itemVo.qTab)
 			{
 			case BagShopEnum.Tab_qiugan:
 				this._qiuganShangchengData.Add(kv.Value);
@@ -366,7 +366,7 @@ public class ShopAndBagUI : TBUI
 				// Tables are laid out 4 to a row. For example, 5 items need 2 rows: 362*2 + 6 +
 				// padding = 730 + padding. With 0 items there are 0 rows, and the height falls
 				// back to 514.
-				int hang = System.Convert.ToInt32(System.Math.Ceiling((float)len/(float)4));
+				int hang = System.Convert.ToInt32(System.Math.Ceiling((float)len/4));
 				height = 
 					(BagShopEnum.QiuzhuoItemHeight*hang)+
 						((hang-1)*BagShopEnum.QiuzhuoSpacingY)+
@@ -384,7 +384,7 @@ public class ShopAndBagUI : TBUI
 				break;
 				case BagShopEnum.SourceByShop:
 				len = this._qiuZhuoShangchengData.Count;
-				int hang2 = System.Convert.ToInt32(System.Math.Ceiling((float)len/(float)4));
+				int hang2 = System.Convert.ToInt32(System.Math.Ceiling((float)len/4));
 				float height2 = 
 					(BagShopEnum.QiuzhuoItemHeight*hang2)+
 						((hang2-1)*BagShopEnum.QiuzhuoSpacingY)+

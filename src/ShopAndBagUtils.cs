@@ -24,7 +24,7 @@ public class ShopAndBagUtils : MonoBehaviour
     /// </summary>
     public static void SetQiuganShuxingByBag(GameObject qiugan, TBViewModel VM, int i ,PBItem qiugandata,float height)
     {
-        var clone = Instantiate(qiugan, qiugan.transform.position, qiugan.transform.rotation) as GameObject;
+        var clone = Instantiate(qiugan, qiugan.transform.position, qiugan.transform.rotation);
         clone.transform.name = i.ToString(); 
         var tra = clone.transform;
         tra.parent = VM["grid"].transform;
@@ -93,9 +93,9 @@ public class ShopAndBagUtils : MonoBehaviour
     /// Lays out one cue row in the shop list, with the same 166-unit row spacing as the bag
     /// version.
     /// </summary>
-    public static void SetQiuganShuxingByShop(GameObject qiugan1, TBViewModel VM, int i,DBShangchengVO qiuganvo, float height)
+    public static void SetQiuganShuxingByShop(GameObject qiugan, TBViewModel VM, int i,DBShangchengVO qiuganvo, float height)
     {
-        var clone = Instantiate(qiugan1, qiugan1.transform.position, qiugan1.transform.rotation) as GameObject;
+        var clone = Instantiate(qiugan, qiugan.transform.position, qiugan.transform.rotation);
         clone.transform.name = i.ToString();
         var tra = clone.transform;
         tra.parent = VM["grid"].transform;
@@ -114,10 +114,10 @@ public class ShopAndBagUtils : MonoBehaviour
         // icon.
         switch (qiuganvo.qmoneytype)
         {
-            case 2:
+            case BuyUIEneum.ItemSellTypeGold:
                 tra.Find("danyuange/ui_changtiaodiban/ui_goumai/jinbiIcon").gameObject.SetActive(true);
                 break;
-            case 1:
+            case BuyUIEneum.ItemSellTypeDiamand:
                 tra.Find("danyuange/ui_changtiaodiban/ui_goumai/zuanshiicon").gameObject.SetActive(true);
                 break;
         }
@@ -191,7 +191,7 @@ public class ShopAndBagUtils : MonoBehaviour
     /// </summary>
     public static void SetQiuzhuoByBag(GameObject qiuzhuo, TBViewModel VM, int i, PBItem qiuzhuovo,float height)
     {
-        var clone = Instantiate(qiuzhuo, qiuzhuo.transform.position, qiuzhuo.transform.rotation) as GameObject;
+        var clone = Instantiate(qiuzhuo, qiuzhuo.transform.position, qiuzhuo.transform.rotation);
         clone.transform.name = i.ToString();
         var tra = clone.transform;
         tra.parent = VM["grid"].transform;
@@ -249,7 +249,7 @@ public class ShopAndBagUtils : MonoBehaviour
  
     public static void SetQiuzhuoByShop(GameObject qiuzhuo, TBViewModel VM, int i,DBShangchengVO qiuzhuovo,float height)
     {
-        var clone = Instantiate(qiuzhuo, qiuzhuo.transform.position, qiuzhuo.transform.rotation) as GameObject;
+        var clone = Instantiate(qiuzhuo, qiuzhuo.transform.position, qiuzhuo.transform.rotation);
         clone.transform.name = i.ToString();
         var tra = clone.transform;
         tra.parent = VM["grid"].transform;
@@ -259,14 +259,13 @@ public class ShopAndBagUtils : MonoBehaviour
         tra.localPosition = new Vector3(w, height- (i / 4) * 362, 0);
 
         var qiuzhuoTemp =DBTableMgr.Ins.GetDBItemVObyKey( qiuzhuovo.qitemid);
-        var moneytype = qiuzhuovo.qmoneytype;
         var goumai = tra.Find("danyuange/ui_fangxingdiban/ui_goumai");
-        switch (moneytype)
+        switch (qiuzhuovo.qmoneytype)
         {
-            case 2:
+            case BuyUIEneum.ItemSellTypeGold:
                 tra.Find("danyuange/ui_fangxingdiban/ui_goumai/jinbiIcon").gameObject.SetActive(true);
                 break;
-            case 1:
+            case BuyUIEneum.ItemSellTypeDiamand:
                 tra.Find("danyuange/ui_fangxingdiban/ui_goumai/zuanshiicon").gameObject.SetActive(true);
                 break;
         }
@@ -306,7 +305,7 @@ public class ShopAndBagUtils : MonoBehaviour
     /// </summary>
     public static void SetDaojuByBag(GameObject daoju,TBViewModel VM,int i, PBItem daojuvo)
     { 
-        var clone = Instantiate(daoju, daoju.transform.position, daoju.transform.rotation) as GameObject;
+        var clone = Instantiate(daoju, daoju.transform.position, daoju.transform.rotation);
         clone.transform.name = i.ToString();
         var tra = clone.transform;
         tra.parent = VM["grid"].transform;
@@ -339,7 +338,7 @@ public class ShopAndBagUtils : MonoBehaviour
 
     public static void SetDaojuByShop(GameObject daoju,TBViewModel VM,int i, DBShangchengVO daojushangchengVo)
     { 
-        var clone = Instantiate(daoju, daoju.transform.position, daoju.transform.rotation) as GameObject;
+        var clone = Instantiate(daoju, daoju.transform.position, daoju.transform.rotation);
         clone.transform.name = i.ToString();
         var tra = clone.transform;
         tra.parent = VM["grid"].transform;
@@ -351,21 +350,20 @@ public class ShopAndBagUtils : MonoBehaviour
         tra.localPosition = new Vector3(w,80-(j/4)*362,0);
         
         var daojuTemp =DBTableMgr.Ins.GetDBItemVObyKey(daojushangchengVo.qitemid);
-        var moneytype = daojushangchengVo.qmoneytype;
 
-        var goumai1 = tra.Find("danyuange/ui_fangxingdiban/ui_goumai");
-        switch (moneytype)
+        var goumai = tra.Find("danyuange/ui_fangxingdiban/ui_goumai");
+        switch (daojushangchengVo.qmoneytype)
         {
-            case 2:
+            case BuyUIEneum.ItemSellTypeGold:
                 tra.Find("danyuange/ui_fangxingdiban/ui_goumai/jinbiIcon").gameObject.SetActive(true);
                 break;
-            case 1:
+            case BuyUIEneum.ItemSellTypeDiamand:
                 tra.Find("danyuange/ui_fangxingdiban/ui_goumai/zuanshiicon").gameObject.SetActive(true);
                 break;
         }
         tra.Find("danyuange/ui_fangxingdiban/ui_goumai/danjia").GetComponent<Text>().text = daojushangchengVo.qprice.ToString();
-        goumai1.GetComponent<Button>().gameObject.SetActive(true);
-        goumai1.GetComponent<Button>().onClick.AddListener(() =>
+        goumai.GetComponent<Button>().gameObject.SetActive(true);
+        goumai.GetComponent<Button>().onClick.AddListener(() =>
         {
             UIManager.Ins.Open(UIKeys.BuyUI, daojushangchengVo.qid);
         });
@@ -394,8 +392,7 @@ public class ShopAndBagUtils : MonoBehaviour
          if (res != null && res.qsalenum != 0)
          { 
             tra.Find("danyuange/ui_changtiaodiban/ui_dazhediban").gameObject.SetActive(true); 
-            string str = (res.qsalenum / 10).ToString();
-            tra.Find("danyuange/ui_changtiaodiban/ui_dazhediban/shuzhi").GetComponent<Text>().text = str;
+            tra.Find("danyuange/ui_changtiaodiban/ui_dazhediban/shuzhi").GetComponent<Text>().text = (res.qsalenum / 10).ToString();
          }
     }
 
