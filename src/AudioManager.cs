@@ -10,8 +10,7 @@ using UnityEngine;
 public class AudioManager : MonoBehaviour
 {
     /// <summary>
-    /// These constants match the literal step sizes and delays used in
-    /// AudioSourceOver.ChangeVolume.
+    /// The step sizes and delays of AudioSourceOver.ChangeVolume.
     /// </summary>
     public const float VoiceVolumeChangeUpGap = 0.03f;
 
@@ -42,8 +41,7 @@ public class AudioManager : MonoBehaviour
     /// </summary>
     public void Play(string audioName)
     {
-        AudioSource[] components = base.GetComponents<AudioSource>();
-        foreach (AudioSource audioSource in components)
+        foreach (AudioSource audioSource in base.GetComponents<AudioSource>())
         {
             if (audioSource.clip != null && audioSource.clip.name == audioName)
             {
@@ -53,8 +51,7 @@ public class AudioManager : MonoBehaviour
     }
     public void Stop(string audioName)
     {
-        AudioSource[] components = base.GetComponents<AudioSource>();
-        foreach (AudioSource audioSource in components)
+        foreach (AudioSource audioSource in base.GetComponents<AudioSource>())
         {
             if (audioSource.clip != null && audioSource.clip.name == audioName)
             {
@@ -74,18 +71,11 @@ public class AudioManager : MonoBehaviour
         {
             return null;
         }
-        AudioSourceOver audioSourceOver = null;
         // Reuses the first finished source before creating a new one, which keeps the number of
         // added AudioSource components down.
-        using (IEnumerator<AudioSourceOver> enumerator = (from source in AudioSourceOverList
-                                                          where source.IsOver
-                                                          select source).GetEnumerator())
-        {
-            if (enumerator.MoveNext())
-            {
-                audioSourceOver = enumerator.Current;
-            }
-        }
+        AudioSourceOver audioSourceOver = (from source in AudioSourceOverList
+                                           where source.IsOver
+                                           select source).FirstOrDefault();
         if (audioSourceOver == null)
         {
             audioSourceOver = new AudioSourceOver(base.gameObject);

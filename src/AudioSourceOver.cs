@@ -173,11 +173,11 @@ public class AudioSourceOver
             }
             // Fades in by 0.03 every 0.15 s and fades out by 0.05 every 0.1 s. The fade-in may
             // overshoot maxVolume by up to one step.
-            this._src.volume += (!isDown) ? 0.03f : -0.05f;
+            this._src.volume += (!isDown) ? AudioManager.VoiceVolumeChangeUpGap : -AudioManager.VoiceVolumeChangeDownGap;
             Debug.Log(string.Empty + isDown + this._src.volume + this._maxVolume);
             if ((isDown && this._src.volume > 0f) || (!isDown && this._src.volume < this._maxVolume && !this._isChanging))
             {
-                DelayDo.DelayDoWithTime(string.Empty, changeVoiceVolume, (!isDown) ? 0.15f : 0.1f);
+                DelayDo.DelayDoWithTime(string.Empty, changeVoiceVolume, (!isDown) ? AudioManager.VoiceVolumeChangeUpTime : AudioManager.VoiceVolumeChangeDownTime);
             }
             else if (isDown && this._src.volume <= 0f)
             {

@@ -144,9 +144,7 @@ public const float BALL_IN_POCKET_SPEED = 1.5f;
 		}
 	public static  float FormatFloat(float value, int num)
 		{
-			float temp = GetInt2Float(GetFloat2int(value,num),num);
-			
-			return temp;
+			return GetInt2Float(GetFloat2int(value,num),num);
 		}
 		  
 		

@@ -73,9 +73,9 @@ public class EventListener : EventTrigger
         {
             // Adding to or removing from onClickList inside a handler throws during this foreach,
             // because the list changes while it is enumerated.
-            foreach (VoidDelegate current in onClickList)
+            foreach (VoidDelegate handler in onClickList)
             {
-                current(eventData);
+                handler(eventData);
             }
         }
     }
@@ -88,9 +88,9 @@ public class EventListener : EventTrigger
         }
         if (onDownList.Count > 0)
         {
-            foreach (VoidDelegate current in onDownList)
+            foreach (VoidDelegate handler in onDownList)
             {
-                current(eventData);
+                handler(eventData);
             }
         }
     }
@@ -103,9 +103,9 @@ public class EventListener : EventTrigger
         }
         if (onEnterList.Count > 0)
         {
-            foreach (VoidDelegate current in onEnterList)
+            foreach (VoidDelegate handler in onEnterList)
             {
-                current(eventData);
+                handler(eventData);
             }
         }
     }
@@ -118,9 +118,9 @@ public class EventListener : EventTrigger
         }
         if (onExitList.Count > 0)
         {
-            foreach (VoidDelegate current in onExitList)
+            foreach (VoidDelegate handler in onExitList)
             {
-                current(eventData);
+                handler(eventData);
             }
         }
     }
@@ -133,9 +133,9 @@ public class EventListener : EventTrigger
         }
         if (onUpList.Count > 0)
         {
-            foreach (VoidDelegate current in onUpList)
+            foreach (VoidDelegate handler in onUpList)
             {
-                current(eventData);
+                handler(eventData);
             }
         }
     }
@@ -148,9 +148,9 @@ public class EventListener : EventTrigger
         }
         if (onSelectList.Count > 0)
         {
-            foreach (VoidDelegateBase current in onSelectList)
+            foreach (VoidDelegateBase handler in onSelectList)
             {
-                current(eventData);
+                handler(eventData);
             }
         }
     }
@@ -163,9 +163,9 @@ public class EventListener : EventTrigger
         }
         if (onUpdateSelectList.Count > 0)
         {
-            foreach (VoidDelegateBase current in onUpdateSelectList)
+            foreach (VoidDelegateBase handler in onUpdateSelectList)
             {
-                current(eventData);
+                handler(eventData);
             }
         }
     }
@@ -181,9 +181,9 @@ public class EventListener : EventTrigger
         }
         if (onMoveList.Count > 0)
         {
-            foreach (VoidDelegate current in onMoveList)
+            foreach (VoidDelegate handler in onMoveList)
             {
-                current(eventData);
+                handler(eventData);
             }
         }
     }

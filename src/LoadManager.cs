@@ -24,7 +24,7 @@ public class LoadManager : MonoBehaviour {
 
     public Sprite LoadSprite(string resName)
     {
-        Sprite sprite = (Sprite)Resources.Load(resName, typeof(Sprite)) as Sprite;
+        Sprite sprite = (Sprite)Resources.Load(resName, typeof(Sprite));
         if (sprite == null)
             Debug.LogError("LoadManage.LoadSprite load failed , resName = " + resName);
         return sprite;

@@ -75,10 +75,9 @@ public class LoginUI : TBUI
         ServerConnectDb.Uid = Account.text;
         ServerConnectDb.Version = "10000";
         ServerConnectDb.Session = "111";
-	    UnityEngine.Component com = this.gameObject.GetComponent("HttpManager");
 
         // Only one HttpManager is kept per object, so repeated clicks do not add a second one.
-        if (com == null) {
+        if (this.gameObject.GetComponent("HttpManager") == null) {
             gameObject.AddComponent<HttpManager>();
         }
     }

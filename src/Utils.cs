@@ -30,8 +30,7 @@ public class Utils
 
         try
         {
-            GameObject prefab= GameObject.Instantiate(Load(url), v3, q) as GameObject;
-            return prefab;
+            return GameObject.Instantiate(Load(url), v3, q) as GameObject;
         }
         catch (Exception ex)
         {

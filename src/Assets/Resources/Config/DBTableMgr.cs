@@ -821,9 +821,7 @@ internal class DBTableMgr
 		// malformed XML.
 		doc.LoadXml( data.ToString() );
 			
-		XmlNode myNode = doc.SelectSingleNode( "NewDataSet" );	
-		                  
-		return myNode;
+		return doc.SelectSingleNode( "NewDataSet" );
     }
    
 	/// <summary>
@@ -850,8 +848,6 @@ internal class DBTableMgr
 		int nodeListCount = nodeList.Count;
 
 		int key = 0;
-
-		float firstParseTime = Time.realtimeSinceStartup;
 
 		for ( int i = 0; i < nodeListCount; i++)
 		{

@@ -221,7 +221,6 @@ namespace Assets.Scripts.DB
         /// </summary>
         public bool AdjustSomeItemIsinBag(int id)//确认真实数据
         {
-            List<PBItem> items = PlayerData.Ins.BagItems;
             PBItem pitem = PlayerData.Ins.BagItems.Find(item => item.TempID == id);
             return  pitem == null;
         }
@@ -229,7 +228,6 @@ namespace Assets.Scripts.DB
         public PBItem GetItemById(int itemId)
         {
            
-            List<PBItem> items = PlayerData.Ins.BagItems;
             PBItem pitem = PlayerData.Ins.BagItems.Find(item => item.TempID == itemId);
             return pitem;
             

@@ -56,12 +56,12 @@ namespace Assets.Scripts.Manager
                     UnityEngine.Object.Destroy(list[i].gameObject);
                 }
 
-                GameObject dd = GameObject.Instantiate(Utils.Load(url) as GameObject) as GameObject;
+                GameObject qiugan = GameObject.Instantiate(Utils.Load(url) as GameObject);
                 // Parenting with zero position and unit scale places the cue at the holder's
                 // origin at its own size.
-                dd.transform.parent = param.transform;
-                dd.transform.localPosition = new Vector3(0, 0, 0);
-                dd.transform.localScale = new Vector3(1, 1, 1);
+                qiugan.transform.parent = param.transform;
+                qiugan.transform.localPosition = new Vector3(0, 0, 0);
+                qiugan.transform.localScale = new Vector3(1, 1, 1);
             }
         }
 
