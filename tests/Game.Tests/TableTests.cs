@@ -67,8 +67,10 @@ namespace Game.Tests
                 Assert.False(b.IsMovingorSpining);
                 if (b.State == Define.BallState.Normal)
                 {
-                    Assert.InRange(Mathf.Abs(b.position.x), 0, 1.131f);
-                    Assert.InRange(Mathf.Abs(b.position.y), 0, 0.561f);
+                    // On the cloth, or come to rest in a pocket's mouth short of dropping.
+                    Vector2 p = new Vector2(Mathf.Abs(b.position.x), Mathf.Abs(b.position.y));
+                    Assert.True(p.x <= 1.131f && p.y <= 0.561f || (p - new Vector2(1.159f, 0.587f)).magnitude < Define.PocketRadius
+                        || (p - new Vector2(0, 0.624f)).magnitude < Define.PocketRadius, "ball " + b.BallNum + " off the table at " + b.position);
                     Assert.Equal(new Vector3(b.position.x, 0, b.position.y), b.transform.localPosition);
                 }
                 else
