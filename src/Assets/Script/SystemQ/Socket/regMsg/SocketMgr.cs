@@ -348,14 +348,16 @@ namespace Assets.Script.SystemQ.Socket.regMsg
             ConnectSuccess = false;
             // Shutdown is only attempted on a socket that still reports Connected. Any other
             // socket, such as one whose connect failed or timed out, is closed all the same.
-            if (_clientSocket != null && _clientSocket.Connected == true)
+            // The field is taken and cleared in one step: the receive that Shutdown ends calls
+            // Closed again on a pool thread, and only one of the two may close the socket.
+            System.Net.Sockets.Socket clientSocket = System.Threading.Interlocked.Exchange(ref _clientSocket, null);
+            if (clientSocket != null && clientSocket.Connected == true)
             {
                 Debug.Log("connect close.");
-                _clientSocket.Shutdown(SocketShutdown.Both);
-                _clientSocket.Close();
+                clientSocket.Shutdown(SocketShutdown.Both);
+                clientSocket.Close();
             }
-            _clientSocket?.Close();
-            _clientSocket = null;
+            clientSocket?.Close();
         }
 
         public void DispatchEventStopGame()
