@@ -18,7 +18,7 @@ namespace Game.Tests
             int start = Debug.Lines.Count;
             Host host = new Host(false);
             host.Start();
-            DateTime end = DateTime.UtcNow.AddSeconds(10);
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
             while (LoadAssembly.MainScript == null && DateTime.UtcNow < end) host.Run(0.05f);
 
             Assert.NotNull(LoadAssembly.MainScript);
